@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using TelteVel.Net.SPI.Com;
+using System.Runtime.Serialization;
+using DirectService.Server.Com.ROS.Model;
+
+namespace DirectService.Server.Com.ROS
+{
+    [DataContract]
+    public sealed class DelWrkgrpJdRequest : ITokenRequest<DelWrkgrpJdResponse>
+    {
+        public string token { get; set; }
+        public List<FxWrkgrpJd> jds { get; set; }
+        public string GetApiName()
+        {
+            return "DelWrkgrpJd";
+        }
+    }
+
+    [DataContract]
+    public sealed class DelWrkgrpJdResponse : LJResponse
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using TelteVel.Com.Component.DataPort;
+
+namespace DirectService.Server.Com.ROS.Model
+{
+    public sealed class LjmailBox
+    {
+        public int? boxid { get; set; }
+        public string boxname { get; set; }
+        public int? empid { get; set; }
+        public int? parentid { get; set; }
+        public int? boxtype { get; set; }
+    }
+}

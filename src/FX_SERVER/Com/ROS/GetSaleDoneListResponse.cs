@@ -1,0 +1,17 @@
+using DirectService.Server.Com.ROS.Model;
+using TelteVel.Net.SPI.Com;
+using System.Collections.Generic;
+
+namespace DirectService.Server.Com.ROS
+{
+    /// <summary>
+    /// 获取成交列表返回类
+    /// </summary>
+    public sealed class GetSaleDoneListResponse : LJResponse
+    {
+        /// <summary>
+        /// 包的列表
+        /// </summary>
+        public List<FiebPacket> packets { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using TelteVel.Net.SPI.Com;
+using DirectService.Server.Com.ROS;
+
+namespace WelbeNex.ROS
+{
+    public sealed class CreateMsgInfoResponse:LJResponse
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using TelteVel.Net.SPI.Com;
+using Norlatro.Com;
+using DirectService.Server.Com.ROS.Model;
+
+namespace WelbeNex.ROS
+{
+    public sealed class DelMtrltypesWithCustsRequest : ITokenRequest<DelMtrltypesWithCustsResponse>
+    {
+
+        #region ILJRequest 成员
+        public String GetApiName()
+        {
+            return "DelMtrltypesWithCusts";
+        }
+        /// <summary>
+        /// 权限令牌
+        /// </summary>
+        public String token { get; set; }
+        /// <summary>
+        /// 客户列表
+        /// </summary>
+        public List<FxCompany> custList { get; set; }
+        /// <summary>
+        /// 物料分类列表
+        /// </summary>
+        public List<FxMtrltype> typeList { get; set; }
+        #endregion
+    }
+}

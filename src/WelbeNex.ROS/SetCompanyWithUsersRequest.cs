@@ -1,0 +1,35 @@
+using DirectService.Server.Com.ROS;
+using DirectService.Server.Com.ROS.Model;
+using TelteVel.Net.SPI.Com;
+using System;
+using System.Collections.Generic;
+
+namespace WelbeNex.ROS
+{
+    /// <summary>
+    /// 设置可以查看指定公司单据的用户，但是不包含被授权公司的单据
+    /// </summary>
+    public sealed class SetCompanyWithUsersRequest : ITokenRequest<SetCompanyWithUsersResponse>
+    {
+
+        #region ILJRequest 成员
+        public String GetApiName()
+        {
+            return "SetCompanyWithUsers";
+        }
+        #endregion
+
+        /// <summary>
+        /// 权限令牌
+        /// </summary>
+        public String token { get; set; }
+        /// <summary>
+        /// 用户列表
+        /// </summary>
+        public List<FxUser> userList { get; set; }
+        /// <summary>
+        /// 公司列表
+        /// </summary>
+        public List<FxCompany> comList { get; set; }
+    }
+}

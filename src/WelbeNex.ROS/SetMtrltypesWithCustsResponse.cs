@@ -1,0 +1,8 @@
+using TelteVel.Net.SPI.Com;
+
+namespace WelbeNex.ROS
+{
+    public sealed class SetMtrltypesWithCustsResponse : LJResponse
+    {
+    }
+}

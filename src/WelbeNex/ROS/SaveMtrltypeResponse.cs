@@ -1,0 +1,9 @@
+using TelteVel.Net.SPI.Com;
+
+
+namespace WelbeNex.ROS
+{
+    public sealed class SaveMtrltypeResponse:LJResponse
+    {
+    }
+}

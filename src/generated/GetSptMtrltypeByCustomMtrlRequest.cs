@@ -1,0 +1,25 @@
+namespace DirectService.Server.Com.SCC
+{
+    using DirectService.Server.Com.ROS;
+    using DirectService.Server.Com.ROS.Model;
+    using TelteVel.Entity;
+    using TelteVel.Net.SPI.Com;
+    using TelteVel.Util;
+    using System.Collections.Generic;
+    using System.Data.SqlClient;
+
+    public sealed class GetSptMtrltypeByCustomMtrlRequest : ITokenRequest<GetSptMtrltypeByCustomMtrlResponse>
+    {
+        public string token { get; set; }
+
+        public string GetApiName()
+        {
+            return "GetSptMtrltypeByCustomMtrl";
+        }
+    }
+
+    public sealed class GetSptMtrltypeByCustomMtrlResponse : LJResponse
+    {
+        public List<FxMtrltype> mtrltypes { get; set; }
+    }
+}
