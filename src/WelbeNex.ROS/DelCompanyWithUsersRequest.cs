@@ -1,3 +1,4 @@
+using TelteVel.Net.SPI.Com;
 using DirectService.Server.Com.ROS;
 using DirectService.Server.Com.ROS.Model;
 using System;

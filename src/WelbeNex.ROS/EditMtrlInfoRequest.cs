@@ -1,3 +1,4 @@
+using TelteVel.Net.SPI.Com;
 using DirectService.Server.Com.Models;
 using DirectService.Server.Com.ROS;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using TelteVel.Net.SPI.Com;
 using Norlatro.Com;
 using DirectService.Server.Com.ROS.Model;
 using System;

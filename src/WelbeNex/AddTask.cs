@@ -1,4 +1,3 @@
-using TelteVel.Com.Component.DataPort;
 using TelteVel.Net.SPI.Com;
 using Norlatro.Com.Model;
 using System;

@@ -1,9 +1,7 @@
 namespace DirectService.Server.Com.SCC
 {
     using DirectService.Server.Com.ROS;
-    using TelteVel.Entity;
     using TelteVel.Net.SPI.Com;
-    using TelteVel.Util;
     using System.Collections.Generic;
     using System.Data.SqlClient;
 

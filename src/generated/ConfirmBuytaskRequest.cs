@@ -1,9 +1,7 @@
 namespace DirectService.Server.Com.ROS
 {
     using DirectService.Server.Com.ROS.Model;
-    using TelteVel.Entity;
     using TelteVel.Net.SPI.Com;
-    using TelteVel.Util;
     using System.Data.SqlClient;
     using System.Web;
 

@@ -1,8 +1,6 @@
 namespace DirectService.Server.Com.ROS
 {
-    using TelteVel.Entity;
     using TelteVel.Net.SPI.Com;
-    using TelteVel.Util;
     using System.Data.SqlClient;
 
     public sealed class GetConfigureCodemxFjRequest : ITokenRequest<GetConfigureCodemxFjResponse>

@@ -2,9 +2,7 @@ namespace DirectService.Server.Excutor.SCC
 {
     using DirectService.Server.Com.ROS;
     using DirectService.Server.Com.ROS.Model;
-    using TelteVel.Entity;
     using TelteVel.Net.SPI.Com;
-    using TelteVel.Util;
     using System.Collections.Generic;
     using System.Data.SqlClient;
     public sealed class UploadSaletaskFilesRequest : ITokenRequest<UploadSaletaskFilesResponse>

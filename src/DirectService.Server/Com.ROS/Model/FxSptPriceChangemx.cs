@@ -1,5 +1,4 @@
 using System;
-using TelteVel.Com.Component.DataPort;
 
 namespace DirectService.Server.Com.ROS.Model
 {

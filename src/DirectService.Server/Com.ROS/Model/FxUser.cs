@@ -1,4 +1,3 @@
-using TelteVel.Com.Component.DataPort;
 
 namespace DirectService.Server.Com.ROS.Model
 {

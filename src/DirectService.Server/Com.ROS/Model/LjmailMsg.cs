@@ -1,4 +1,3 @@
-using TelteVel.Com.Component.DataPort;
 using System;
 
 namespace DirectService.Server.Com.ROS.Model
