@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using TelteVel.Net.SPI.Client;
 using TelteVel.Client;
-using DirectService.Server.Com.SPI;
 using System.Threading;
 using System.Reflection;
 using System.IO;
@@ -16,11 +15,10 @@ using TelteVel.LocalLog;
 using System.Management;
 using System.Collections;
 using System.Linq.Expressions;
-using TelteVel.Data.SqlImt;
 using System.Reflection.Emit;
 using System.Data.SqlClient;
-using TelteVel.Data.Dapper;
 using TelteVel.Tools.File;
+using DirectService.Server.Com.ROS.Model;
 
 
 namespace WelbeNex
@@ -880,5 +878,16 @@ namespace WelbeNex
                 arg_msg = er.ToString();
             }
         }
+
+        #region 主/从往来单位
+        private static class AsyncClassForPartnerContacts
+        {
+            public static string ArgMsg;
+            public static List<FxCompany> Companies { get; set; }
+            public static List<FxUser> Users { get; set; }
+            public static bool isReady = false;
+            public static object syncroot = new object();
+        }
+        #endregion
     }
 }

@@ -576,17 +576,6 @@ namespace WelbeNex
         }
         #endregion
 
-        #region 主/从往来单位
-        private static class AsyncClassForPartnerContacts
-        {
-            public static string ArgMsg;
-            public static List<FxCompany> Companies { get; set; }
-            public static List<FxUser> Users { get; set; }
-            public static bool isReady = false;
-            public static object syncroot = new object();
-        }
-        #endregion
-
         #region 自动更新
         private static class AsyncClassForAutoUpdate
         {
