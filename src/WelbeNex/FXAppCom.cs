@@ -30,7 +30,7 @@ namespace WelbeNex
         private ILJClient _client;
         private IPBClient _clientPb;
         private System.Threading.Timer _beatTimer;
-        private LJParser ljparser;
+        private LJParser ljparser = new LJParser();
 
         private string _connStringFj = string.Empty;//附件数据库连接字符串
         private string _connStringMain = string.Empty;//主数据库连接字符串
