@@ -6,7 +6,7 @@ namespace TelteVel.DAL.SQL
 {
     sealed internal class PK : Attribute
     {
-        public PK(string[] primaryKeys) { keys = primaryKeys; }
+        public PK(params string[] primaryKeys) { keys = primaryKeys; }
         public string[] keys { get; set; }
     }
 
