@@ -16,8 +16,6 @@ using System.IO;
 
 namespace WelbeNex
 {
-    [Guid("E52AF7D6-5CC9-4EC9-AA6F-15190B0609AA")]
-    [ComVisible(true)]
     public sealed partial class FXAppCom : Form
     {
         #region 方法
@@ -732,6 +730,7 @@ namespace WelbeNex
                 if (!string.IsNullOrEmpty(response.ErrMsg))
                 {
                     arg_msg = response.ErrMsg;
+                    return ret;
                 }
 
                 ret = ArrFromList(response.List);
@@ -760,6 +759,7 @@ namespace WelbeNex
                 if (!string.IsNullOrEmpty(response.ErrMsg))
                 {
                     arg_msg = response.ErrMsg;
+                    return ret;
                 }
 
                 ret = ArrFromList(response.List);

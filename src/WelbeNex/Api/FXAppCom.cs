@@ -11,7 +11,6 @@ namespace WelbeNex
     using TelteVel.Tools.Encry;
     using System;
     using System.Collections.Generic;
-    using System.Data.SQLite;
     using System.Diagnostics;
     using System.Drawing.Imaging;
     using System.Drawing.Printing;
@@ -22,14 +21,6 @@ namespace WelbeNex
 
     public sealed partial class FXAppCom : Form
     {
-        private ILJClient _client = null;
-        private IPBClient _clientPb = null;
-        private System.Threading.Timer _beatTimer = null;
-        private LJParser ljparser = new LJParser();
-
-        private string _connStringFj = string.Empty;
-        private string _connStringMain = string.Empty;
-
         public IPBDictionary GetMtrlWithRelationFilter(IPBDictionary parm, ref string arg_msg)
         {
             arg_msg = string.Empty;

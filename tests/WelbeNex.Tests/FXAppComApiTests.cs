@@ -1,0 +1,354 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using TelteVel.PBCom;
+using Xunit;
+
+namespace WelbeNex.Tests
+{
+    /// <summary>FXAppCom's Api and StaticCSharp files, called as PbHost calls them, against the stand-in.</summary>
+    public class FXAppComApiTests
+    {
+        static FXAppCom Com()
+        {
+            var com = new FXAppCom();
+            string msg = null;
+            com.init("127.0.0.1", StandIn.P1Port, ref msg);
+            Assert.Equal("", msg);
+            return com;
+        }
+
+        static IPBDictionary Dict(FXAppCom com, params object[] kv)
+        {
+            var d = com.createpbdictionary();
+            for (int i = 0; i < kv.Length; i += 2)
+            {
+                if (kv[i + 1] is int) d.setint((string)kv[i], (int)kv[i + 1]);
+                else if (kv[i + 1] is string) d.setstring((string)kv[i], (string)kv[i + 1]);
+                else d.setobject((string)kv[i], kv[i + 1]);
+            }
+            return d;
+        }
+
+        static string TempDir()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fx12-" + Path.GetRandomFileName())).FullName + "/";
+        }
+
+        static void Until(Func<bool> done)
+        {
+            bool ok = false;
+            for (int i = 0; i < 200 && !(ok = done()); i++) Thread.Sleep(50);
+            Assert.True(ok);
+        }
+
+        /// <summary>Acts on the next open form of the given type, on its own thread, as a person would.</summary>
+        static void OnForm(string typeName, Action<Form> act)
+        {
+            new Thread(() =>
+            {
+                for (int i = 0; i < 400; i++)
+                {
+                    Form f = null;
+                    try { f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible); } catch (InvalidOperationException) { }
+                    if (f != null) { Thread.Sleep(200); f.Invoke(new Action(() => act(f))); return; }
+                    Thread.Sleep(50);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Types a file name into the next file dialog and presses its Open/Save button.</summary>
+        static void PickFile(string path)
+        {
+            OnForm("DialogForm", f =>
+            {
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object dialog = f.GetType().GetField("owner", flags).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+            });
+        }
+
+        static void CloseMessageBox()
+        {
+            OnForm("MessageBoxForm", f => f.Close());
+        }
+
+        [Fact]
+        public void SignInTestConnectionAndResetPassword()
+        {
+            var com = Com();
+            string msg = null;
+            StandIn.Reply("Login", "{\"token\":\"tk1\",\"username\":\"Ann\",\"usertype\":2,\"PwrList\":[{\"funcid\":1}]}");
+            IPBDictionary user = com.Login("ann", "pw", ref msg);
+            Assert.Equal("", msg);
+            Assert.Equal("tk1", user.getstring("token"));
+            Assert.Equal(2, user.getint("usertype"));
+            Assert.Contains("\"usercode\":\"ann\"", StandIn.Seen("Login"));
+
+            com.TextServerConnection(ref msg);
+            Assert.Equal("", msg);
+            Assert.NotNull(StandIn.Seen("TextServerConnection"));
+
+            com.ResetPwd("tk1", 7, "new", ref msg);
+            Assert.Equal("", msg);
+            Assert.Contains("\"userid\":7", StandIn.Seen("ResetPwd"));
+            com.Dispose();
+        }
+
+        [Fact]
+        public void MaterialQueriesBringBackListsAndPages()
+        {
+            var com = Com();
+            string msg = null;
+            StandIn.Reply("GetMtrlwarePropel", "{\"List\":[{\"mtrlcode\":\"M1\"}],\"totalPages\":3}");
+            IPBDictionary propel = com.GetMtrlwarePropel("tk1", 5, 20, 1, "oak", ref msg);
+            Assert.Equal("", msg);
+            Assert.Equal(3, propel.getint("totalPages"));
+            Assert.Contains("\"likeStr\":\"oak\"", StandIn.Seen("GetMtrlwarePropel"));
+
+            StandIn.Reply("GetMtrlWithRelationFilter", "{\"list\":[{\"mtrlcode\":\"A\"},{\"mtrlcode\":\"B\"}],\"AllPages\":4}");
+            IPBDictionary filtered = com.GetMtrlWithRelationFilter(Dict(com, "token", "tk1", "mtrltypeid", 3, "cusComid", 9), ref msg);
+            Assert.Equal("", msg);
+            Assert.Equal(4, filtered.getint("allpages"));
+            Assert.Equal("B", filtered.getpbarray("list").getpbdictionary(1).getstring("mtrlcode"));
+            Assert.Contains("\"cusComid\":9", StandIn.Seen("GetMtrlWithRelationFilter"));
+
+            StandIn.Reply("GetMtrltypeByComid", "{\"list\":[{\"mtrltype\":\"Doors\"}]}");
+            IPBDictionary types = com.GetMtrltypeByComid(Dict(com, "token", "tk1", "comid", 5), ref msg);
+            Assert.Equal("Doors", types.getpbarray("list").getpbdictionary(0).getstring("mtrltype"));
+            com.Dispose();
+        }
+
+        [Fact]
+        public void QuotesAndPaymentsReachTheServerAndTheReportIsWritten()
+        {
+            var com = Com();
+            string msg = null;
+            com.DelQuote(Dict(com, "token", "tk1", "quoteid", 11), ref msg);
+            Assert.Contains("\"quoteid\":11", StandIn.Seen("DelQuote"));
+            com.AuditQuote(Dict(com, "token", "tk1", "quoteid", 12), ref msg);
+            Assert.Contains("\"quoteid\":12", StandIn.Seen("AuditQuote"));
+            com.SendSaleQuote(Dict(com, "token", "tk1", "quoteid", 13, "postscript", "asap"), ref msg);
+            Assert.Contains("\"postscript\":\"asap\"", StandIn.Seen("SendSaleQuote"));
+            com.AcceptReceSptPrice(Dict(com, "token", "tk1", "sn", "SP-1"), ref msg);
+            Assert.Contains("\"sn\":\"SP-1\"", StandIn.Seen("AcceptReceSptPrice"));
+            Assert.Equal("", msg);
+
+            StandIn.Reply("GetMtrlQuoteHistory", "{\"list\":[{\"sumprice\":12.5}]}");
+            IPBDictionary hist = com.GetMtrlQuoteHistory(Dict(com, "token", "tk1", "fxmtrlid", 4, "cuscomid", 2), ref msg);
+            Assert.Equal(12.5, hist.getpbarray("list").getpbdictionary(0).getdouble("sumprice"));
+
+            var list = com.newpbarray();
+            list.addstring("RP1");
+            list.addstring("RP2");
+            com.ReadRpMstpay(Dict(com, "token", "tk1", "list", list), ref msg);
+            Assert.Contains("\"list\":[\"RP1\",\"RP2\"]", StandIn.Seen("ReadRpMstpay"));
+
+            StandIn.AddFile("rp1.pdf", Encoding.ASCII.GetBytes("%PDF-report"));
+            StandIn.Reply("GetRpMstpayData", "{\"report\":\"rp1.pdf\"}");
+            string dir = TempDir();
+            com.GetRpMstpayData(Dict(com, "token", "tk1", "sn", " RP1 ", "filename", "rp", "extension", ".pdf", "fileDir", dir), ref msg);
+            Assert.Equal("", msg);
+            Assert.Equal("%PDF-report", File.ReadAllText(dir + "rp.pdf"));
+            Assert.Contains("\"sn\":\"RP1\"", StandIn.Seen("GetRpMstpayData"));
+            com.Dispose();
+        }
+
+        [Fact]
+        public void MessagesContactsAndMail()
+        {
+            var com = Com();
+            string msg = null;
+            StandIn.Reply("GetMsgList", "{\"msgs\":[{\"msgid\":5,\"subject\":\"Price up\"}]}");
+            Assert.Equal("Price up", com.GetMsgList("tk1", 2, 0, ref msg).getitem(0).getstring("subject"));
+            StandIn.Reply("GetMsgByMsgid", "{\"msg\":{\"msgid\":5,\"htmlbody\":\"<p>hi</p>\"}}");
+            Assert.Equal("<p>hi</p>", com.GetMsgByMsgid("tk1", 5, ref msg).getstring("htmlbody"));
+
+            com.UpdateContact("tk1", ref msg);
+            Assert.NotNull(StandIn.Seen("UpdateContact"));
+            StandIn.Reply("GetContact", "{\"List\":[{\"ljmail\":\"bob@fx\"}]}");
+            Assert.Equal(1, com.GetContact("tk1", ref msg).count);
+
+            StandIn.Reply("AddLjmail", "{\"Msgid\":42}");
+            var mxs = com.crearrofpbdictionary();
+            mxs.add(Dict(com, "ljmail", "bob@fx", "empid", 3));
+            Assert.Equal(42, com.AddLjmail("tk1", Dict(com, "subject", "Order"), mxs, ref msg));
+            Assert.Contains("\"ljmail\":\"bob@fx\"", StandIn.Seen("AddLjmail"));
+            com.SendLjmail("tk1", 42, ref msg);
+            Assert.Contains("\"Msgid\":42", StandIn.Seen("SendLjmail"));
+
+            StandIn.Reply("GetLjmailBox", "{\"List\":[{\"boxid\":1},{\"boxid\":2}]}");
+            Assert.Equal(2, com.GetLjmailBox("tk1", ref msg).count);
+            StandIn.Reply("GetLjmailByBoxid", "{\"List\":[{\"msgid\":42}]}");
+            Assert.Equal(42, com.GetLjmailByBoxid("tk1", 2, ref msg).getitem(0).getint("msgid"));
+
+            StandIn.Reply("GetContactByLjmail", "{\"Contact\":{\"revLjmail\":\"bob@fx\",\"revName\":\"Bob\"}}");
+            var parm = Dict(com, "Commid", 8, "Ljmail", "bob@fx");
+            com.GetContactByLjmail("tk1", parm, ref msg);
+            Assert.Equal("", msg);
+            Assert.Equal("Bob", parm.getpbdictionary("Contact").getstring("revName"));
+            com.Dispose();
+        }
+
+        [Fact]
+        public void RepliesWithErrMsgComeBackInArgMsg()
+        {
+            var com = Com();
+            string msg = null;
+            StandIn.Reply("DelQuote", "{\"ErrMsg\":\"quote audited\"}");
+            com.DelQuote(Dict(com, "token", "tk1", "quoteid", 1), ref msg);
+            Assert.Equal("quote audited", msg);
+            StandIn.Reply("DelQuote", null);
+
+            StandIn.Reply("GetLjmailBox", "{\"ErrMsg\":\"token expired\"}");
+            Assert.Equal(0, com.GetLjmailBox("tk1", ref msg).count);
+            Assert.Equal("token expired", msg);
+            StandIn.Reply("GetLjmailBox", null);
+
+            StandIn.Reply("Login", "{\"ErrMsg\":\"bad password\"}");
+            Assert.False(com.Login("ann", "x", ref msg).contains("token"));
+            Assert.Equal("bad password", msg);
+            com.Dispose();
+        }
+
+        [Fact]
+        public void LayoutIsReadAndSavedInTheBackground()
+        {
+            var com = Com();
+            string msg = null;
+            StandIn.Reply("GetDwLayout", "{\"layout\":{\"dwname\":\"d_task\",\"column_width\":\"120,80\"}}");
+            Assert.Equal("120,80", com.GetDwLayout(Dict(com, "token", "tk1", "dwname", "d_task"), ref msg).getstring("column_width"));
+            Assert.Contains("\"dwname\":\"d_task\"", StandIn.Seen("GetDwLayout"));
+
+            com.SetDwLayoutAsync(Dict(com, "token", "tk1", "dwname", "d_buy", "column_x", "1,2", "column_autosize", 1), ref msg);
+            Assert.Equal("", msg);
+            Until(() => StandIn.Seen("SetDwLayout") != null && StandIn.Seen("SetDwLayout").Contains("d_buy"));
+            Assert.Contains("\"column_x\":\"1,2\"", StandIn.Seen("SetDwLayout"));
+            com.Dispose();
+        }
+
+        static string Md5(string path)
+        {
+            return new TelteVel.Tools.Encry.MD5().GetMD5(path);
+        }
+
+        [Fact]
+        public void AutoUpdateReplacesOnlyTheFilesWhoseMd5Differs()
+        {
+            var com = Com();
+            // the code joins its folder and file names with '\', as on Windows
+            string exePath = TempDir() + "app";
+            Directory.CreateDirectory(exePath);
+            File.WriteAllText(exePath + "\\app_fx.exe", "exe v1");
+            File.WriteAllText(exePath + "\\fx.pbd", "pbd v1");
+            File.WriteAllText(exePath + "\\same.dll", "same");
+            StandIn.AddFile("fx.pbd.v2", Encoding.ASCII.GetBytes("pbd v2"));
+            StandIn.AddFile("new.dll.v2", Encoding.ASCII.GetBytes("new v2"));
+            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"same.dll\",\"fx.pbd\",\"new.dll\"],\"FileMD5s\":[\"" + Md5(exePath + "\\same.dll") + "\",\"00\",\"11\"]}");
+            StandIn.Reply("GetExeFilesFx", "{\"FileDatas\":[\"fx.pbd.v2\",\"new.dll.v2\"]}");
+
+            Assert.True(com.AutoUpdate(exePath));
+            Assert.Contains("\"FileNames\":[\"fx.pbd\",\"new.dll\"]", StandIn.Seen("GetExeFilesFx"));
+            Assert.Equal("pbd v2", File.ReadAllText(exePath + "\\fx.pbd"));
+            Assert.Equal("pbd v1", File.ReadAllText(exePath + "\\fx.pbd.old"));
+            Assert.Equal("new v2", File.ReadAllText(exePath + "\\new.dll"));
+            Assert.Equal("same", File.ReadAllText(exePath + "\\same.dll"));
+            Assert.False(File.Exists(exePath + "\\same.dll.old"));
+            com.Dispose();
+        }
+
+        [Fact]
+        public void AutoUpdateAsyncAnswersZeroUntilDoneThenTheResult()
+        {
+            var com = Com();
+            string msg = null;
+            string missing = TempDir() + "nowhere";
+            Assert.Equal(0, com.AutoUpdateAsync(missing, ref msg));
+            int ret = 0;
+            Until(() => (ret = com.AutoUpdateAsync(missing, ref msg)) != 0);
+            Assert.Equal(-1, ret);
+            Assert.Contains("nowhere", msg);
+
+            string exePath = TempDir() + "app";
+            Directory.CreateDirectory(exePath);
+            File.WriteAllText(exePath + "\\app_fx.exe", "exe");
+            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"app_fx.exe\"],\"FileMD5s\":[\"00\"]}");
+            StandIn.AddFile("app_fx.exe.v2", Encoding.ASCII.GetBytes("exe v2"));
+            StandIn.Reply("GetExeFilesFx", "{\"FileDatas\":[\"app_fx.exe.v2\"]}");
+            msg = null;
+            Assert.Equal(0, com.AutoUpdateAsync(exePath, ref msg));
+            Until(() => (ret = com.AutoUpdateAsync(exePath, ref msg)) != 0);
+            Assert.Equal(1, ret);
+            Assert.Equal("exe v2", File.ReadAllText(exePath + "\\app_fx.exe"));
+            com.Dispose();
+        }
+
+        [Fact]
+        public void FilesAreSentFetchedAndCached()
+        {
+            var com = Com();
+            string dir = TempDir();
+            File.WriteAllText(dir + "a.txt", "attachment A");
+            StandIn.Reply("PostFile", "{\"md5\":\"ABC\"}");
+            IPBDictionary posted = com.PostFile(Dict(com, "token", "tk1", "filePath", dir + "a.txt"));
+            Assert.Equal("ABC", posted.getstring("md5"));
+            Assert.Contains("\"fileType\":\".txt\"", StandIn.Seen("PostFile"));
+            Assert.Contains("(12)", StandIn.Seen("PostFile"));
+
+            StandIn.AddFile("m5.bin", Encoding.ASCII.GetBytes("from server"));
+            StandIn.Reply("GetFileByMd5", "{\"fileData\":\"m5.bin\",\"fileType\":\".doc\"}");
+            string cache = TempDir() + "cache/";
+            IPBDictionary got = com.GetFileByMd5(Dict(com, "token", "tk1", "md5", "M5", "fileDir", cache));
+            Assert.Equal(cache + "M5.doc", got.getstring("path"));
+            Assert.Equal("from server", File.ReadAllText(cache + "M5.doc"));
+            StandIn.Reply("GetFileByMd5", "{\"ErrMsg\":\"not asked again\"}");
+            Assert.Equal(cache + "M5.doc", com.GetFileByMd5(Dict(com, "token", "tk1", "md5", "M5", "fileDir", cache)).getstring("path"));
+            StandIn.Reply("GetFileByMd5", null);
+            com.Dispose();
+        }
+
+        [Fact]
+        public void FilesMissingOnDiskAreReported()
+        {
+            var com = Com();
+            string dir = TempDir();
+            File.WriteAllText(dir + "here.txt", "x");
+            var md5s = com.newpbarray();
+            md5s.addstring("M1");
+            md5s.addstring("M2");
+            var paths = com.newpbarray();
+            paths.addstring(dir + "here.txt");
+            paths.addstring(dir + "gone.txt");
+            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict(com, "token", "tk1", "md5s", md5s, "filepaths", paths));
+            Assert.Contains("gone.txt", ret.getstring("ErrMsg"));
+            Assert.DoesNotContain("here.txt", ret.getstring("ErrMsg"));
+
+            Assert.Contains("文件不存在", com.PostFile(Dict(com, "token", "tk1", "filePath", dir + "gone.txt")).getstring("ErrMsg"));
+
+            string msg = "";
+            com.DelDir(Dict(com, "dirPath", dir + "nodir"), ref msg);
+            Assert.Contains("DirectoryNotFoundException", msg);
+            com.Dispose();
+        }
+
+        [Fact]
+        public void DelDirRemovesAFolderTree()
+        {
+            var com = Com();
+            string dir = TempDir() + "tree";
+            Directory.CreateDirectory(dir + "/sub");
+            File.WriteAllText(dir + "/sub/f.txt", "x");
+            File.WriteAllText(dir + "/g.txt", "x");
+            string msg = "";
+            com.DelDir(Dict(com, "dirPath", dir), ref msg);
+            Assert.Equal("", msg);
+            Assert.False(Directory.Exists(dir));
+            com.Dispose();
+        }
+    }
+}
