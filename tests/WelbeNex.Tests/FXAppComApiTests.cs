@@ -350,5 +350,57 @@ namespace WelbeNex.Tests
             Assert.False(Directory.Exists(dir));
             com.Dispose();
         }
+
+        [Fact]
+        public void UploadAndDownloadGoThroughTheFileList()
+        {
+            var com = Com();
+            string dir = TempDir();
+            File.WriteAllText(dir + "known.txt", "on server");
+            File.WriteAllText(dir + "new.txt", "not on server yet");
+            var md5s = com.newpbarray();
+            md5s.addstring(Md5(dir + "known.txt"));
+            md5s.addstring(Md5(dir + "new.txt"));
+            var paths = com.newpbarray();
+            paths.addstring(dir + "known.txt");
+            paths.addstring(dir + "new.txt");
+            StandIn.Reply("ChkFxFileMapWithMd5", "{\"retList\":[\"" + Md5(dir + "new.txt") + "\"]}");
+            CloseMessageBox();
+            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict(com, "token", "tk1", "md5s", md5s, "filepaths", paths));
+            Assert.False(ret.contains("ErrMsg"));
+            Until(() => StandIn.Seen("UploadFileMap") != null);
+            Assert.Contains("(17)]", StandIn.Seen("UploadFileMap"));
+            Assert.DoesNotContain(", ", StandIn.Seen("UploadFileMap").Split('[').Last());
+            Until(() => !Application.OpenForms.Cast<Form>().Any(f => f is FileMngForm));
+
+            StandIn.AddFile("dl.bin", Encoding.ASCII.GetBytes("downloaded"));
+            StandIn.Reply("GetFileDataByMd5", "{\"filedata\":\"dl.bin\"}");
+            PickFile(dir + "saved.txt");
+            CloseMessageBox();
+            ret = com.SaveFileFromFxFileMap(Dict(com, "token", "tk1", "filemd5", "M9", "filter", "Text|*.txt", "defaultExt", "txt"));
+            Assert.Equal(dir + "saved.txt", ret.getstring("fullFilePath"));
+            Until(() => File.Exists(dir + "saved.txt") && new FileInfo(dir + "saved.txt").Length == 10);
+            Assert.Contains("\"md5\":\"M9\"", StandIn.Seen("GetFileDataByMd5"));
+            Until(() => !Application.OpenForms.Cast<Form>().Any(f => f is FileMngForm));
+            com.Dispose();
+        }
+
+        [Fact]
+        public void OpenFilesAnswersNamesAndMd5sOrNothingWhenCancelled()
+        {
+            var com = Com();
+            string dir = TempDir();
+            File.WriteAllText(dir + "pick.txt", "picked");
+            PickFile(dir + "pick.txt");
+            IPBDictionary ret = com.OpenFiles(Dict(com, "filter", "Text(*.txt)|*.txt", "ifMulti", 0, "title", "Attach"));
+            Assert.Equal(1, ret.getint("cnt"));
+            Assert.Equal(dir + "pick.txt", ret.getpbarray("fullNamesArr").getstring(0));
+            Assert.Equal(".txt", ret.getpbarray("extsArr").getstring(0));
+            Assert.Equal(Md5(dir + "pick.txt"), ret.getpbarray("md5sArr").getstring(0));
+
+            OnForm("DialogForm", f => f.Close());
+            Assert.Equal(0, com.OpenFiles(Dict(com, "ifMulti", 1)).getint("cnt"));
+            com.Dispose();
+        }
     }
 }
