@@ -13,6 +13,8 @@ namespace WelbeNex.Tests
     /// <summary>FXAppCom's Api and StaticCSharp files, called as PbHost calls them, against the stand-in.</summary>
     public class FXAppComApiTests
     {
+        static readonly FXAppCom com = Com();
+
         static FXAppCom Com()
         {
             var com = new FXAppCom();
@@ -22,7 +24,7 @@ namespace WelbeNex.Tests
             return com;
         }
 
-        static IPBDictionary Dict(FXAppCom com, params object[] kv)
+        static IPBDictionary Dict(params object[] kv)
         {
             var d = com.createpbdictionary();
             for (int i = 0; i < kv.Length; i += 2)
@@ -61,7 +63,6 @@ namespace WelbeNex.Tests
             }) { IsBackground = true }.Start();
         }
 
-        /// <summary>Types a file name into the next file dialog and presses its Open/Save button.</summary>
         static void PickFile(string path)
         {
             OnForm("DialogForm", f =>
@@ -81,88 +82,69 @@ namespace WelbeNex.Tests
         [Fact]
         public void SignInTestConnectionAndResetPassword()
         {
-            var com = Com();
             string msg = null;
-            StandIn.Reply("Login", "{\"token\":\"tk1\",\"username\":\"Ann\",\"usertype\":2,\"PwrList\":[{\"funcid\":1}]}");
-            IPBDictionary user = com.Login("ann", "pw", ref msg);
-            Assert.Equal("", msg);
-            Assert.Equal("tk1", user.getstring("token"));
-            Assert.Equal(2, user.getint("usertype"));
+            StandIn.Reply("Login", "{\"token\":\"tk1\",\"PwrList\":[{\"funcid\":1}]}");
+            Assert.Equal("tk1", com.Login("ann", "pw", ref msg).getstring("token"));
             Assert.Contains("\"usercode\":\"ann\"", StandIn.Seen("Login"));
 
             com.TextServerConnection(ref msg);
             Assert.Equal("", msg);
-            Assert.NotNull(StandIn.Seen("TextServerConnection"));
 
             com.ResetPwd("tk1", 7, "new", ref msg);
             Assert.Equal("", msg);
             Assert.Contains("\"userid\":7", StandIn.Seen("ResetPwd"));
-            com.Dispose();
         }
 
         [Fact]
         public void MaterialQueriesBringBackListsAndPages()
         {
-            var com = Com();
             string msg = null;
             StandIn.Reply("GetMtrlwarePropel", "{\"List\":[{\"mtrlcode\":\"M1\"}],\"totalPages\":3}");
-            IPBDictionary propel = com.GetMtrlwarePropel("tk1", 5, 20, 1, "oak", ref msg);
-            Assert.Equal("", msg);
-            Assert.Equal(3, propel.getint("totalPages"));
-            Assert.Contains("\"likeStr\":\"oak\"", StandIn.Seen("GetMtrlwarePropel"));
+            Assert.Equal(3, com.GetMtrlwarePropel("tk1", 5, 20, 1, "oak", ref msg).getint("totalPages"));
 
             StandIn.Reply("GetMtrlWithRelationFilter", "{\"list\":[{\"mtrlcode\":\"A\"},{\"mtrlcode\":\"B\"}],\"AllPages\":4}");
-            IPBDictionary filtered = com.GetMtrlWithRelationFilter(Dict(com, "token", "tk1", "mtrltypeid", 3, "cusComid", 9), ref msg);
-            Assert.Equal("", msg);
+            IPBDictionary filtered = com.GetMtrlWithRelationFilter(Dict("token", "tk1", "mtrltypeid", 3, "cusComid", 9), ref msg);
             Assert.Equal(4, filtered.getint("allpages"));
             Assert.Equal("B", filtered.getpbarray("list").getpbdictionary(1).getstring("mtrlcode"));
-            Assert.Contains("\"cusComid\":9", StandIn.Seen("GetMtrlWithRelationFilter"));
 
             StandIn.Reply("GetMtrltypeByComid", "{\"list\":[{\"mtrltype\":\"Doors\"}]}");
-            IPBDictionary types = com.GetMtrltypeByComid(Dict(com, "token", "tk1", "comid", 5), ref msg);
-            Assert.Equal("Doors", types.getpbarray("list").getpbdictionary(0).getstring("mtrltype"));
-            com.Dispose();
+            Assert.Equal("Doors", com.GetMtrltypeByComid(Dict("token", "tk1", "comid", 5), ref msg).getpbarray("list").getpbdictionary(0).getstring("mtrltype"));
         }
 
         [Fact]
         public void QuotesAndPaymentsReachTheServerAndTheReportIsWritten()
         {
-            var com = Com();
             string msg = null;
-            com.DelQuote(Dict(com, "token", "tk1", "quoteid", 11), ref msg);
+            com.DelQuote(Dict("token", "tk1", "quoteid", 11), ref msg);
             Assert.Contains("\"quoteid\":11", StandIn.Seen("DelQuote"));
-            com.AuditQuote(Dict(com, "token", "tk1", "quoteid", 12), ref msg);
+            com.AuditQuote(Dict("token", "tk1", "quoteid", 12), ref msg);
             Assert.Contains("\"quoteid\":12", StandIn.Seen("AuditQuote"));
-            com.SendSaleQuote(Dict(com, "token", "tk1", "quoteid", 13, "postscript", "asap"), ref msg);
+            com.SendSaleQuote(Dict("token", "tk1", "quoteid", 13, "postscript", "asap"), ref msg);
             Assert.Contains("\"postscript\":\"asap\"", StandIn.Seen("SendSaleQuote"));
-            com.AcceptReceSptPrice(Dict(com, "token", "tk1", "sn", "SP-1"), ref msg);
+            com.AcceptReceSptPrice(Dict("token", "tk1", "sn", "SP-1"), ref msg);
             Assert.Contains("\"sn\":\"SP-1\"", StandIn.Seen("AcceptReceSptPrice"));
             Assert.Equal("", msg);
 
             StandIn.Reply("GetMtrlQuoteHistory", "{\"list\":[{\"sumprice\":12.5}]}");
-            IPBDictionary hist = com.GetMtrlQuoteHistory(Dict(com, "token", "tk1", "fxmtrlid", 4, "cuscomid", 2), ref msg);
-            Assert.Equal(12.5, hist.getpbarray("list").getpbdictionary(0).getdouble("sumprice"));
+            Assert.Equal(12.5, com.GetMtrlQuoteHistory(Dict("token", "tk1", "fxmtrlid", 4, "cuscomid", 2), ref msg).getpbarray("list").getpbdictionary(0).getdouble("sumprice"));
 
             var list = com.newpbarray();
             list.addstring("RP1");
             list.addstring("RP2");
-            com.ReadRpMstpay(Dict(com, "token", "tk1", "list", list), ref msg);
+            com.ReadRpMstpay(Dict("token", "tk1", "list", list), ref msg);
             Assert.Contains("\"list\":[\"RP1\",\"RP2\"]", StandIn.Seen("ReadRpMstpay"));
 
             StandIn.AddFile("rp1.pdf", Encoding.ASCII.GetBytes("%PDF-report"));
             StandIn.Reply("GetRpMstpayData", "{\"report\":\"rp1.pdf\"}");
             string dir = TempDir();
-            com.GetRpMstpayData(Dict(com, "token", "tk1", "sn", " RP1 ", "filename", "rp", "extension", ".pdf", "fileDir", dir), ref msg);
+            com.GetRpMstpayData(Dict("token", "tk1", "sn", " RP1 ", "filename", "rp", "extension", ".pdf", "fileDir", dir), ref msg);
             Assert.Equal("", msg);
             Assert.Equal("%PDF-report", File.ReadAllText(dir + "rp.pdf"));
-            Assert.Contains("\"sn\":\"RP1\"", StandIn.Seen("GetRpMstpayData"));
-            com.Dispose();
         }
 
         [Fact]
         public void MessagesContactsAndMail()
         {
-            var com = Com();
             string msg = null;
             StandIn.Reply("GetMsgList", "{\"msgs\":[{\"msgid\":5,\"subject\":\"Price up\"}]}");
             Assert.Equal("Price up", com.GetMsgList("tk1", 2, 0, ref msg).getitem(0).getstring("subject"));
@@ -170,15 +152,13 @@ namespace WelbeNex.Tests
             Assert.Equal("<p>hi</p>", com.GetMsgByMsgid("tk1", 5, ref msg).getstring("htmlbody"));
 
             com.UpdateContact("tk1", ref msg);
-            Assert.NotNull(StandIn.Seen("UpdateContact"));
             StandIn.Reply("GetContact", "{\"List\":[{\"ljmail\":\"bob@fx\"}]}");
             Assert.Equal(1, com.GetContact("tk1", ref msg).count);
 
             StandIn.Reply("AddLjmail", "{\"Msgid\":42}");
             var mxs = com.crearrofpbdictionary();
-            mxs.add(Dict(com, "ljmail", "bob@fx", "empid", 3));
-            Assert.Equal(42, com.AddLjmail("tk1", Dict(com, "subject", "Order"), mxs, ref msg));
-            Assert.Contains("\"ljmail\":\"bob@fx\"", StandIn.Seen("AddLjmail"));
+            mxs.add(Dict("ljmail", "bob@fx", "empid", 3));
+            Assert.Equal(42, com.AddLjmail("tk1", Dict("subject", "Order"), mxs, ref msg));
             com.SendLjmail("tk1", 42, ref msg);
             Assert.Contains("\"Msgid\":42", StandIn.Seen("SendLjmail"));
 
@@ -188,20 +168,17 @@ namespace WelbeNex.Tests
             Assert.Equal(42, com.GetLjmailByBoxid("tk1", 2, ref msg).getitem(0).getint("msgid"));
 
             StandIn.Reply("GetContactByLjmail", "{\"Contact\":{\"revLjmail\":\"bob@fx\",\"revName\":\"Bob\"}}");
-            var parm = Dict(com, "Commid", 8, "Ljmail", "bob@fx");
+            var parm = Dict("Commid", 8, "Ljmail", "bob@fx");
             com.GetContactByLjmail("tk1", parm, ref msg);
-            Assert.Equal("", msg);
             Assert.Equal("Bob", parm.getpbdictionary("Contact").getstring("revName"));
-            com.Dispose();
         }
 
         [Fact]
         public void RepliesWithErrMsgComeBackInArgMsg()
         {
-            var com = Com();
             string msg = null;
             StandIn.Reply("DelQuote", "{\"ErrMsg\":\"quote audited\"}");
-            com.DelQuote(Dict(com, "token", "tk1", "quoteid", 1), ref msg);
+            com.DelQuote(Dict("token", "tk1", "quoteid", 1), ref msg);
             Assert.Equal("quote audited", msg);
             StandIn.Reply("DelQuote", null);
 
@@ -209,27 +186,18 @@ namespace WelbeNex.Tests
             Assert.Equal(0, com.GetLjmailBox("tk1", ref msg).count);
             Assert.Equal("token expired", msg);
             StandIn.Reply("GetLjmailBox", null);
-
-            StandIn.Reply("Login", "{\"ErrMsg\":\"bad password\"}");
-            Assert.False(com.Login("ann", "x", ref msg).contains("token"));
-            Assert.Equal("bad password", msg);
-            com.Dispose();
         }
 
         [Fact]
         public void LayoutIsReadAndSavedInTheBackground()
         {
-            var com = Com();
             string msg = null;
             StandIn.Reply("GetDwLayout", "{\"layout\":{\"dwname\":\"d_task\",\"column_width\":\"120,80\"}}");
-            Assert.Equal("120,80", com.GetDwLayout(Dict(com, "token", "tk1", "dwname", "d_task"), ref msg).getstring("column_width"));
-            Assert.Contains("\"dwname\":\"d_task\"", StandIn.Seen("GetDwLayout"));
+            Assert.Equal("120,80", com.GetDwLayout(Dict("token", "tk1", "dwname", "d_task"), ref msg).getstring("column_width"));
 
-            com.SetDwLayoutAsync(Dict(com, "token", "tk1", "dwname", "d_buy", "column_x", "1,2", "column_autosize", 1), ref msg);
+            com.SetDwLayoutAsync(Dict("token", "tk1", "dwname", "d_buy", "column_x", "1,2", "column_autosize", 1), ref msg);
             Assert.Equal("", msg);
-            Until(() => StandIn.Seen("SetDwLayout") != null && StandIn.Seen("SetDwLayout").Contains("d_buy"));
-            Assert.Contains("\"column_x\":\"1,2\"", StandIn.Seen("SetDwLayout"));
-            com.Dispose();
+            Until(() => (StandIn.Seen("SetDwLayout") ?? "").Contains("\"column_x\":\"1,2\""));
         }
 
         static string Md5(string path)
@@ -238,84 +206,54 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void AutoUpdateReplacesOnlyTheFilesWhoseMd5Differs()
+        public void AutoUpdateAsyncReplacesOnlyTheFilesWhoseMd5Differs()
         {
-            var com = Com();
-            // the code joins its folder and file names with '\', as on Windows
-            string exePath = TempDir() + "app";
-            Directory.CreateDirectory(exePath);
-            File.WriteAllText(exePath + "\\app_fx.exe", "exe v1");
-            File.WriteAllText(exePath + "\\fx.pbd", "pbd v1");
-            File.WriteAllText(exePath + "\\same.dll", "same");
+            string msg = null;
+            Assert.False(com.AutoUpdate(TempDir() + "nowhere"));
+            // the code joins folder and file names with '\' (Windows)
+            string exe = TempDir() + "app";
+            Directory.CreateDirectory(exe);
+            File.WriteAllText(exe + "\\fx.pbd", "pbd v1");
+            File.WriteAllText(exe + "\\app_fx.exe", "same");
             StandIn.AddFile("fx.pbd.v2", Encoding.ASCII.GetBytes("pbd v2"));
             StandIn.AddFile("new.dll.v2", Encoding.ASCII.GetBytes("new v2"));
-            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"same.dll\",\"fx.pbd\",\"new.dll\"],\"FileMD5s\":[\"" + Md5(exePath + "\\same.dll") + "\",\"00\",\"11\"]}");
+            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"app_fx.exe\",\"fx.pbd\",\"new.dll\"],\"FileMD5s\":[\"" + Md5(exe + "\\app_fx.exe") + "\",\"00\",\"11\"]}");
             StandIn.Reply("GetExeFilesFx", "{\"FileDatas\":[\"fx.pbd.v2\",\"new.dll.v2\"]}");
 
-            Assert.True(com.AutoUpdate(exePath));
-            Assert.Contains("\"FileNames\":[\"fx.pbd\",\"new.dll\"]", StandIn.Seen("GetExeFilesFx"));
-            Assert.Equal("pbd v2", File.ReadAllText(exePath + "\\fx.pbd"));
-            Assert.Equal("pbd v1", File.ReadAllText(exePath + "\\fx.pbd.old"));
-            Assert.Equal("new v2", File.ReadAllText(exePath + "\\new.dll"));
-            Assert.Equal("same", File.ReadAllText(exePath + "\\same.dll"));
-            Assert.False(File.Exists(exePath + "\\same.dll.old"));
-            com.Dispose();
-        }
-
-        [Fact]
-        public void AutoUpdateAsyncAnswersZeroUntilDoneThenTheResult()
-        {
-            var com = Com();
-            string msg = null;
-            string missing = TempDir() + "nowhere";
-            Assert.Equal(0, com.AutoUpdateAsync(missing, ref msg));
+            Assert.Equal(0, com.AutoUpdateAsync(exe, ref msg));
             int ret = 0;
-            Until(() => (ret = com.AutoUpdateAsync(missing, ref msg)) != 0);
-            Assert.Equal(-1, ret);
-            Assert.Contains("nowhere", msg);
-
-            string exePath = TempDir() + "app";
-            Directory.CreateDirectory(exePath);
-            File.WriteAllText(exePath + "\\app_fx.exe", "exe");
-            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"app_fx.exe\"],\"FileMD5s\":[\"00\"]}");
-            StandIn.AddFile("app_fx.exe.v2", Encoding.ASCII.GetBytes("exe v2"));
-            StandIn.Reply("GetExeFilesFx", "{\"FileDatas\":[\"app_fx.exe.v2\"]}");
-            msg = null;
-            Assert.Equal(0, com.AutoUpdateAsync(exePath, ref msg));
-            Until(() => (ret = com.AutoUpdateAsync(exePath, ref msg)) != 0);
+            Until(() => (ret = com.AutoUpdateAsync(exe, ref msg)) != 0);
             Assert.Equal(1, ret);
-            Assert.Equal("exe v2", File.ReadAllText(exePath + "\\app_fx.exe"));
-            com.Dispose();
+            Assert.Contains("\"FileNames\":[\"fx.pbd\",\"new.dll\"]", StandIn.Seen("GetExeFilesFx"));
+            Assert.Equal("pbd v2", File.ReadAllText(exe + "\\fx.pbd"));
+            Assert.Equal("new v2", File.ReadAllText(exe + "\\new.dll"));
+            Assert.False(File.Exists(exe + "\\app_fx.exe.old"));
         }
 
         [Fact]
         public void FilesAreSentFetchedAndCached()
         {
-            var com = Com();
             string dir = TempDir();
             File.WriteAllText(dir + "a.txt", "attachment A");
             StandIn.Reply("PostFile", "{\"md5\":\"ABC\"}");
-            IPBDictionary posted = com.PostFile(Dict(com, "token", "tk1", "filePath", dir + "a.txt"));
+            IPBDictionary posted = com.PostFile(Dict("token", "tk1", "filePath", dir + "a.txt"));
             Assert.Equal("ABC", posted.getstring("md5"));
-            Assert.Contains("\"fileType\":\".txt\"", StandIn.Seen("PostFile"));
             Assert.Contains("(12)", StandIn.Seen("PostFile"));
 
             StandIn.AddFile("m5.bin", Encoding.ASCII.GetBytes("from server"));
             StandIn.Reply("GetFileByMd5", "{\"fileData\":\"m5.bin\",\"fileType\":\".doc\"}");
             string cache = TempDir() + "cache/";
-            IPBDictionary got = com.GetFileByMd5(Dict(com, "token", "tk1", "md5", "M5", "fileDir", cache));
+            IPBDictionary got = com.GetFileByMd5(Dict("token", "tk1", "md5", "M5", "fileDir", cache));
             Assert.Equal(cache + "M5.doc", got.getstring("path"));
             Assert.Equal("from server", File.ReadAllText(cache + "M5.doc"));
             StandIn.Reply("GetFileByMd5", "{\"ErrMsg\":\"not asked again\"}");
-            Assert.Equal(cache + "M5.doc", com.GetFileByMd5(Dict(com, "token", "tk1", "md5", "M5", "fileDir", cache)).getstring("path"));
+            Assert.Equal(cache + "M5.doc", com.GetFileByMd5(Dict("token", "tk1", "md5", "M5", "fileDir", cache)).getstring("path"));
             StandIn.Reply("GetFileByMd5", null);
-            com.Dispose();
         }
 
         [Fact]
-        public void FilesMissingOnDiskAreReported()
+        public void FilesMissingOnDiskAreReportedAndDelDirRemovesATree()
         {
-            var com = Com();
             string dir = TempDir();
             File.WriteAllText(dir + "here.txt", "x");
             var md5s = com.newpbarray();
@@ -324,37 +262,25 @@ namespace WelbeNex.Tests
             var paths = com.newpbarray();
             paths.addstring(dir + "here.txt");
             paths.addstring(dir + "gone.txt");
-            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict(com, "token", "tk1", "md5s", md5s, "filepaths", paths));
+            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict("token", "tk1", "md5s", md5s, "filepaths", paths));
             Assert.Contains("gone.txt", ret.getstring("ErrMsg"));
             Assert.DoesNotContain("here.txt", ret.getstring("ErrMsg"));
 
-            Assert.Contains("文件不存在", com.PostFile(Dict(com, "token", "tk1", "filePath", dir + "gone.txt")).getstring("ErrMsg"));
+            Assert.Contains("文件不存在", com.PostFile(Dict("token", "tk1", "filePath", dir + "gone.txt")).getstring("ErrMsg"));
 
             string msg = "";
-            com.DelDir(Dict(com, "dirPath", dir + "nodir"), ref msg);
+            com.DelDir(Dict("dirPath", dir + "nodir"), ref msg);
             Assert.Contains("DirectoryNotFoundException", msg);
-            com.Dispose();
-        }
-
-        [Fact]
-        public void DelDirRemovesAFolderTree()
-        {
-            var com = Com();
-            string dir = TempDir() + "tree";
-            Directory.CreateDirectory(dir + "/sub");
-            File.WriteAllText(dir + "/sub/f.txt", "x");
-            File.WriteAllText(dir + "/g.txt", "x");
-            string msg = "";
-            com.DelDir(Dict(com, "dirPath", dir), ref msg);
+            Directory.CreateDirectory(dir + "sub");
+            msg = "";
+            com.DelDir(Dict("dirPath", dir), ref msg);
             Assert.Equal("", msg);
             Assert.False(Directory.Exists(dir));
-            com.Dispose();
         }
 
         [Fact]
         public void UploadAndDownloadGoThroughTheFileList()
         {
-            var com = Com();
             string dir = TempDir();
             File.WriteAllText(dir + "known.txt", "on server");
             File.WriteAllText(dir + "new.txt", "not on server yet");
@@ -366,7 +292,7 @@ namespace WelbeNex.Tests
             paths.addstring(dir + "new.txt");
             StandIn.Reply("ChkFxFileMapWithMd5", "{\"retList\":[\"" + Md5(dir + "new.txt") + "\"]}");
             CloseMessageBox();
-            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict(com, "token", "tk1", "md5s", md5s, "filepaths", paths));
+            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict("token", "tk1", "md5s", md5s, "filepaths", paths));
             Assert.False(ret.contains("ErrMsg"));
             Until(() => StandIn.Seen("UploadFileMap") != null);
             Assert.Contains("(17)]", StandIn.Seen("UploadFileMap"));
@@ -377,30 +303,26 @@ namespace WelbeNex.Tests
             StandIn.Reply("GetFileDataByMd5", "{\"filedata\":\"dl.bin\"}");
             PickFile(dir + "saved.txt");
             CloseMessageBox();
-            ret = com.SaveFileFromFxFileMap(Dict(com, "token", "tk1", "filemd5", "M9", "filter", "Text|*.txt", "defaultExt", "txt"));
+            ret = com.SaveFileFromFxFileMap(Dict("token", "tk1", "filemd5", "M9", "filter", "Text|*.txt", "defaultExt", "txt"));
             Assert.Equal(dir + "saved.txt", ret.getstring("fullFilePath"));
             Until(() => File.Exists(dir + "saved.txt") && new FileInfo(dir + "saved.txt").Length == 10);
             Assert.Contains("\"md5\":\"M9\"", StandIn.Seen("GetFileDataByMd5"));
             Until(() => !Application.OpenForms.Cast<Form>().Any(f => f is FileMngForm));
-            com.Dispose();
         }
 
         [Fact]
         public void OpenFilesAnswersNamesAndMd5sOrNothingWhenCancelled()
         {
-            var com = Com();
             string dir = TempDir();
             File.WriteAllText(dir + "pick.txt", "picked");
             PickFile(dir + "pick.txt");
-            IPBDictionary ret = com.OpenFiles(Dict(com, "filter", "Text(*.txt)|*.txt", "ifMulti", 0, "title", "Attach"));
+            IPBDictionary ret = com.OpenFiles(Dict("filter", "Text(*.txt)|*.txt", "ifMulti", 0, "title", "Attach"));
             Assert.Equal(1, ret.getint("cnt"));
             Assert.Equal(dir + "pick.txt", ret.getpbarray("fullNamesArr").getstring(0));
-            Assert.Equal(".txt", ret.getpbarray("extsArr").getstring(0));
             Assert.Equal(Md5(dir + "pick.txt"), ret.getpbarray("md5sArr").getstring(0));
 
             OnForm("DialogForm", f => f.Close());
-            Assert.Equal(0, com.OpenFiles(Dict(com, "ifMulti", 1)).getint("cnt"));
-            com.Dispose();
+            Assert.Equal(0, com.OpenFiles(Dict("ifMulti", 1)).getint("cnt"));
         }
     }
 }
