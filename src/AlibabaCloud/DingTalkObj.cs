@@ -5,13 +5,9 @@ using TelteVel.PBCom;
 using TelteVel.Text.Parser;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Top.Api;
-using Top.Api.Request;
-using Top.Api.Response;
 using Top.Api.Util;
 using Jayrock.Json;
 using Jayrock.Json.Conversion;
-using TelteVel.Microsoft.Office.Core;
 
 namespace WelbeNex
 {
