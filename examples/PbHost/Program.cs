@@ -5,7 +5,7 @@
 // Arguments go by parameter name; an object becomes an IPBDictionary made by the class's own create
 // method, an array of objects an IArrOfPBDictionary (an IPBArray inside a dictionary), an array of
 // scalars an IPBArray; ref arguments the script leaves out start empty. It prints each return value
-// and every ref argument.
+// and every ref argument (dictionaries too, which PowerBuilder passes by reference).
 using System;
 using System.IO;
 using System.Linq;
@@ -47,7 +47,7 @@ namespace PbHost
             string line = name + " -> " + Show(ret);
             for (int i = 0; i < ps.Length; i++)
             {
-                if (ps[i].ParameterType.IsByRef)
+                if (ps[i].ParameterType.IsByRef || values[i] is IPBDictionary)
                     line += "  " + ps[i].Name + "=" + Show(values[i]);
             }
             return line;
