@@ -12,7 +12,6 @@ using WelbeNex.ROS;
 using WelbeNex.ROS.Model;
 using TelteVel.PBCom;
 using System.IO;
-using DirectService.Server.Quo;
 
 namespace WelbeNex
 {

@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelteVel.Jdt;
-using TelteVel.Jdt.FileX;
 using TelteVel.PBCom;
-using TelteVel.Text.FormatX.Default.PBDictionary;
 using System.Threading;
-using DirectService.Server.Com.ROS.Util;
 using DirectService.Server.Com.ROS;
-using TelteVel.Text.FormatX.Default.ArrOfPBDictionary;
 using DirectService.Server.Com.ROS.Model;
 using System.IO;
 using TelteVel.Net.SPI.Client;
-using DirectService.Server.Com.ROS.EasyJson;
 using TelteVel.Text.Parser;
-using TelteVel.Text.FormatX;
 
 namespace WelbeNex
 {
@@ -779,5 +773,43 @@ namespace WelbeNex
             }
             return ret;
         }
+
+        #region 材料配置
+        private static class AsyncClassForPz
+        {
+            public static string ArgMsg;
+            public static List<FxColor> colors { get; set; }
+            public static List<FxColorWood> colorWoods { get; set; }
+            public static List<FxColorPcode> colorPcodes { get; set; }
+            public static List<FxPztypeMx> pztypeMxs { get; set; }
+            public static List<FxConfigureCode> configCodes { get; set; }
+            public static List<FxConfigureCodemx> configCodeMxs { get; set; }
+            public static List<FxMtrlConfigure> mtrlConfigs { get; set; }
+
+            public static void init()
+            {
+                isReady = false;
+                ArgMsg = string.Empty;
+                colors = new List<FxColor>();
+                colorWoods = new List<FxColorWood>();
+                colorPcodes = new List<FxColorPcode>();
+                pztypeMxs = new List<FxPztypeMx>();
+                configCodes = new List<FxConfigureCode>();
+                configCodeMxs = new List<FxConfigureCodemx>();
+                mtrlConfigs = new List<FxMtrlConfigure>();
+            }
+            public static bool isReady = true;
+            public static object syncroot = new object();
+        }
+        #endregion
+
+        #region 通用
+
+        private static class AsyncClassForDownloadPicFiles
+        {
+            public static int threadToWait = 0;
+            public static string ErrMsg = string.Empty;
+        }
+        #endregion
     }
 }
