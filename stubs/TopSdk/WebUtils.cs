@@ -1,6 +1,7 @@
 // Stands in for Top.Api.Util.WebUtils of DingTalk's SDK (TopSdk), which is not served. Only what
 // DingTalkCom (src/AlibabaCloud/DingTalkObj.cs) calls: DoGet with a parameter dictionary, DoPost with
-// a string body, and Timeout. Written from those callers; it does real HTTP on HttpWebRequest.
+// a string body, and Timeout; and DoPost with a parameter dictionary, which LJWebClient calls.
+// Written from those callers; it does real HTTP on HttpWebRequest.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +38,20 @@ namespace Top.Api.Util
             HttpWebRequest req = CreateRequest(url, "POST");
             req.ContentType = "application/json;charset=utf-8";
             byte[] bytes = Encoding.UTF8.GetBytes(body ?? string.Empty);
+            req.ContentLength = bytes.Length;
+            using (Stream stream = req.GetRequestStream())
+            {
+                stream.Write(bytes, 0, bytes.Length);
+            }
+            return GetResponseAsString(req);
+        }
+
+        /// <summary>POSTs the parameters form-encoded to url (LJWebClient); returns the reply's body.</summary>
+        public string DoPost(string url, IDictionary<string, string> parameters)
+        {
+            HttpWebRequest req = CreateRequest(url, "POST");
+            req.ContentType = "application/x-www-form-urlencoded;charset=utf-8";
+            byte[] bytes = Encoding.UTF8.GetBytes(BuildQuery(parameters));
             req.ContentLength = bytes.Length;
             using (Stream stream = req.GetRequestStream())
             {
