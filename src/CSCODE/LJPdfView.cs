@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Spire.Pdf;
 using Spire.PdfViewer.Forms;
 /// <summary>
 /// 依赖Spire.Pdfviewer的设计
