@@ -6,10 +6,14 @@
 // method, an array of objects an IArrOfPBDictionary (an IPBArray inside a dictionary), an array of
 // scalars an IPBArray; ref arguments the script leaves out start empty. It prints each return value
 // and every ref argument (dictionaries too, which PowerBuilder passes by reference).
+// A class that is a control (LJWebView, LJPdfView) is put in a window, as a PowerBuilder window hosts
+// it; messages are pumped after each call, and for PBHOST_HOLD_MS milliseconds after the script.
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using TelteVel.PBCom;
 
@@ -27,9 +31,29 @@ namespace PbHost
             }
             Type type = typeof(IPBDictionary).Assembly.GetType("WelbeNex." + args[0], true);
             object com = Activator.CreateInstance(type);
+            Form window = null;
+            if (com is Control control)
+            {
+                window = new Form { Text = "PbHost - " + args[0], ClientSize = new Size(800, 600), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+                control.Dock = DockStyle.Fill;
+                window.Controls.Add(control);
+                window.Show();
+                Application.DoEvents();
+            }
             foreach (JObject step in JArray.Parse(File.ReadAllText(args[1])))
             {
                 Console.WriteLine(Call(com, (string)step["call"], (JObject)step["args"] ?? new JObject()));
+                if (window != null) Application.DoEvents();
+            }
+            if (window != null)
+            {
+                DateTime until = DateTime.Now.AddMilliseconds(int.Parse(Environment.GetEnvironmentVariable("PBHOST_HOLD_MS") ?? "0"));
+                while (DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                window.Dispose();
             }
             (com as IDisposable)?.Dispose();
             return 0;
