@@ -32,7 +32,7 @@ namespace PbHost
             Type type = typeof(IPBDictionary).Assembly.GetType("WelbeNex." + args[0], true);
             object com = Activator.CreateInstance(type);
             Form window = null;
-            if (com is Control control)
+            if (com is Control control && !(com is Form))
             {
                 window = new Form { Text = "PbHost - " + args[0], ClientSize = new Size(800, 600), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
                 control.Dock = DockStyle.Fill;
