@@ -14,8 +14,7 @@ namespace TelteVel
 				_executingfile = Assembly.GetExecutingAssembly().GetName().CodeBase;
 				if( _executingfile.StartsWith("file:",StringComparison.OrdinalIgnoreCase) )
 				{
-					Regex reg = new Regex(@"^file:[\\/]*",RegexOptions.IgnoreCase);
-					_executingfile = reg.Replace(_executingfile,string.Empty);
+					_executingfile = new Uri(_executingfile).LocalPath;
 				}
 			}
 			return _executingfile;

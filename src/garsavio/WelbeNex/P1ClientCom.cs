@@ -1078,7 +1078,7 @@ namespace WelbeNex
                     string executingPath = TelteVel.FilePathHelper.GetExecutingPath();
                     var sb = new System.Data.SQLite.SQLiteConnectionStringBuilder
                     {
-                        DataSource = executingPath + @"\KMS_MSG.db",
+                        DataSource = System.IO.Path.Combine(executingPath, "KMS_MSG.db"),
                         Version = 3,
 
                     };
