@@ -1,14 +1,7 @@
-using TelteVel.Com;
-using TelteVel.Net.WS;
 using TelteVel.PBCom;
 using TelteVel.Text;
 using TelteVel.Text.Parser;
 using TelteVel.Tools.Encry;
-using TelteVel.UI;
-using TelteVel.UI.Page;
-using TelteVel.UI.Win;
-using TelteVel.UI.WinForm;
-using Spire.PdfViewer.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +11,6 @@ using System.IO;
 using System.Resources;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using WelbeNex.BLL;
 using WelbeNex.ROS;
 using System.Data.SqlClient;
 using TelteVel.Tools;
@@ -487,7 +479,7 @@ namespace WelbeNex
                 var request = new CreateMsgInfoRequest()
                 {
                     token = token,
-                    message = ljparser.JsonParse<Message>(message)
+                    message = ljparser.JsonParse<DirectService.Server.Com.ROS.Model.Message>(message)
                 };
                 var pathName = message.getstring("pathname");
                 if (!string.IsNullOrEmpty(pathName) && File.Exists(pathName))
