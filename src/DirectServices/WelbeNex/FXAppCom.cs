@@ -53,6 +53,7 @@ namespace WelbeNex
             arg_msg = string.Empty;
             try
             {
+                AsyncClassForPz.isReady = false;
                 ThreadPool.QueueUserWorkItem(state =>
                 {
                     lock (AsyncClassForPz.syncroot)
@@ -363,7 +364,7 @@ namespace WelbeNex
                 return;
             }
 
-            string picPath = parm.getstring("exePath") + @"\cache\mtrlpic";
+            string picPath = Path.Combine(parm.getstring("exePath"), "cache", "mtrlpic");
             try
             {
                 //初始化相关目录
@@ -407,7 +408,7 @@ namespace WelbeNex
                     {
                         comid = pic.comid.Value;
                         mtrlid = pic.relid_erp.Value;
-                        filePath = picPath + @"\c_" + comid.ToString() + "_m_" + mtrlid.ToString() + "." + pic.fileType;
+                        filePath = Path.Combine(picPath, "c_" + comid.ToString() + "_m_" + mtrlid.ToString() + "." + pic.fileType);
                         if (!IsInsideFolder(picPath, filePath))
                         {
                             System.Diagnostics.Trace.Write("文件路径无效:" + filePath);
