@@ -39,7 +39,7 @@ namespace WelbeNex
         {
             get
             {
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "");
+                return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             }
         }
 
@@ -1645,7 +1645,7 @@ namespace WelbeNex
                 var md5 = new MD5();
                 for (int i = 0; i < response.FileNames.Count; i++)
                 {
-                    var fileinfo = new FileInfo($"{binpath}\\{response.FileNames[i]}");
+                    var fileinfo = new FileInfo(Path.Combine(binpath, response.FileNames[i]));
                     if (!fileinfo.Exists)
                     {
                         req2.fileNames.Add(response.FileNames[i]);
@@ -1672,7 +1672,7 @@ namespace WelbeNex
 
                 for (int i = 0; i < req2.fileNames.Count; i++)
                 {
-                    var fileinfo = new FileInfo($"{binpath}\\{req2.fileNames[i]}");
+                    var fileinfo = new FileInfo(Path.Combine(binpath, req2.fileNames[i]));
                     if (fileinfo.Exists)
                     {
                         var oldfilename = fileinfo.FullName + ".old";

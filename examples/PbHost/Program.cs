@@ -1,7 +1,7 @@
 // examples/PbHost: does the PowerBuilder host's part. It creates the WelbeNex class named on its
 // command line and makes the calls a JSON script lists, as PowerBuilder would:
 //   mono PbHost.exe FXAppCom script.json
-// script: [ { "call": "init", "args": { "url": "127.0.0.1", "port": 9100 } }, ... ]
+// script: [ { "call": "init", "args": { "url": "127.0.0.1", "port": 9100 } }, { "sleep": 2000 }, ... ]
 // Arguments go by parameter name; an object becomes an IPBDictionary made by the class's own create
 // method, an array of objects an IArrOfPBDictionary (an IPBArray inside a dictionary), an array of
 // scalars an IPBArray; ref arguments the script leaves out start empty. It prints each return value
@@ -29,6 +29,12 @@ namespace PbHost
             object com = Activator.CreateInstance(type);
             foreach (JObject step in JArray.Parse(File.ReadAllText(args[1])))
             {
+                if (step["sleep"] != null)
+                {
+                    // { "sleep": ms }: the host stays up while background jobs (FileMngForm) run
+                    System.Threading.Thread.Sleep((int)step["sleep"]);
+                    continue;
+                }
                 Console.WriteLine(Call(com, (string)step["call"], (JObject)step["args"] ?? new JObject()));
             }
             (com as IDisposable)?.Dispose();
