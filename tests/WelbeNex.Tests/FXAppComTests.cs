@@ -21,11 +21,17 @@ namespace WelbeNex.Tests
             return fx;
         }
 
+        /// <summary>A dictionary as PbHost makes it from a script object.</summary>
+        internal static IPBDictionary Dict(string json)
+        {
+            return new PBDictionary((Jayrock.Json.JsonObject)Jayrock.Json.Conversion.JsonConvert.Import(json));
+        }
+
         internal static IArrOfPBDictionary Rows(FXAppCom fx, params string[] json)
         {
             var arr = fx.crearrofpbdictionary();
             foreach (string j in json)
-                arr.add(new PBDictionary((Jayrock.Json.JsonObject)Jayrock.Json.Conversion.JsonConvert.Import(j)));
+                arr.add(Dict(j));
             return arr;
         }
 

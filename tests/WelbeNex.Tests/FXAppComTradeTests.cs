@@ -11,17 +11,12 @@ namespace WelbeNex.Tests
     /// <summary>FXAppCom's trade files (DirectServices, Dorvatec.Network, OrderDll), called as PbHost calls them.</summary>
     public class FXAppComTradeTests
     {
-        static IPBDictionary Dict(FXAppCom fx, string json)
-        {
-            return new PBDictionary((Jayrock.Json.JsonObject)Jayrock.Json.Conversion.JsonConvert.Import(json));
-        }
-
         [Fact]
         public void F5BuyTasksAndShopCart()
         {
             var fx = FXAppComTests.Connect();
             string msg = "";
-            fx.AddBuytask("t", Dict(fx, "{\"tid\":\"BT-1\",\"sptcomid\":8}"),
+            fx.AddBuytask("t", FXAppComTests.Dict("{\"tid\":\"BT-1\",\"sptcomid\":8}"),
                 FXAppComTests.Rows(fx, "{\"printid\":1,\"qty\":12}", "{\"printid\":2,\"qty\":48}"), ref msg);
             Assert.Equal("", msg);
             string seen = StandIn.Seen("AddBuytask");
@@ -89,17 +84,17 @@ namespace WelbeNex.Tests
             string msg = "";
             IPBDictionary parm = fx.createpbdictionary();
             parm.setstring("token", "t");
-            parm.setobject("main", Dict(fx, "{\"quotecode\":\"QT-14\"}"));
+            parm.setobject("main", FXAppComTests.Dict("{\"quotecode\":\"QT-14\"}"));
             parm.setobject("mx", fx.newpbarray());
-            parm.getpbarray("mx").addobject(Dict(fx, "{\"printid\":1,\"qty\":1}"));
-            parm.getpbarray("mx").addobject(Dict(fx, "{\"printid\":2,\"qty\":4}"));
+            parm.getpbarray("mx").addobject(FXAppComTests.Dict("{\"printid\":1,\"qty\":1}"));
+            parm.getpbarray("mx").addobject(FXAppComTests.Dict("{\"printid\":2,\"qty\":4}"));
             fx.AddQuote(parm, ref msg);
             Assert.Equal("", msg);
             Assert.Contains("\"quotecode\":\"QT-14\"", StandIn.Seen("AddQuote"));
             Assert.Contains("\"printid\":2,", StandIn.Seen("AddQuote"));
 
             StandIn.Reply("GetReceQuote", "{\"Quote\":{\"quotecode\":\"QT-12\"},\"QuoteMxs\":[{\"printid\":1},{\"printid\":2}],\"IfMatch\":1}");
-            IPBDictionary sn = Dict(fx, "{\"token\":\"t\",\"sn\":\"QT-12\"}");
+            IPBDictionary sn = FXAppComTests.Dict("{\"token\":\"t\",\"sn\":\"QT-12\"}");
             IPBDictionary quote = fx.GetReceQuote(sn, ref msg);
             Assert.Equal("QT-12", quote.getpbdictionary("quote").getstring("quotecode"));
             Assert.Equal(2, quote.getarrofpbdictionary("quotemxs").count);
@@ -114,18 +109,18 @@ namespace WelbeNex.Tests
             var fx = FXAppComTests.Connect();
             string msg = "";
             StandIn.Reply("GetFxConfigre", "{\"typeList\":[{\"comid\":8}],\"codeList\":[],\"mxList\":[{\"printid\":1},{\"printid\":2}]}");
-            Assert.Equal(2, fx.GetFxConfigre(Dict(fx, "{\"token\":\"t\"}"), ref msg).getarrofpbdictionary("mxList").count);
+            Assert.Equal(2, fx.GetFxConfigre(FXAppComTests.Dict("{\"token\":\"t\"}"), ref msg).getarrofpbdictionary("mxList").count);
 
             var users = fx.newpbarray();
-            users.addobject(Dict(fx, "{\"userid\":3}"));
+            users.addobject(FXAppComTests.Dict("{\"userid\":3}"));
             var coms = fx.newpbarray();
-            coms.addobject(Dict(fx, "{\"comid\":8}"));
-            coms.addobject(Dict(fx, "{\"comid\":10}"));
+            coms.addobject(FXAppComTests.Dict("{\"comid\":8}"));
+            coms.addobject(FXAppComTests.Dict("{\"comid\":10}"));
             Assert.True(fx.SetCompanyWithUsers("t", users, coms, ref msg));
             Assert.Contains("\"comList\":[{\"comid\":8,", StandIn.Seen("SetCompanyWithUsers"));
 
             string pdf = StandIn.AddFile("statement.pdf", new byte[] { 37, 80, 68, 70 });
-            IPBDictionary bill = Dict(fx, "{\"token\":\"t\",\"opemp\":\"Li\",\"targetid\":8,\"opdate\":\"2026-12-08\"}");
+            IPBDictionary bill = FXAppComTests.Dict("{\"token\":\"t\",\"opemp\":\"Li\",\"targetid\":8,\"opdate\":\"2026-12-08\"}");
             bill.setstring("filepath", pdf);
             fx.SendRpBill(bill, ref msg);
             Assert.Equal("", msg);
@@ -150,7 +145,7 @@ namespace WelbeNex.Tests
             StandIn.Reply("SetCompanyWithUsers", null);
 
             string before = StandIn.Seen("EditConfigureCodemxFj");
-            IPBDictionary parm = Dict(fx, "{\"token\":\"t\",\"path\":\"/nowhere/x.png\"}");
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"path\":\"/nowhere/x.png\"}");
             fx.EditConfigureCodemxFj(parm, ref msg);
             Assert.Equal("文件路径[/nowhere/x.png]参数有误/无法访问该文件", msg);
             Assert.Equal(before, StandIn.Seen("EditConfigureCodemxFj"));

@@ -7,23 +7,12 @@ namespace WelbeNex.Tests
     /// <summary>FXAppCom's DllSourceCode/User and Dll_20250305 files, called as PbHost calls them, against the stand-in server.</summary>
     public class FXAppComUserTests
     {
-        static IPBDictionary Dict(FXAppCom fx, string json)
-        {
-            IPBDictionary d = fx.createpbdictionary();
-            foreach (System.Collections.DictionaryEntry e in (Jayrock.Json.JsonObject)Jayrock.Json.Conversion.JsonConvert.Import(json))
-            {
-                if (e.Value is int) d.setint((string)e.Key, (int)e.Value);
-                else d.setstring((string)e.Key, (string)e.Value);
-            }
-            return d;
-        }
-
         static IPBArray Arr(FXAppCom fx, params string[] json)
         {
             IPBArray a = fx.newpbarray();
             foreach (string j in json)
             {
-                if (j.StartsWith("{")) a.addobject(new PBDictionary((Jayrock.Json.JsonObject)Jayrock.Json.Conversion.JsonConvert.Import(j)));
+                if (j.StartsWith("{")) a.addobject(FXAppComTests.Dict(j));
                 else a.addint(int.Parse(j));
             }
             return a;
@@ -34,10 +23,10 @@ namespace WelbeNex.Tests
         {
             var fx = FXAppComTests.Connect();
             string msg = "x";
-            fx.EditFxCompanyInterval(Dict(fx, "{\"token\":\"t\",\"interval\":30}"), ref msg);
+            fx.EditFxCompanyInterval(FXAppComTests.Dict("{\"token\":\"t\",\"interval\":30}"), ref msg);
             Assert.Equal("", msg);
             Assert.Contains("{\"token\":\"t\",\"interval\":30}", StandIn.Seen("EditFxCompanyInterval"));
-            IPBDictionary parm = Dict(fx, "{\"token\":\"t\"}");
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\"}");
             parm.setobject("list", Arr(fx, "{\"comid\":8,\"interval\":15}"));
             fx.EditCustInfo(parm, ref msg);
             Assert.Contains("\"list\":[{\"comid\":8,", StandIn.Seen("EditCustInfo"));
@@ -49,7 +38,7 @@ namespace WelbeNex.Tests
         {
             var fx = FXAppComTests.Connect();
             string msg = "x";
-            IPBDictionary parm = Dict(fx, "{\"token\":\"t\",\"fromuserid\":3}");
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"fromuserid\":3}");
             parm.setobject("touserids", Arr(fx, "5", "6"));
             fx.CopyUserPower(parm, ref msg);
             Assert.Equal("", msg);
@@ -71,7 +60,7 @@ namespace WelbeNex.Tests
             Assert.True(fx.DelMtrltypesWithMtrls("t", Arr(fx, "{\"fxmtrlid\":12}"), Arr(fx, "{\"mtrltypeid\":4}"), ref msg));
             Assert.Contains("\"mtrlList\":[{\"fxmtrlid\":12,", StandIn.Seen("DelMtrltypesWithMtrls"));
 
-            IPBDictionary price = Dict(fx, "{\"token\":\"t\"}");
+            IPBDictionary price = FXAppComTests.Dict("{\"token\":\"t\"}");
             price.setobject("priceOrder", Arr(fx, "{\"poid\":1,\"pocode\":\"P-1\"}"));
             foreach (string key in new[] { "cusPricelistMx", "salePriceList", "salePriceMx" })
                 price.setobject(key, Arr(fx));
@@ -92,7 +81,7 @@ namespace WelbeNex.Tests
         {
             var fx = FXAppComTests.Connect();
             string msg = "x";
-            IPBDictionary edit = Dict(fx, "{\"token\":\"t\",\"opemp\":\"li\"}");
+            IPBDictionary edit = FXAppComTests.Dict("{\"token\":\"t\",\"opemp\":\"li\"}");
             IPBDictionary task = fx.createpbdictionary();
             task.setstring("tid", "B-1");
             edit.setobject("task", task);
@@ -100,11 +89,11 @@ namespace WelbeNex.Tests
             edit.setobject("itemmxs", Arr(fx, "{\"printid\":1,\"amt\":20}"));
             fx.EditBuytask(edit, ref msg);
             Assert.Contains("\"tid\":\"B-1\"", StandIn.Seen("EditBuytask"));
-            fx.ConfirmBuytaskPriceEdit(Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\",\"opemp\":\"li\"}"), ref msg);
+            fx.ConfirmBuytaskPriceEdit(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"opemp\":\"li\"}"), ref msg);
             Assert.Contains("{\"token\":\"t\",\"opemp\":\"li\",\"tid\":\"B-1\"}", StandIn.Seen("ConfirmBuytaskPriceEdit"));
-            fx.AcceptFxBuytask(Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\",\"opemp\":\"li\",\"taskcode\":\"SO-7\"}"), ref msg);
+            fx.AcceptFxBuytask(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"opemp\":\"li\",\"taskcode\":\"SO-7\"}"), ref msg);
             Assert.Contains("\"taskcode\":\"SO-7\"", StandIn.Seen("AcceptFxBuytask"));
-            fx.RejectBuytask(Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\",\"reason\":\"late\"}"), ref msg);
+            fx.RejectBuytask(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"reason\":\"late\"}"), ref msg);
             Assert.Contains("\"reason\":\"late\"", StandIn.Seen("RejectBuytask"));
             Assert.Equal("", msg);
         }
@@ -115,10 +104,10 @@ namespace WelbeNex.Tests
             var fx = FXAppComTests.Connect();
             string msg = "x";
             StandIn.Reply("GetTaskByTid", "{\"task\":{\"taskid\":51,\"tid\":\"B-1\"}}");
-            Assert.Equal(51, fx.GetTaskByTid(Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbdictionary("task").getint("taskid"));
+            Assert.Equal(51, fx.GetTaskByTid(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbdictionary("task").getint("taskid"));
             StandIn.Reply("GetTaskFjListByTid", "{\"list\":[{\"fjprintid\":1},{\"fjprintid\":2}]}");
-            Assert.Equal(2, fx.GetTaskFjListByTid(Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbarray("list").count);
-            IPBDictionary stop = Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\",\"printid\":1}");
+            Assert.Equal(2, fx.GetTaskFjListByTid(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbarray("list").count);
+            IPBDictionary stop = FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"printid\":1}");
             stop.setdouble("stopqty", 2.5);
             fx.UpdateTaskmxStopqty(stop, ref msg);
             Assert.Contains("\"printid\":1,\"stopqty\":2.5,", StandIn.Seen("UpdateTaskmxStopqty"));
@@ -131,9 +120,9 @@ namespace WelbeNex.Tests
             var fx = FXAppComTests.Connect();
             string msg = "x";
             StandIn.Reply("GetWrkgrpJdByTid", "{\"jds\":[{\"jdprintid\":1}],\"mxs\":[{\"printid\":1},{\"printid\":2}]}");
-            IPBDictionary jd = fx.GetWrkgrpJdByTid(Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg);
+            IPBDictionary jd = fx.GetWrkgrpJdByTid(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg);
             Assert.Equal(2, jd.getpbarray("mxs").count);
-            fx.EditWrkgrpJd(Dict(fx, "{\"token\":\"t\",\"taskid\":51,\"printid\":1}"), ref msg);
+            fx.EditWrkgrpJd(FXAppComTests.Dict("{\"token\":\"t\",\"taskid\":51,\"printid\":1}"), ref msg);
             Assert.Contains("\"list\":[]}", StandIn.Seen("EditWrkgrpJd"));
             Assert.Equal("", msg);
         }
@@ -145,7 +134,7 @@ namespace WelbeNex.Tests
             string msg = "x";
             fx.EditSysOptions("t", Arr(fx, "{\"optionid\":\"a\",\"optionvalue\":\"1\"}"), Arr(fx, "{\"optionid\":\"a\",\"scid\":2}"), ref msg);
             Assert.Contains("\"scidOptionList\":[{\"optionid\":\"a\",\"optionname\":null,\"optionvalue\":null,\"scid\":2}]", StandIn.Seen("EditSysOptions"));
-            IPBDictionary parm = Dict(fx, "{\"token\":\"t\"}");
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\"}");
             parm.setobject("list", Arr(fx, "{\"scid\":2,\"scname\":\"North\"}"));
             fx.AddScdef(parm, ref msg);
             Assert.Contains("\"scname\":\"North\"", StandIn.Seen("AddScdef"));
@@ -159,7 +148,7 @@ namespace WelbeNex.Tests
             string msg = "";
             StandIn.Reply("GetMsgTypes", "{\"types\":[{\"typeid\":1,\"typetitle\":\"Notices\"}]}");
             Assert.Equal("Notices", fx.GetMsgTypes("t", ref msg).getitem(0).getstring("typetitle"));
-            IPBDictionary parm = Dict(fx, "{\"logoPath\":\"" + StandIn.AddFile("icon.png", new byte[] { 1, 2 }) + "\"}");
+            IPBDictionary parm = FXAppComTests.Dict("{\"logoPath\":\"" + StandIn.AddFile("icon.png", new byte[] { 1, 2 }) + "\"}");
             IPBDictionary type = fx.createpbdictionary();
             type.setstring("typetitle", "Notices");
             parm.setobject("msgtype", type);
@@ -167,7 +156,7 @@ namespace WelbeNex.Tests
             Assert.Contains("\"filename\":\"icon\",\"filetype\":\".png\"}} files=[type.filedata(2)]", StandIn.Seen("CreateMsgType"));
 
             string pic = StandIn.AddFile("inline.png", new byte[] { 7, 7, 7 });
-            IPBDictionary message = Dict(fx, "{\"title\":\"Hi\",\"pathname\":\"" + StandIn.AddFile("memo.txt", new byte[] { 4 }) + "\"}");
+            IPBDictionary message = FXAppComTests.Dict("{\"title\":\"Hi\",\"pathname\":\"" + StandIn.AddFile("memo.txt", new byte[] { 4 }) + "\"}");
             message.setstring("content", "<p>x</p><img src=\"" + pic + "\">");
             Assert.True(fx.CreateMsgInfo("t", message, ref msg));
             Assert.Contains("files=[message.fileData(1), files.0.fileData(3)]", StandIn.Seen("CreateMsgInfo"));
@@ -189,7 +178,7 @@ namespace WelbeNex.Tests
             StandIn.AddFile("by-md5.bin", new byte[] { 3, 1, 4 });
             StandIn.Reply("GetFileDataByMd5", "{\"filedata\":\"by-md5.bin\"}");
             string dir = Path.Combine(StandIn.Data, "fetched");
-            IPBDictionary parm = Dict(fx, "{\"token\":\"t\",\"md5\":\"abc\",\"filename\":\"drawing\",\"extension\":\"pdf\",\"fileDir\":\"" + dir.Replace("\\", "\\\\") + "\"}");
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"md5\":\"abc\",\"filename\":\"drawing\",\"extension\":\"pdf\",\"fileDir\":\"" + dir.Replace("\\", "\\\\") + "\"}");
             fx.GetFileDataByMd5(parm, ref msg);
             Assert.Equal("", msg);
             Assert.Equal(new byte[] { 3, 1, 4 }, File.ReadAllBytes(dir + "\\" + "drawing.pdf"));
@@ -212,7 +201,7 @@ namespace WelbeNex.Tests
             Assert.Equal(0, fx.GetMtrlsByTypeid("t", 4, ref msg).count);
             Assert.Equal("no rights", msg);
             StandIn.Reply("ConfirmBuytask", "{\"ErrMsg\":\"already confirmed\"}");
-            fx.ConfirmBuytask(Dict(fx, "{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg);
+            fx.ConfirmBuytask(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg);
             Assert.Equal("already confirmed", msg);
             StandIn.Reply("SaveMtrltype", null);
             StandIn.Reply("GetMtrlsByTypeid", null);
@@ -224,7 +213,7 @@ namespace WelbeNex.Tests
         {
             var fx = FXAppComTests.Connect();
             string msg = "";
-            IPBDictionary parm = Dict(fx, "{\"token\":\"t\",\"mode\":1,\"classid\":3}");
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"mode\":1,\"classid\":3}");
             parm.setobject("mtrlids", Arr(fx, "11"));
             fx.UpdateFileFj(parm, ref msg);
             Assert.Equal("dll未设置附件数据库连接", msg);
