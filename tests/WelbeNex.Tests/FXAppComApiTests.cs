@@ -65,6 +65,8 @@ namespace WelbeNex.Tests
 
         static void PickFile(string path)
         {
+            // Mono's file dialog opens in the Desktop folder and refuses every name while that folder is missing
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             OnForm("DialogForm", f =>
             {
                 var flags = BindingFlags.NonPublic | BindingFlags.Instance;
