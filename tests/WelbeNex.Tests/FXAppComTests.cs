@@ -38,13 +38,16 @@ namespace WelbeNex.Tests
         [Fact]
         public void P1RoundTripCarriesAByteArrayBothWays()
         {
-            StandIn.AddFile("logo-back.png", new byte[] { 5, 6, 7 });
-            StandIn.Reply("RegCompany", "{\"ErrMsg\":null,\"logoData\":\"logo-back.png\"}");
             var pool = new LJClientPool(new DirectP1ClientCreator("127.0.0.1", StandIn.P1Port), 2);
             var rsp = pool.DoExcute(new RegCompanyRequest { comname = "Oak", logoData = new byte[] { 1, 2 } });
             Assert.Null(rsp.ErrMsg);
             Assert.Contains("files=[logoData(2)]", StandIn.Seen("RegCompany"));
-            StandIn.Reply("RegCompany", null);
+
+            StandIn.AddFile("logo-back.png", new byte[] { 5, 6, 7 });
+            StandIn.Reply("GetFileDataByMd5", "{\"filedata\":\"logo-back.png\"}");
+            var back = pool.DoExcute(new GetFileDataByMd5Request { md5 = "M1" });
+            Assert.Equal(new byte[] { 5, 6, 7 }, back.filedata);
+            StandIn.Reply("GetFileDataByMd5", null);
         }
 
         [Fact]
