@@ -104,7 +104,7 @@ namespace WelbeNex
         public void PrintQueue(int delayMS, string sucessMsg)
         {
             var folder = System.Environment.CurrentDirectory;
-            var fullfn = folder + "\\printqueue.txt";
+            var fullfn = Path.Combine(folder, "printqueue.txt");
             if (File.Exists(fullfn))
             {
 
@@ -127,7 +127,7 @@ namespace WelbeNex
                     }
                 }
             }
-            Process.Start(folder + "\\GFAutoPrint.exe");
+            Process.Start(Path.Combine(folder, "GFAutoPrint.exe"));
         }
 
         public void ShowPrintPreviewDialog()

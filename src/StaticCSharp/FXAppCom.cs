@@ -440,9 +440,9 @@ namespace WelbeNex
 
             try
             {
+                AsyncClassForAutoUpdate.isDoing = true;
                 ThreadPool.QueueUserWorkItem((state) =>
                 {
-                    AsyncClassForAutoUpdate.isDoing = true;
                     AsyncClassForAutoUpdate.result = AutoUpdate(exePath);
                     AsyncClassForAutoUpdate.isReady = true;
                     AsyncClassForAutoUpdate.isDoing = false;
@@ -477,10 +477,10 @@ namespace WelbeNex
                     return false;
                 }
 
-                if (!System.IO.File.Exists(exePath + "\\app_fx.exe"))
+                if (!System.IO.File.Exists(Path.Combine(exePath, "app_fx.exe")))
                 {
                     AsyncClassForAutoUpdate.ArgMsg
-                        = "程序文件\"" + exePath + "\\app_fx.exe\"不存在";
+                        = "程序文件\"" + Path.Combine(exePath, "app_fx.exe") + "\"不存在";
                     return false;
                 }
 
@@ -505,7 +505,7 @@ namespace WelbeNex
                 for (int i = 0; i < response1.FileNames.Count; i++)
                 {
                     System.IO.FileInfo fileInfo
-                        = new System.IO.FileInfo(curDir + "\\" + response1.FileNames[i]);
+                        = new System.IO.FileInfo(Path.Combine(curDir, response1.FileNames[i]));
 
                     if (!fileInfo.Exists)
                     {
@@ -535,7 +535,7 @@ namespace WelbeNex
 
                 for (int i = 0; i < request2.FileNames.Count; i++)
                 {
-                    string str = curDir + "\\" + request2.FileNames[i] + ".new";
+                    string str = Path.Combine(curDir, request2.FileNames[i]) + ".new";
                     if (System.IO.File.Exists(str))
                     {
                         System.IO.File.Delete(str);
@@ -544,7 +544,7 @@ namespace WelbeNex
 
                 for (int i = 0; i < request2.FileNames.Count; i++)
                 {
-                    string newFilename = curDir + "\\" + request2.FileNames[i] + ".new";
+                    string newFilename = Path.Combine(curDir, request2.FileNames[i]) + ".new";
 
                     System.IO.FileInfo newFileinfo = new System.IO.FileInfo(newFilename);
                     using (System.IO.FileStream fileStream = newFileinfo.Create())
@@ -555,7 +555,7 @@ namespace WelbeNex
 
                 for (int i = 0; i < request2.FileNames.Count; i++)
                 {
-                    string str = curDir + "\\" + request2.FileNames[i] + ".old";
+                    string str = Path.Combine(curDir, request2.FileNames[i]) + ".old";
                     if (System.IO.File.Exists(str))
                     {
                         System.IO.File.Delete(str);
@@ -566,7 +566,7 @@ namespace WelbeNex
                 {
                     for (int i = 0; i < request2.FileNames.Count; i++)
                     {
-                        string filename = curDir + "\\" + request2.FileNames[i];
+                        string filename = Path.Combine(curDir, request2.FileNames[i]);
 
                         if (System.IO.File.Exists(filename))
                         {
@@ -577,7 +577,7 @@ namespace WelbeNex
 
                     for (int i = 0; i < request2.FileNames.Count; i++)
                     {
-                        string filename = curDir + "\\" + request2.FileNames[i];
+                        string filename = Path.Combine(curDir, request2.FileNames[i]);
                         string newFilename = filename + ".new";
                         System.IO.File.Move(newFilename, filename);
                     }
@@ -587,7 +587,7 @@ namespace WelbeNex
                     Trace.Write(e.ToString());
                     for (int i = 0; i < request2.FileNames.Count; i++)
                     {
-                        string filename = curDir + "\\" + request2.FileNames[i];
+                        string filename = Path.Combine(curDir, request2.FileNames[i]);
                         string oldFilename = filename + ".old";
                         if (System.IO.File.Exists(oldFilename))
                         {

@@ -32,8 +32,7 @@ namespace WelbeNex.Tests
             string old = Environment.CurrentDirectory;
             string dir = Path.Combine(Path.GetTempPath(), "ljwebview-test");
             Directory.CreateDirectory(dir);
-            string queueFile = dir + "\\printqueue.txt";
-            File.Delete(queueFile);
+            string queueFile = Path.Combine(dir, "printqueue.txt");
             try
             {
                 Environment.CurrentDirectory = dir;
@@ -42,7 +41,7 @@ namespace WelbeNex.Tests
                     Assert.Equal("code%3dA1%2cA2%26d%3d1+2", web.UrlEncode("code=A1,A2&d=1 2"));
                     web.AddPrintQueue("Label-1", "http://h/dynamic/diary?code=A1", "diary A1");
                     web.AddPrintQueue("Label-2", "http://h/dynamic/diary?code=A2", "diary A2");
-                    // GFAutoPrint.exe, which prints the queue, is not here: starting it fails after the queue is written
+                    // GFAutoPrint.exe, which prints the queue, is not in this folder: starting it fails after the queue is written
                     Assert.Throws<Win32Exception>(() => web.PrintQueue(500, "printed"));
                 }
                 Assert.Equal(new[] { "printed", "Label-1\thttp://h/dynamic/diary?code=A1\tdiary A1", "Label-2\thttp://h/dynamic/diary?code=A2\tdiary A2" },
@@ -51,7 +50,7 @@ namespace WelbeNex.Tests
             finally
             {
                 Environment.CurrentDirectory = old;
-                File.Delete(queueFile);
+                Directory.Delete(dir, true);
             }
         }
     }

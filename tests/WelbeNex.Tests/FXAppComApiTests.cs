@@ -211,25 +211,29 @@ namespace WelbeNex.Tests
         public void AutoUpdateAsyncReplacesOnlyTheFilesWhoseMd5Differs()
         {
             string msg = null;
-            Assert.False(com.AutoUpdate(TempDir() + "nowhere"));
-            // the code joins folder and file names with '\' (Windows)
-            string exe = TempDir() + "app";
-            Directory.CreateDirectory(exe);
-            File.WriteAllText(exe + "\\fx.pbd", "pbd v1");
-            File.WriteAllText(exe + "\\app_fx.exe", "same");
+            string root = TempDir();
+            Assert.False(com.AutoUpdate(root + "nowhere"));
+            string exe = Directory.CreateDirectory(root + "app").FullName;
+            File.WriteAllText(Path.Combine(exe, "fx.pbd"), "pbd v1");
+            File.WriteAllText(Path.Combine(exe, "app_fx.exe"), "same");
             StandIn.AddFile("fx.pbd.v2", Encoding.ASCII.GetBytes("pbd v2"));
             StandIn.AddFile("new.dll.v2", Encoding.ASCII.GetBytes("new v2"));
-            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"app_fx.exe\",\"fx.pbd\",\"new.dll\"],\"FileMD5s\":[\"" + Md5(exe + "\\app_fx.exe") + "\",\"00\",\"11\"]}");
+            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"app_fx.exe\",\"fx.pbd\",\"new.dll\"],\"FileMD5s\":[\"" + Md5(Path.Combine(exe, "app_fx.exe")) + "\",\"00\",\"11\"]}");
             StandIn.Reply("GetExeFilesFx", "{\"FileDatas\":[\"fx.pbd.v2\",\"new.dll.v2\"]}");
 
+            int asked = StandIn.Count("GetExeMd5sFx");
+            Assert.Equal(0, com.AutoUpdateAsync(exe, ref msg));
             Assert.Equal(0, com.AutoUpdateAsync(exe, ref msg));
             int ret = 0;
             Until(() => (ret = com.AutoUpdateAsync(exe, ref msg)) != 0);
             Assert.Equal(1, ret);
+            Assert.Equal(asked + 1, StandIn.Count("GetExeMd5sFx"));
             Assert.Contains("\"FileNames\":[\"fx.pbd\",\"new.dll\"]", StandIn.Seen("GetExeFilesFx"));
-            Assert.Equal("pbd v2", File.ReadAllText(exe + "\\fx.pbd"));
-            Assert.Equal("new v2", File.ReadAllText(exe + "\\new.dll"));
-            Assert.False(File.Exists(exe + "\\app_fx.exe.old"));
+            Assert.Equal("pbd v2", File.ReadAllText(Path.Combine(exe, "fx.pbd")));
+            Assert.Equal("new v2", File.ReadAllText(Path.Combine(exe, "new.dll")));
+            Assert.Equal("pbd v1", File.ReadAllText(Path.Combine(exe, "fx.pbd.old")));
+            Assert.False(File.Exists(Path.Combine(exe, "app_fx.exe.old")));
+            Directory.Delete(root, true);
         }
 
         [Fact]

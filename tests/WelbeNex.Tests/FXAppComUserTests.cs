@@ -181,12 +181,13 @@ namespace WelbeNex.Tests
             IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"md5\":\"abc\",\"filename\":\"drawing\",\"extension\":\"pdf\",\"fileDir\":\"" + dir.Replace("\\", "\\\\") + "\"}");
             fx.GetFileDataByMd5(parm, ref msg);
             Assert.Equal("", msg);
-            Assert.Equal(new byte[] { 3, 1, 4 }, File.ReadAllBytes(dir + "\\" + "drawing.pdf"));
+            Assert.Equal(new byte[] { 3, 1, 4 }, File.ReadAllBytes(Path.Combine(dir, "drawing.pdf")));
             Assert.Contains("{\"token\":\"t\",\"md5\":\"abc\"}", StandIn.Seen("GetFileDataByMd5"));
 
             parm.setstring("extension", "");
             fx.GetFileDataByMd5(parm, ref msg);
             Assert.Equal("后缀名参数不能为空,请联系开发人员", msg);
+            Directory.Delete(dir, true);
         }
 
         [Fact]

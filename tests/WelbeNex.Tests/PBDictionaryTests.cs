@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Jayrock.Json;
 using Jayrock.Json.Conversion;
 using TelteVel.PBCom;
@@ -65,6 +66,8 @@ namespace WelbeNex.Tests
             Assert.EndsWith("p(1).png", second);
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(second));
             Assert.Contains("\"data\"", d.tostring());
+            Assert.Equal(new[] { "p(1).png", "p.png", "src.bin" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(f => f, System.StringComparer.Ordinal));
+            Directory.Delete(dir, true);
         }
     }
 }

@@ -50,6 +50,15 @@ namespace WelbeNex.Tests
             }
         }
 
+        /// <summary>How many requests for api the server has printed.</summary>
+        public static int Count(string api)
+        {
+            lock (log)
+            {
+                return log.ToString().Split('\n').Count(l => l.StartsWith("P1 " + api + " "));
+            }
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);

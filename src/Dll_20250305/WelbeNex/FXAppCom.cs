@@ -547,7 +547,7 @@ namespace WelbeNex
                 }
 
                 byte[] data = response.filedata;
-                string path = fileDir + "\\" + filename + extension;
+                string path = Path.Combine(fileDir, filename + extension);
                 FileStream fs = new FileStream(path, FileMode.Create);
                 fs.Write(data, 0, data.Length);
                 fs.Flush();

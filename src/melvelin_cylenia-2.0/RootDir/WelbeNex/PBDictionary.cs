@@ -96,7 +96,7 @@ namespace TelteVel.PBCom
         private byte[] copyRead(string filePath)
         {
             string guiFilePath = "temp6D735CA0717A45EAB32F8E555DEE2A2F";
-            var newFile = Path.GetDirectoryName(filePath) + @"\" + guiFilePath + Path.GetExtension(filePath);
+            var newFile = Path.Combine(Path.GetDirectoryName(filePath), guiFilePath + Path.GetExtension(filePath));
             if (File.Exists(newFile))
                 File.Delete(newFile);
             File.Copy(filePath, newFile);
@@ -212,7 +212,7 @@ namespace TelteVel.PBCom
                     do
                     {
                         n++;
-                        tempPath = dirpath + @"\" + tempName;
+                        tempPath = Path.Combine(dirpath, tempName);
                         if (n > 0)
                             tempPath += "(" + n.ToString() + ")";
                         tempPath += ext;
