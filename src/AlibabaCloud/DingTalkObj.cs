@@ -5,6 +5,7 @@ using TelteVel.PBCom;
 using TelteVel.Text.Parser;
 using System.Diagnostics;
 using System.Windows.Forms;
+using Top.Api;
 using Top.Api.Util;
 using Jayrock.Json;
 using Jayrock.Json.Conversion;

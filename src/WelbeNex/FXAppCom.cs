@@ -18,7 +18,6 @@ using System.Linq.Expressions;
 using System.Reflection.Emit;
 using System.Data.SqlClient;
 using TelteVel.Tools.File;
-using DirectService.Server.Com.ROS.Model;
 
 
 namespace WelbeNex
@@ -878,16 +877,5 @@ namespace WelbeNex
                 arg_msg = er.ToString();
             }
         }
-
-        #region 主/从往来单位
-        private static class AsyncClassForPartnerContacts
-        {
-            public static string ArgMsg;
-            public static List<FxCompany> Companies { get; set; }
-            public static List<FxUser> Users { get; set; }
-            public static bool isReady = false;
-            public static object syncroot = new object();
-        }
-        #endregion
     }
 }

@@ -774,43 +774,5 @@ namespace WelbeNex
             }
             return ret;
         }
-
-        #region 材料配置
-        private static class AsyncClassForPz
-        {
-            public static string ArgMsg;
-            public static List<FxColor> colors { get; set; }
-            public static List<FxColorWood> colorWoods { get; set; }
-            public static List<FxColorPcode> colorPcodes { get; set; }
-            public static List<FxPztypeMx> pztypeMxs { get; set; }
-            public static List<FxConfigureCode> configCodes { get; set; }
-            public static List<FxConfigureCodemx> configCodeMxs { get; set; }
-            public static List<FxMtrlConfigure> mtrlConfigs { get; set; }
-
-            public static void init()
-            {
-                isReady = false;
-                ArgMsg = string.Empty;
-                colors = new List<FxColor>();
-                colorWoods = new List<FxColorWood>();
-                colorPcodes = new List<FxColorPcode>();
-                pztypeMxs = new List<FxPztypeMx>();
-                configCodes = new List<FxConfigureCode>();
-                configCodeMxs = new List<FxConfigureCodemx>();
-                mtrlConfigs = new List<FxMtrlConfigure>();
-            }
-            public static bool isReady = true;
-            public static object syncroot = new object();
-        }
-        #endregion
-
-        #region 通用
-
-        private static class AsyncClassForDownloadPicFiles
-        {
-            public static int threadToWait = 0;
-            public static string ErrMsg = string.Empty;
-        }
-        #endregion
     }
 }

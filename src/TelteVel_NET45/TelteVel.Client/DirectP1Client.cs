@@ -1,7 +1,6 @@
 using TelteVel.Net.SPI.Client;
 using System.Net;
 using System.Net.Sockets;
-using TelteVel.Net.SPI.Client.serial;
 using TelteVel.IP;
 
 namespace TelteVel.Client

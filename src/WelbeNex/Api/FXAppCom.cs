@@ -11,6 +11,7 @@ namespace WelbeNex
     using TelteVel.Tools.Encry;
     using System;
     using System.Collections.Generic;
+    using System.Data.SQLite;
     using System.Diagnostics;
     using System.Drawing.Imaging;
     using System.Drawing.Printing;
@@ -528,6 +529,55 @@ namespace WelbeNex
             }
             return result;
         }
+
+        #region 材料配置
+        private static class AsyncClassForPz
+        {
+            public static string ArgMsg;
+            public static List<FxColor> colors { get; set; }
+            public static List<FxColorWood> colorWoods { get; set; }
+            public static List<FxColorPcode> colorPcodes { get; set; }
+            public static List<FxPztypeMx> pztypeMxs { get; set; }
+            public static List<FxConfigureCode> configCodes { get; set; }
+            public static List<FxConfigureCodemx> configCodeMxs { get; set; }
+            public static List<FxMtrlConfigure> mtrlConfigs { get; set; }
+
+            public static void init()
+            {
+                isReady = false;
+                ArgMsg = string.Empty;
+                colors = new List<FxColor>();
+                colorWoods = new List<FxColorWood>();
+                colorPcodes = new List<FxColorPcode>();
+                pztypeMxs = new List<FxPztypeMx>();
+                configCodes = new List<FxConfigureCode>();
+                configCodeMxs = new List<FxConfigureCodemx>();
+                mtrlConfigs = new List<FxMtrlConfigure>();
+            }
+            public static bool isReady = true;
+            public static object syncroot = new object();
+        }
+        #endregion
+
+        #region 通用
+
+        private static class AsyncClassForDownloadPicFiles
+        {
+            public static int threadToWait = 0;
+            public static string ErrMsg = string.Empty;
+        }
+        #endregion
+
+        #region 主/从往来单位
+        private static class AsyncClassForPartnerContacts
+        {
+            public static string ArgMsg;
+            public static List<FxCompany> Companies { get; set; }
+            public static List<FxUser> Users { get; set; }
+            public static bool isReady = false;
+            public static object syncroot = new object();
+        }
+        #endregion
 
         #region 自动更新
         private static class AsyncClassForAutoUpdate

@@ -20,7 +20,3 @@ namespace TelteVel.Net.SPI.Client
         void Beat();
     }
 }
-
-namespace TelteVel.Net.SPI.Client.serial
-{
-}
