@@ -18,11 +18,6 @@ namespace Jayrock.Json.Conversion
             return Import(typeof(object), text, null);
         }
 
-        public static object Import(Type type, string text)
-        {
-            return Import(type, text, null);
-        }
-
         public static object Import(Type type, string text, IDictionary<string, byte[]> files)
         {
             if (type == null)
@@ -37,11 +32,6 @@ namespace Jayrock.Json.Conversion
             StringBuilder sb = new StringBuilder();
             Export(value, sb, null, null);
             return sb.ToString();
-        }
-
-        public static void Export(object value, StringBuilder sb)
-        {
-            Export(value, sb, null, null);
         }
 
         /// <summary>Writes value as JSON; byte[] values go into files (keyed by prefix + member path) when files is given.</summary>

@@ -17,25 +17,11 @@ namespace Jayrock.Json.Conversion
         private readonly string _prefix;
         private string _path = string.Empty;
 
-        public ExportContext() :
-            this(null, null) { }
-
         public ExportContext(IDictionary<string, byte[]> files, string prefix)
         {
             _files = files;
             _prefix = prefix ?? string.Empty;
             Register(new StringExporter());
-        }
-
-        /// <summary>When set, byte[] values are stored here and written as their key.</summary>
-        public IDictionary<string, byte[]> Files
-        {
-            get { return _files; }
-        }
-
-        public string Prefix
-        {
-            get { return _prefix; }
         }
 
         public void Register(ExporterBase exporter)

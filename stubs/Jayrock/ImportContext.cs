@@ -17,21 +17,12 @@ namespace Jayrock.Json.Conversion
         private readonly Dictionary<Type, ImporterBase> _importers = new Dictionary<Type, ImporterBase>();
         private readonly IDictionary<string, byte[]> _files;
 
-        public ImportContext() :
-            this(null) { }
-
         public ImportContext(IDictionary<string, byte[]> files)
         {
             _files = files;
             Register(new StringImporter());
             Register(new DecimalImporter());
             Register(new DoubleImporter());
-        }
-
-        /// <summary>Side-channel byte[] values, looked up by the JSON string's text.</summary>
-        public IDictionary<string, byte[]> Files
-        {
-            get { return _files; }
         }
 
         public void Register(ImporterBase importer)
@@ -43,11 +34,6 @@ namespace Jayrock.Json.Conversion
         {
             ImporterBase importer;
             return _importers.TryGetValue(type, out importer) ? importer : null;
-        }
-
-        public object Import(JsonReader reader)
-        {
-            return Import(typeof(object), reader);
         }
 
         public object Import(Type type, JsonReader reader)

@@ -42,9 +42,6 @@ namespace Jayrock.Json
         public JsonObject(bool ignoreCase) :
             base(ignoreCase ? StringComparer.OrdinalIgnoreCase : StringComparer.Ordinal) { }
 
-        public JsonObject(IDictionary members) :
-            this(members, false) { }
-
         public JsonObject(IDictionary members, bool ignoreCase) :
             this(ignoreCase)
         {
