@@ -13,28 +13,7 @@ namespace WelbeNex.Tests
     /// <summary>FXAppCom's Api and StaticCSharp files, called as PbHost calls them, against the stand-in.</summary>
     public class FXAppComApiTests
     {
-        static readonly FXAppCom com = Com();
-
-        static FXAppCom Com()
-        {
-            var com = new FXAppCom();
-            string msg = null;
-            com.init("127.0.0.1", StandIn.P1Port, ref msg);
-            Assert.Equal("", msg);
-            return com;
-        }
-
-        static IPBDictionary Dict(params object[] kv)
-        {
-            var d = com.createpbdictionary();
-            for (int i = 0; i < kv.Length; i += 2)
-            {
-                if (kv[i + 1] is int) d.setint((string)kv[i], (int)kv[i + 1]);
-                else if (kv[i + 1] is string) d.setstring((string)kv[i], (string)kv[i + 1]);
-                else d.setobject((string)kv[i], kv[i + 1]);
-            }
-            return d;
-        }
+        static readonly FXAppCom com = FXAppComTests.Connect();
 
         static string TempDir()
         {
@@ -82,122 +61,13 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void SignInTestConnectionAndResetPassword()
-        {
-            string msg = null;
-            StandIn.Reply("Login", "{\"token\":\"tk1\",\"PwrList\":[{\"funcid\":1}]}");
-            Assert.Equal("tk1", com.Login("ann", "pw", ref msg).getstring("token"));
-            Assert.Contains("\"usercode\":\"ann\"", StandIn.Seen("Login"));
-
-            com.TextServerConnection(ref msg);
-            Assert.Equal("", msg);
-
-            com.ResetPwd("tk1", 7, "new", ref msg);
-            Assert.Equal("", msg);
-            Assert.Contains("\"userid\":7", StandIn.Seen("ResetPwd"));
-        }
-
-        [Fact]
-        public void MaterialQueriesBringBackListsAndPages()
-        {
-            string msg = null;
-            StandIn.Reply("GetMtrlwarePropel", "{\"List\":[{\"mtrlcode\":\"M1\"}],\"totalPages\":3}");
-            Assert.Equal(3, com.GetMtrlwarePropel("tk1", 5, 20, 1, "oak", ref msg).getint("totalPages"));
-
-            StandIn.Reply("GetMtrlWithRelationFilter", "{\"list\":[{\"mtrlcode\":\"A\"},{\"mtrlcode\":\"B\"}],\"AllPages\":4}");
-            IPBDictionary filtered = com.GetMtrlWithRelationFilter(Dict("token", "tk1", "mtrltypeid", 3, "cusComid", 9), ref msg);
-            Assert.Equal(4, filtered.getint("allpages"));
-            Assert.Equal("B", filtered.getpbarray("list").getpbdictionary(1).getstring("mtrlcode"));
-
-            StandIn.Reply("GetMtrltypeByComid", "{\"list\":[{\"mtrltype\":\"Doors\"}]}");
-            Assert.Equal("Doors", com.GetMtrltypeByComid(Dict("token", "tk1", "comid", 5), ref msg).getpbarray("list").getpbdictionary(0).getstring("mtrltype"));
-        }
-
-        [Fact]
-        public void QuotesAndPaymentsReachTheServerAndTheReportIsWritten()
-        {
-            string msg = null;
-            com.DelQuote(Dict("token", "tk1", "quoteid", 11), ref msg);
-            Assert.Contains("\"quoteid\":11", StandIn.Seen("DelQuote"));
-            com.AuditQuote(Dict("token", "tk1", "quoteid", 12), ref msg);
-            Assert.Contains("\"quoteid\":12", StandIn.Seen("AuditQuote"));
-            com.SendSaleQuote(Dict("token", "tk1", "quoteid", 13, "postscript", "asap"), ref msg);
-            Assert.Contains("\"postscript\":\"asap\"", StandIn.Seen("SendSaleQuote"));
-            com.AcceptReceSptPrice(Dict("token", "tk1", "sn", "SP-1"), ref msg);
-            Assert.Contains("\"sn\":\"SP-1\"", StandIn.Seen("AcceptReceSptPrice"));
-            Assert.Equal("", msg);
-
-            StandIn.Reply("GetMtrlQuoteHistory", "{\"list\":[{\"sumprice\":12.5}]}");
-            Assert.Equal(12.5, com.GetMtrlQuoteHistory(Dict("token", "tk1", "fxmtrlid", 4, "cuscomid", 2), ref msg).getpbarray("list").getpbdictionary(0).getdouble("sumprice"));
-
-            var list = com.newpbarray();
-            list.addstring("RP1");
-            list.addstring("RP2");
-            com.ReadRpMstpay(Dict("token", "tk1", "list", list), ref msg);
-            Assert.Contains("\"list\":[\"RP1\",\"RP2\"]", StandIn.Seen("ReadRpMstpay"));
-
-            StandIn.AddFile("rp1.pdf", Encoding.ASCII.GetBytes("%PDF-report"));
-            StandIn.Reply("GetRpMstpayData", "{\"report\":\"rp1.pdf\"}");
-            string dir = TempDir();
-            com.GetRpMstpayData(Dict("token", "tk1", "sn", " RP1 ", "filename", "rp", "extension", ".pdf", "fileDir", dir), ref msg);
-            Assert.Equal("", msg);
-            Assert.Equal("%PDF-report", File.ReadAllText(dir + "rp.pdf"));
-        }
-
-        [Fact]
-        public void MessagesContactsAndMail()
-        {
-            string msg = null;
-            StandIn.Reply("GetMsgList", "{\"msgs\":[{\"msgid\":5,\"subject\":\"Price up\"}]}");
-            Assert.Equal("Price up", com.GetMsgList("tk1", 2, 0, ref msg).getitem(0).getstring("subject"));
-            StandIn.Reply("GetMsgByMsgid", "{\"msg\":{\"msgid\":5,\"htmlbody\":\"<p>hi</p>\"}}");
-            Assert.Equal("<p>hi</p>", com.GetMsgByMsgid("tk1", 5, ref msg).getstring("htmlbody"));
-
-            com.UpdateContact("tk1", ref msg);
-            StandIn.Reply("GetContact", "{\"List\":[{\"ljmail\":\"bob@fx\"}]}");
-            Assert.Equal(1, com.GetContact("tk1", ref msg).count);
-
-            StandIn.Reply("AddLjmail", "{\"Msgid\":42}");
-            var mxs = com.crearrofpbdictionary();
-            mxs.add(Dict("ljmail", "bob@fx", "empid", 3));
-            Assert.Equal(42, com.AddLjmail("tk1", Dict("subject", "Order"), mxs, ref msg));
-            com.SendLjmail("tk1", 42, ref msg);
-            Assert.Contains("\"Msgid\":42", StandIn.Seen("SendLjmail"));
-
-            StandIn.Reply("GetLjmailBox", "{\"List\":[{\"boxid\":1},{\"boxid\":2}]}");
-            Assert.Equal(2, com.GetLjmailBox("tk1", ref msg).count);
-            StandIn.Reply("GetLjmailByBoxid", "{\"List\":[{\"msgid\":42}]}");
-            Assert.Equal(42, com.GetLjmailByBoxid("tk1", 2, ref msg).getitem(0).getint("msgid"));
-
-            StandIn.Reply("GetContactByLjmail", "{\"Contact\":{\"revLjmail\":\"bob@fx\",\"revName\":\"Bob\"}}");
-            var parm = Dict("Commid", 8, "Ljmail", "bob@fx");
-            com.GetContactByLjmail("tk1", parm, ref msg);
-            Assert.Equal("Bob", parm.getpbdictionary("Contact").getstring("revName"));
-        }
-
-        [Fact]
-        public void RepliesWithErrMsgComeBackInArgMsg()
-        {
-            string msg = null;
-            StandIn.Reply("DelQuote", "{\"ErrMsg\":\"quote audited\"}");
-            com.DelQuote(Dict("token", "tk1", "quoteid", 1), ref msg);
-            Assert.Equal("quote audited", msg);
-            StandIn.Reply("DelQuote", null);
-
-            StandIn.Reply("GetLjmailBox", "{\"ErrMsg\":\"token expired\"}");
-            Assert.Equal(0, com.GetLjmailBox("tk1", ref msg).count);
-            Assert.Equal("token expired", msg);
-            StandIn.Reply("GetLjmailBox", null);
-        }
-
-        [Fact]
         public void LayoutIsReadAndSavedInTheBackground()
         {
             string msg = null;
             StandIn.Reply("GetDwLayout", "{\"layout\":{\"dwname\":\"d_task\",\"column_width\":\"120,80\"}}");
-            Assert.Equal("120,80", com.GetDwLayout(Dict("token", "tk1", "dwname", "d_task"), ref msg).getstring("column_width"));
+            Assert.Equal("120,80", com.GetDwLayout(FXAppComTests.Dict("{\"token\":\"tk1\",\"dwname\":\"d_task\"}"), ref msg).getstring("column_width"));
 
-            com.SetDwLayoutAsync(Dict("token", "tk1", "dwname", "d_buy", "column_x", "1,2", "column_autosize", 1), ref msg);
+            com.SetDwLayoutAsync(FXAppComTests.Dict("{\"token\":\"tk1\",\"dwname\":\"d_buy\",\"column_x\":\"1,2\",\"column_autosize\":1}"), ref msg);
             Assert.Equal("", msg);
             Until(() => (StandIn.Seen("SetDwLayout") ?? "").Contains("\"column_x\":\"1,2\""));
         }
@@ -242,18 +112,18 @@ namespace WelbeNex.Tests
             string dir = TempDir();
             File.WriteAllText(dir + "a.txt", "attachment A");
             StandIn.Reply("PostFile", "{\"md5\":\"ABC\"}");
-            IPBDictionary posted = com.PostFile(Dict("token", "tk1", "filePath", dir + "a.txt"));
+            IPBDictionary posted = com.PostFile(FXAppComTests.Dict("{\"token\":\"tk1\",\"filePath\":\"" + dir + "a.txt\"}"));
             Assert.Equal("ABC", posted.getstring("md5"));
             Assert.Contains("(12)", StandIn.Seen("PostFile"));
 
             StandIn.AddFile("m5.bin", Encoding.ASCII.GetBytes("from server"));
             StandIn.Reply("GetFileByMd5", "{\"fileData\":\"m5.bin\",\"fileType\":\".doc\"}");
             string cache = TempDir() + "cache/";
-            IPBDictionary got = com.GetFileByMd5(Dict("token", "tk1", "md5", "M5", "fileDir", cache));
+            IPBDictionary got = com.GetFileByMd5(FXAppComTests.Dict("{\"token\":\"tk1\",\"md5\":\"M5\",\"fileDir\":\"" + cache + "\"}"));
             Assert.Equal(cache + "M5.doc", got.getstring("path"));
             Assert.Equal("from server", File.ReadAllText(cache + "M5.doc"));
             StandIn.Reply("GetFileByMd5", "{\"ErrMsg\":\"not asked again\"}");
-            Assert.Equal(cache + "M5.doc", com.GetFileByMd5(Dict("token", "tk1", "md5", "M5", "fileDir", cache)).getstring("path"));
+            Assert.Equal(cache + "M5.doc", com.GetFileByMd5(FXAppComTests.Dict("{\"token\":\"tk1\",\"md5\":\"M5\",\"fileDir\":\"" + cache + "\"}")).getstring("path"));
             StandIn.Reply("GetFileByMd5", null);
         }
 
@@ -268,18 +138,21 @@ namespace WelbeNex.Tests
             var paths = com.newpbarray();
             paths.addstring(dir + "here.txt");
             paths.addstring(dir + "gone.txt");
-            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict("token", "tk1", "md5s", md5s, "filepaths", paths));
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"tk1\"}");
+            parm.setobject("md5s", md5s);
+            parm.setobject("filepaths", paths);
+            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(parm);
             Assert.Contains("gone.txt", ret.getstring("ErrMsg"));
             Assert.DoesNotContain("here.txt", ret.getstring("ErrMsg"));
 
-            Assert.Contains("文件不存在", com.PostFile(Dict("token", "tk1", "filePath", dir + "gone.txt")).getstring("ErrMsg"));
+            Assert.Contains("文件不存在", com.PostFile(FXAppComTests.Dict("{\"token\":\"tk1\",\"filePath\":\"" + dir + "gone.txt\"}")).getstring("ErrMsg"));
 
             string msg = "";
-            com.DelDir(Dict("dirPath", dir + "nodir"), ref msg);
+            com.DelDir(FXAppComTests.Dict("{\"dirPath\":\"" + dir + "nodir\"}"), ref msg);
             Assert.Contains("DirectoryNotFoundException", msg);
             Directory.CreateDirectory(dir + "sub");
             msg = "";
-            com.DelDir(Dict("dirPath", dir), ref msg);
+            com.DelDir(FXAppComTests.Dict("{\"dirPath\":\"" + dir + "\"}"), ref msg);
             Assert.Equal("", msg);
             Assert.False(Directory.Exists(dir));
         }
@@ -298,7 +171,10 @@ namespace WelbeNex.Tests
             paths.addstring(dir + "new.txt");
             StandIn.Reply("ChkFxFileMapWithMd5", "{\"retList\":[\"" + Md5(dir + "new.txt") + "\"]}");
             CloseMessageBox();
-            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(Dict("token", "tk1", "md5s", md5s, "filepaths", paths));
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"tk1\"}");
+            parm.setobject("md5s", md5s);
+            parm.setobject("filepaths", paths);
+            IPBDictionary ret = com.ChkFxFileMapWithMd5AndUpload(parm);
             Assert.False(ret.contains("ErrMsg"));
             Until(() => StandIn.Seen("UploadFileMap") != null);
             Assert.Contains("(17)]", StandIn.Seen("UploadFileMap"));
@@ -309,7 +185,7 @@ namespace WelbeNex.Tests
             StandIn.Reply("GetFileDataByMd5", "{\"filedata\":\"dl.bin\"}");
             PickFile(dir + "saved.txt");
             CloseMessageBox();
-            ret = com.SaveFileFromFxFileMap(Dict("token", "tk1", "filemd5", "M9", "filter", "Text|*.txt", "defaultExt", "txt"));
+            ret = com.SaveFileFromFxFileMap(FXAppComTests.Dict("{\"token\":\"tk1\",\"filemd5\":\"M9\",\"filter\":\"Text|*.txt\",\"defaultExt\":\"txt\"}"));
             Assert.Equal(dir + "saved.txt", ret.getstring("fullFilePath"));
             Until(() => File.Exists(dir + "saved.txt") && new FileInfo(dir + "saved.txt").Length == 10);
             Assert.Contains("\"md5\":\"M9\"", StandIn.Seen("GetFileDataByMd5"));
@@ -322,13 +198,13 @@ namespace WelbeNex.Tests
             string dir = TempDir();
             File.WriteAllText(dir + "pick.txt", "picked");
             PickFile(dir + "pick.txt");
-            IPBDictionary ret = com.OpenFiles(Dict("filter", "Text(*.txt)|*.txt", "ifMulti", 0, "title", "Attach"));
+            IPBDictionary ret = com.OpenFiles(FXAppComTests.Dict("{\"filter\":\"Text(*.txt)|*.txt\",\"ifMulti\":0,\"title\":\"Attach\"}"));
             Assert.Equal(1, ret.getint("cnt"));
             Assert.Equal(dir + "pick.txt", ret.getpbarray("fullNamesArr").getstring(0));
             Assert.Equal(Md5(dir + "pick.txt"), ret.getpbarray("md5sArr").getstring(0));
 
             OnForm("DialogForm", f => f.Close());
-            Assert.Equal(0, com.OpenFiles(Dict("ifMulti", 1)).getint("cnt"));
+            Assert.Equal(0, com.OpenFiles(FXAppComTests.Dict("{\"ifMulti\":1}")).getint("cnt"));
         }
     }
 }

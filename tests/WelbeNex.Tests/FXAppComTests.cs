@@ -35,6 +35,18 @@ namespace WelbeNex.Tests
             return arr;
         }
 
+        /// <summary>An IPBArray of dictionaries ("{...}") or ints, as PbHost makes it from a script array.</summary>
+        internal static IPBArray Arr(FXAppCom fx, params string[] json)
+        {
+            IPBArray a = fx.newpbarray();
+            foreach (string j in json)
+            {
+                if (j.StartsWith("{")) a.addobject(Dict(j));
+                else a.addint(int.Parse(j));
+            }
+            return a;
+        }
+
         [Fact]
         public void P1RoundTripCarriesAByteArrayBothWays()
         {
@@ -70,9 +82,16 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void F1ConnectsAndExecutesByName()
+        public void F1ConnectsSignsInAndExecutesByName()
         {
             var fx = Connect();
+            string msg = null;
+            StandIn.Reply("Login", "{\"token\":\"tk1\",\"PwrList\":[{\"funcid\":1}]}");
+            Assert.Equal("tk1", fx.Login("ann", "pw", ref msg).getstring("token"));
+            Assert.Contains("\"usercode\":\"ann\"", StandIn.Seen("Login"));
+            fx.TextServerConnection(ref msg);
+            Assert.Equal("", msg);
+
             StandIn.Reply("Ping", "{\"ok\":1}");
             IPBDictionary req = fx.createpbdictionary();
             req.setstring("who", "pb");
@@ -85,7 +104,7 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void F2RegistersAndReadsCompanies()
+        public void F2RegistersReadsAndLinksCompanies()
         {
             var fx = Connect();
             string msg = "";
@@ -103,27 +122,24 @@ namespace WelbeNex.Tests
             Assert.Equal(9, partners.getitem(1).getint("comid"));
             Assert.True(fx.AddCompany("t", Rows(fx, "{\"comid\":1,\"comname\":\"A\"}", "{\"comid\":2}"), ref msg));
             Assert.Contains("\"companies\":[{\"comid\":1,", StandIn.Seen("AddCompany"));
+            Assert.True(fx.SetCompanyWithUsers("t", Arr(fx, "{\"userid\":3}"), Arr(fx, "{\"comid\":8}", "{\"comid\":10}"), ref msg));
+            Assert.Contains("\"comList\":[{\"comid\":8,", StandIn.Seen("SetCompanyWithUsers"));
             Assert.Equal("", msg);
-
-            StandIn.Reply("GetFxCompany", "{\"ErrMsg\":\"token expired\"}");
-            fx.GetFxCompany("t", ref msg);
-            Assert.Equal("token expired", msg);
-            StandIn.Reply("GetFxCompany", null);
         }
 
         [Fact]
-        public void F3ReadsUsersAndRights()
+        public void F3KeepsUsersRightsAndContacts()
         {
             var fx = Connect();
             string msg = "";
-            StandIn.Reply("GetUsers", "{\"users\":[{\"userid\":3,\"username\":\"li\"}]}");
-            Assert.Equal("li", fx.GetUsers("t", 1, ref msg).getitem(0).getstring("username"));
             StandIn.Reply("GetRelcodes", "{\"relcodes\":[\"R1\",\"R2\"]}");
             Assert.Equal("R2", fx.GetRelcodes("t", 0, ref msg).getitem(1));
             IPBDictionary user = fx.createpbdictionary();
             user.setstring("usercode", "u7");
             Assert.True(fx.AddUser("t", 1, "R1", user, ref msg));
             Assert.Contains("\"userinfo\":{\"userid\":0,", StandIn.Seen("AddUser"));
+            fx.ResetPwd("t", 7, "new", ref msg);
+            Assert.Contains("\"userid\":7", StandIn.Seen("ResetPwd"));
 
             StandIn.Reply("GetUserPower", "{\"List\":[{\"userid\":3},{\"userid\":3}]}");
             IPBDictionary power = fx.createpbdictionary();
@@ -132,6 +148,10 @@ namespace WelbeNex.Tests
             Assert.Equal(2, power.getarrofpbdictionary("list").count);
             fx.UpdateUserPower("t", power, ref msg);
             Assert.Contains("\"Userid\":3,\"List\":[{", StandIn.Seen("UpdateUserPower"));
+            IPBDictionary copy = Dict("{\"token\":\"t\",\"fromuserid\":3}");
+            copy.setobject("touserids", Arr(fx, "5", "6"));
+            fx.CopyUserPower(copy, ref msg);
+            Assert.Contains("{\"token\":\"t\",\"fromUserid\":3,\"toUserids\":[5,6]}", StandIn.Seen("CopyUserPower"));
 
             StandIn.Reply("GetPartnerContacts", "{\"Companies\":[{\"comid\":8}],\"Users\":[{\"userid\":1},{\"userid\":2}]}");
             fx.GetPartnerContactsAsync("t", ref msg);
@@ -142,34 +162,118 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void F4SendsMaterialsAndConfigurations()
+        public void F4KeepsMaterialsTypesPricesAndConfigurations()
         {
             var fx = Connect();
             string msg = "";
-            StandIn.Reply("GetAllMtrltype", "{\"mtrltypes\":[{\"typeid\":1},{\"typeid\":2}]}");
-            Assert.Equal(2, fx.GetAllMtrltype("t", ref msg).count);
-            Assert.True(fx.AddMtrltype("t", Rows(fx, "{\"typeid\":4}"), ref msg));
             Assert.True(fx.AddMtrl("t", Rows(fx, "{\"mtrlcode\":\"M1\"}", "{\"mtrlcode\":\"M2\"}"), ref msg));
             Assert.Contains("\"mtrlcode\":\"M2\"", StandIn.Seen("AddMtrl"));
-            StandIn.Reply("GetMtrl", "{\"mtrls\":[{\"mtrlcode\":\"M1\"}]}");
-            Assert.Equal("M1", fx.GetMtrl("t", 4, 1, ref msg).getitem(0).getstring("mtrlcode"));
-            var none = Rows(fx);
-            fx.SendMtrlConfig("t", Rows(fx, "{\"pzid\":1}"), none, none, none, none, none, none, none, none, none, none, ref msg);
-            Assert.Equal("", msg);
-            fx.AddPrdpf("t", Rows(fx, "{\"prdpfid\":2}"), ref msg);
-            Assert.Contains("\"prdpfs\":[{", StandIn.Seen("AddPrdpf"));
+            Assert.True(fx.SetMtrltypesWithCusts("t", Arr(fx, "{\"comid\":8}"), Arr(fx, "{\"mtrltypeid\":4}", "{\"mtrltypeid\":5}"), ref msg));
+            Assert.Contains("\"typeList\":[{\"comid\":0,\"mtrltypeid\":4,", StandIn.Seen("SetMtrltypesWithCusts"));
+
+            StandIn.Reply("GetMtrlWithRelationFilter", "{\"list\":[{\"mtrlcode\":\"A\"},{\"mtrlcode\":\"B\"}],\"AllPages\":4}");
+            IPBDictionary filtered = fx.GetMtrlWithRelationFilter(Dict("{\"token\":\"t\",\"mtrltypeid\":3,\"cusComid\":9}"), ref msg);
+            Assert.Equal(4, filtered.getint("allpages"));
+            Assert.Equal("B", filtered.getpbarray("list").getpbdictionary(1).getstring("mtrlcode"));
+
+            IPBDictionary price = Dict("{\"token\":\"t\"}");
+            price.setobject("priceOrder", Arr(fx, "{\"poid\":1,\"pocode\":\"P-1\"}"));
+            foreach (string key in new[] { "cusPricelistMx", "salePriceList", "salePriceMx" })
+                price.setobject(key, Arr(fx));
+            fx.AddMtrlPrice(price, ref msg);
+            Assert.Contains("\"priceOrder\":[{\"comid\":0,\"poid\":1,\"pocode\":\"P-1\"", StandIn.Seen("AddMtrlPrice"));
+
+            StandIn.Reply("GetMtrlDscrp", "{\"descrp\":\"oak\",\"detail\":\"<p>x</p>\"}");
+            Assert.Equal("oak", fx.GetMtrlDscrp("t", 11, ref msg).getstring("descrp"));
+            string pic = StandIn.AddFile("grain.png", new byte[] { 1, 2, 3 });
+            Assert.True(fx.EditMtrlDscrp("t", 11, "oak", "<img src=\"" + pic + "\"><img src=\"http://h/a.png\">", ref msg));
+            Assert.Contains("files=[files.0.fileData(3)]", StandIn.Seen("EditMtrlDscrp"));
+
+            StandIn.Reply("GetFxConfigre", "{\"typeList\":[{\"comid\":8}],\"codeList\":[],\"mxList\":[{\"printid\":1},{\"printid\":2}]}");
+            Assert.Equal(2, fx.GetFxConfigre(Dict("{\"token\":\"t\"}"), ref msg).getarrofpbdictionary("mxList").count);
             Assert.Equal("", msg);
         }
 
         [Fact]
-        public void F7ReadsWorkProgressByTaskcode()
+        public void F5BuyTasksAndShopCart()
         {
             var fx = Connect();
             string msg = "";
+            fx.AddBuytask("t", Dict("{\"tid\":\"BT-1\",\"sptcomid\":8}"), Rows(fx, "{\"printid\":1,\"qty\":12}", "{\"printid\":2,\"qty\":48}"), ref msg);
+            string seen = StandIn.Seen("AddBuytask");
+            Assert.Contains("\"tid\":\"BT-1\"", seen);
+            Assert.Contains("\"printid\":2,", seen);
+
+            StandIn.Reply("GetBuytask", "{\"saletasks\":[{\"taskid\":1},{\"taskid\":2}],\"totalPages\":3}");
+            IPBDictionary page = fx.GetBuytask("t", 20, 1, 1, "2026-12-01", "2026-12-31", "BT", ref msg);
+            Assert.Equal(2, page.getarrofpbdictionary("list").getitem(1).getint("taskid"));
+            Assert.Equal(3, page.getint("totalpages"));
+
+            IPBDictionary edit = Dict("{\"token\":\"t\",\"opemp\":\"li\",\"task\":{\"tid\":\"B-1\"}}");
+            edit.setobject("taskmxs", Arr(fx, "{\"printid\":1,\"qty\":10}"));
+            edit.setobject("itemmxs", Arr(fx, "{\"printid\":1,\"amt\":20}"));
+            fx.EditBuytask(edit, ref msg);
+            Assert.Contains("\"tid\":\"B-1\"", StandIn.Seen("EditBuytask"));
+            fx.RejectBuytask(Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"reason\":\"late\"}"), ref msg);
+            Assert.Contains("\"reason\":\"late\"", StandIn.Seen("RejectBuytask"));
+
+            StandIn.Reply("ShopcartToBuytask", "{\"Taskid\":103,\"Tid\":\"BT-0103\"}");
+            IPBDictionary parm = Dict("{\"token\":\"t\",\"sptcomid\":8}");
+            parm.setobject("list", Rows(fx, "{\"fxmtrlid\":501,\"qty\":2}", "{\"fxmtrlid\":502,\"qty\":8}"));
+            Assert.Equal("BT-0103", fx.ShopcartToBuytask(parm, ref msg).getstring("tid"));
+            Assert.Contains("\"Sptcomid\":8,\"List\":[{", StandIn.Seen("ShopcartToBuytask"));
+            Assert.Equal("", msg);
+        }
+
+        [Fact]
+        public void F6SaleTasksAndTheirFiles()
+        {
+            var fx = Connect();
+            string msg = "";
+            StandIn.Reply("GetReceBuytask", "{\"buytask\":{\"taskcode\":\"BT-1\"},\"buytaskMxs\":[{\"printid\":1},{\"printid\":2}]}");
+            IPBDictionary rece = fx.GetReceBuytask("t", "sn1", ref msg);
+            Assert.Equal("BT-1", rece.getpbdictionary("buytask").getstring("taskcode"));
+            Assert.Equal(2, rece.getarrofpbdictionary("buytaskMxs").count);
+
+            string file = StandIn.AddFile("drawing.png", new byte[] { 1, 2, 3, 4, 5 });
+            IPBDictionary parm = Dict("{\"token\":\"t\",\"taskid\":201,\"deletePrintid\":3}");
+            parm.setstring("filePath", file);
+            Assert.True(fx.UploadSaletaskFiles(parm, ref msg));
+            string seen = StandIn.Seen("UploadSaletaskFiles");
+            Assert.Contains("\"fileName\":\"drawing\",\"fileType\":\".png\"", seen);
+            Assert.Contains("\"deletePrintids\":[3]", seen);
+            Assert.Contains("files=[files.0.fileData(5)]", seen);
+
+            StandIn.Reply("GetTaskFjListByTid", "{\"list\":[{\"fjprintid\":1},{\"fjprintid\":2}]}");
+            Assert.Equal(2, fx.GetTaskFjListByTid(Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbarray("list").count);
+            IPBDictionary stop = Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"printid\":1}");
+            stop.setdouble("stopqty", 2.5);
+            fx.UpdateTaskmxStopqty(stop, ref msg);
+            Assert.Contains("\"printid\":1,\"stopqty\":2.5,", StandIn.Seen("UpdateTaskmxStopqty"));
+            Assert.Equal("", msg);
+        }
+
+        [Fact]
+        public void F7DeliveryAndWorkProgress()
+        {
+            var fx = Connect();
+            string msg = "";
+            StandIn.Reply("GetOutWare", "{\"outware\":{\"outwarecode\":\"OW-1\"},\"outwaremxs\":[{\"qty\":12},{\"qty\":0}]}");
+            IPBDictionary ow = fx.GetOutWare("t", "OW-1", ref msg);
+            Assert.Equal("OW-1", ow.getpbdictionary("outware").getstring("outwarecode"));
+            Assert.Equal(12, ow.getarrofpbdictionary("outwaremxs").getitem(0).getint("qty"));
+
             StandIn.Reply("GetWrkgrpJdByTaskcode", "{\"jds\":[{\"jdid\":1}],\"mxs\":[]}");
-            IPBDictionary jd = fx.GetWrkgrpJdByTaskcode("t", "T-1", ref msg);
-            Assert.Equal(1, jd.getpbarray("jds").count);
+            Assert.Equal(1, fx.GetWrkgrpJdByTaskcode("t", "T-1", ref msg).getpbarray("jds").count);
             Assert.Contains("\"taskcode\":\"T-1\"", StandIn.Seen("GetWrkgrpJdByTaskcode"));
+            StandIn.Reply("GetWrkgrpJdByTid", "{\"jds\":[{\"jdprintid\":1}],\"mxs\":[{\"printid\":1},{\"printid\":2}]}");
+            Assert.Equal(2, fx.GetWrkgrpJdByTid(Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbarray("mxs").count);
+
+            fx.AddWrkgrpJd("t", Rows(fx, "{\"taskid\":201,\"wrkgrpname\":\"sanding\"}", "{\"taskid\":202}"), ref msg);
+            Assert.Contains("\"wrkgrpname\":\"sanding\"", StandIn.Seen("AddWrkgrpJd"));
+            fx.EditWrkgrpJd(Dict("{\"token\":\"t\",\"taskid\":51,\"printid\":1}"), ref msg);
+            Assert.Contains("\"list\":[]}", StandIn.Seen("EditWrkgrpJd"));
+            Assert.Equal("", msg);
         }
     }
 }

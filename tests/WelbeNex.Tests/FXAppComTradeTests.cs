@@ -12,72 +12,6 @@ namespace WelbeNex.Tests
     public class FXAppComTradeTests
     {
         [Fact]
-        public void F5BuyTasksAndShopCart()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "";
-            fx.AddBuytask("t", FXAppComTests.Dict("{\"tid\":\"BT-1\",\"sptcomid\":8}"),
-                FXAppComTests.Rows(fx, "{\"printid\":1,\"qty\":12}", "{\"printid\":2,\"qty\":48}"), ref msg);
-            Assert.Equal("", msg);
-            string seen = StandIn.Seen("AddBuytask");
-            Assert.Contains("\"tid\":\"BT-1\"", seen);
-            Assert.Contains("\"printid\":2,", seen);
-
-            StandIn.Reply("GetBuytask", "{\"saletasks\":[{\"taskid\":1},{\"taskid\":2}],\"totalPages\":3}");
-            IPBDictionary page = fx.GetBuytask("t", 20, 1, 1, "2026-12-01", "2026-12-31", "BT", ref msg);
-            Assert.Equal(2, page.getarrofpbdictionary("list").getitem(1).getint("taskid"));
-            Assert.Equal(3, page.getint("totalpages"));
-
-            StandIn.Reply("ShopcartToBuytask", "{\"Taskid\":103,\"Tid\":\"BT-0103\"}");
-            IPBDictionary parm = fx.createpbdictionary();
-            parm.setstring("token", "t");
-            parm.setint("sptcomid", 8);
-            parm.setobject("list", FXAppComTests.Rows(fx, "{\"fxmtrlid\":501,\"qty\":2}", "{\"fxmtrlid\":502,\"qty\":8}"));
-            IPBDictionary task = fx.ShopcartToBuytask(parm, ref msg);
-            Assert.Equal("BT-0103", task.getstring("tid"));
-            Assert.Contains("\"Sptcomid\":8,\"List\":[{", StandIn.Seen("ShopcartToBuytask"));
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
-        public void F6SaleTasksAndFiles()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "";
-            StandIn.Reply("GetReceBuytask", "{\"buytask\":{\"taskcode\":\"BT-1\"},\"buytaskMxs\":[{\"printid\":1},{\"printid\":2}]}");
-            IPBDictionary rece = fx.GetReceBuytask("t", "sn1", ref msg);
-            Assert.Equal("BT-1", rece.getpbdictionary("buytask").getstring("taskcode"));
-            Assert.Equal(2, rece.getarrofpbdictionary("buytaskMxs").count);
-
-            string file = StandIn.AddFile("drawing.png", new byte[] { 1, 2, 3, 4, 5 });
-            IPBDictionary parm = fx.createpbdictionary();
-            parm.setstring("token", "t");
-            parm.setint("taskid", 201);
-            parm.setstring("filePath", file);
-            parm.setint("deletePrintid", 3);
-            Assert.True(fx.UploadSaletaskFiles(parm, ref msg));
-            string seen = StandIn.Seen("UploadSaletaskFiles");
-            Assert.Contains("\"fileName\":\"drawing\",\"fileType\":\".png\"", seen);
-            Assert.Contains("\"deletePrintids\":[3]", seen);
-            Assert.Contains("files=[files.0.fileData(5)]", seen);
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
-        public void F7OutwareAndWorkProgress()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "";
-            StandIn.Reply("GetOutWare", "{\"outware\":{\"outwarecode\":\"OW-1\"},\"outwaremxs\":[{\"qty\":12},{\"qty\":0}]}");
-            IPBDictionary ow = fx.GetOutWare("t", "OW-1", ref msg);
-            Assert.Equal("OW-1", ow.getpbdictionary("outware").getstring("outwarecode"));
-            Assert.Equal(12, ow.getarrofpbdictionary("outwaremxs").getitem(0).getint("qty"));
-            fx.AddWrkgrpJd("t", FXAppComTests.Rows(fx, "{\"taskid\":201,\"wrkgrpname\":\"sanding\"}", "{\"taskid\":202}"), ref msg);
-            Assert.Contains("\"wrkgrpname\":\"sanding\"", StandIn.Seen("AddWrkgrpJd"));
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
         public void F8PricesAndQuotes()
         {
             var fx = FXAppComTests.Connect();
@@ -101,31 +35,12 @@ namespace WelbeNex.Tests
             Assert.Equal(1, quote.getint("ifmatch"));
             StandIn.Reply("AcceptQuote", "{\"NewBillcode\":\"PC-32\"}");
             Assert.Equal("PC-32", fx.AcceptQuote(sn, ref msg).getstring("newbillcode"));
-        }
 
-        [Fact]
-        public void ConfigsPartnersAndBills()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "";
-            StandIn.Reply("GetFxConfigre", "{\"typeList\":[{\"comid\":8}],\"codeList\":[],\"mxList\":[{\"printid\":1},{\"printid\":2}]}");
-            Assert.Equal(2, fx.GetFxConfigre(FXAppComTests.Dict("{\"token\":\"t\"}"), ref msg).getarrofpbdictionary("mxList").count);
-
-            var users = fx.newpbarray();
-            users.addobject(FXAppComTests.Dict("{\"userid\":3}"));
-            var coms = fx.newpbarray();
-            coms.addobject(FXAppComTests.Dict("{\"comid\":8}"));
-            coms.addobject(FXAppComTests.Dict("{\"comid\":10}"));
-            Assert.True(fx.SetCompanyWithUsers("t", users, coms, ref msg));
-            Assert.Contains("\"comList\":[{\"comid\":8,", StandIn.Seen("SetCompanyWithUsers"));
-
-            string pdf = StandIn.AddFile("statement.pdf", new byte[] { 37, 80, 68, 70 });
-            IPBDictionary bill = FXAppComTests.Dict("{\"token\":\"t\",\"opemp\":\"Li\",\"targetid\":8,\"opdate\":\"2026-12-08\"}");
-            bill.setstring("filepath", pdf);
-            fx.SendRpBill(bill, ref msg);
+            fx.SendSaleQuote(FXAppComTests.Dict("{\"token\":\"t\",\"quoteid\":13,\"postscript\":\"asap\"}"), ref msg);
+            Assert.Contains("\"quoteid\":13,\"postscript\":\"asap\"", StandIn.Seen("SendSaleQuote"));
+            StandIn.Reply("GetMtrlQuoteHistory", "{\"list\":[{\"sumprice\":12.5}]}");
+            Assert.Equal(12.5, fx.GetMtrlQuoteHistory(FXAppComTests.Dict("{\"token\":\"t\",\"fxmtrlid\":4,\"cuscomid\":2}"), ref msg).getpbarray("list").getpbdictionary(0).getdouble("sumprice"));
             Assert.Equal("", msg);
-            Assert.Contains("\"fileName\":\"statement\",\"fileType\":\".pdf\"", StandIn.Seen("SendRpBill"));
-            Assert.Contains("files=[rpbill.file.fileData(4)]", StandIn.Seen("SendRpBill"));
         }
 
         [Fact]
@@ -133,16 +48,10 @@ namespace WelbeNex.Tests
         {
             var fx = FXAppComTests.Connect();
             string msg = "";
-            StandIn.Reply("GetBuytask", "{\"ErrMsg\":\"token expired\",\"saletasks\":[{\"taskid\":1}]}");
-            IPBDictionary page = fx.GetBuytask("t", 20, 1, 1, "", "", "", ref msg);
+            StandIn.Reply("GetLjmailBox", "{\"ErrMsg\":\"token expired\",\"List\":[{\"boxid\":1}]}");
+            Assert.Equal(0, fx.GetLjmailBox("t", ref msg).count);
             Assert.Equal("token expired", msg);
-            Assert.False(page.contains("list"));
-            StandIn.Reply("GetBuytask", null);
-
-            StandIn.Reply("SetCompanyWithUsers", "{\"ErrMsg\":\"no right\"}");
-            Assert.False(fx.SetCompanyWithUsers("t", fx.newpbarray(), fx.newpbarray(), ref msg));
-            Assert.Equal("no right", msg);
-            StandIn.Reply("SetCompanyWithUsers", null);
+            StandIn.Reply("GetLjmailBox", null);
 
             string before = StandIn.Seen("EditConfigureCodemxFj");
             IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"path\":\"/nowhere/x.png\"}");

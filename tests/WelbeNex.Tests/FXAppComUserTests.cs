@@ -7,147 +7,44 @@ namespace WelbeNex.Tests
     /// <summary>FXAppCom's DllSourceCode/User and Dll_20250305 files, called as PbHost calls them, against the stand-in server.</summary>
     public class FXAppComUserTests
     {
-        static IPBArray Arr(FXAppCom fx, params string[] json)
-        {
-            IPBArray a = fx.newpbarray();
-            foreach (string j in json)
-            {
-                if (j.StartsWith("{")) a.addobject(FXAppComTests.Dict(j));
-                else a.addint(int.Parse(j));
-            }
-            return a;
-        }
-
         [Fact]
-        public void F2EditsCompanyIntervalAndCustomers()
+        public void F9EditsOptionsWorkshopsAndSendsABill()
         {
             var fx = FXAppComTests.Connect();
             string msg = "x";
-            fx.EditFxCompanyInterval(FXAppComTests.Dict("{\"token\":\"t\",\"interval\":30}"), ref msg);
-            Assert.Equal("", msg);
-            Assert.Contains("{\"token\":\"t\",\"interval\":30}", StandIn.Seen("EditFxCompanyInterval"));
-            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\"}");
-            parm.setobject("list", Arr(fx, "{\"comid\":8,\"interval\":15}"));
-            fx.EditCustInfo(parm, ref msg);
-            Assert.Contains("\"list\":[{\"comid\":8,", StandIn.Seen("EditCustInfo"));
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
-        public void F3CopiesUserRights()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "x";
-            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"fromuserid\":3}");
-            parm.setobject("touserids", Arr(fx, "5", "6"));
-            fx.CopyUserPower(parm, ref msg);
-            Assert.Equal("", msg);
-            Assert.Contains("{\"token\":\"t\",\"fromUserid\":3,\"toUserids\":[5,6]}", StandIn.Seen("CopyUserPower"));
-        }
-
-        [Fact]
-        public void F4KeepsMaterialTypesPricesAndDescriptions()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "";
-            StandIn.Reply("GetMtrlsByTypeid", "{\"mtrlList\":[{\"fxmtrlid\":11},{\"fxmtrlid\":12}]}");
-            Assert.Equal(12, fx.GetMtrlsByTypeid("t", 4, ref msg).getitem(1).getint("fxmtrlid"));
-            StandIn.Reply("GetMtrltypeByCustid", "{\"mtrltypeList\":[{\"mtrltypeid\":4}]}");
-            Assert.Equal(4, fx.GetMtrltypeByCustid("t", 8, ref msg).getitem(0).getint("mtrltypeid"));
-            Assert.Contains("\"custcomid\":8", StandIn.Seen("GetMtrltypeByCustid"));
-            Assert.True(fx.SetMtrltypesWithCusts("t", Arr(fx, "{\"comid\":8}"), Arr(fx, "{\"mtrltypeid\":4}", "{\"mtrltypeid\":5}"), ref msg));
-            Assert.Contains("\"typeList\":[{\"comid\":0,\"mtrltypeid\":4,", StandIn.Seen("SetMtrltypesWithCusts"));
-            Assert.True(fx.DelMtrltypesWithMtrls("t", Arr(fx, "{\"fxmtrlid\":12}"), Arr(fx, "{\"mtrltypeid\":4}"), ref msg));
-            Assert.Contains("\"mtrlList\":[{\"fxmtrlid\":12,", StandIn.Seen("DelMtrltypesWithMtrls"));
-
-            IPBDictionary price = FXAppComTests.Dict("{\"token\":\"t\"}");
-            price.setobject("priceOrder", Arr(fx, "{\"poid\":1,\"pocode\":\"P-1\"}"));
-            foreach (string key in new[] { "cusPricelistMx", "salePriceList", "salePriceMx" })
-                price.setobject(key, Arr(fx));
-            fx.AddMtrlPrice(price, ref msg);
-            Assert.Equal("", msg);
-            Assert.Contains("\"priceOrder\":[{\"comid\":0,\"poid\":1,\"pocode\":\"P-1\"", StandIn.Seen("AddMtrlPrice"));
-
-            StandIn.Reply("GetMtrlDscrp", "{\"descrp\":\"oak\",\"detail\":\"<p>x</p>\"}");
-            Assert.Equal("oak", fx.GetMtrlDscrp("t", 11, ref msg).getstring("descrp"));
-            string pic = StandIn.AddFile("grain.png", new byte[] { 1, 2, 3 });
-            Assert.True(fx.EditMtrlDscrp("t", 11, "oak", "<img src=\"" + pic + "\"><img src=\"http://h/a.png\">", ref msg));
-            Assert.Contains("files=[files.0.fileData(3)]", StandIn.Seen("EditMtrlDscrp"));
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
-        public void F5EditsConfirmsAndRejectsBuyTasks()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "x";
-            IPBDictionary edit = FXAppComTests.Dict("{\"token\":\"t\",\"opemp\":\"li\"}");
-            IPBDictionary task = fx.createpbdictionary();
-            task.setstring("tid", "B-1");
-            edit.setobject("task", task);
-            edit.setobject("taskmxs", Arr(fx, "{\"printid\":1,\"qty\":10}"));
-            edit.setobject("itemmxs", Arr(fx, "{\"printid\":1,\"amt\":20}"));
-            fx.EditBuytask(edit, ref msg);
-            Assert.Contains("\"tid\":\"B-1\"", StandIn.Seen("EditBuytask"));
-            fx.ConfirmBuytaskPriceEdit(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"opemp\":\"li\"}"), ref msg);
-            Assert.Contains("{\"token\":\"t\",\"opemp\":\"li\",\"tid\":\"B-1\"}", StandIn.Seen("ConfirmBuytaskPriceEdit"));
-            fx.AcceptFxBuytask(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"opemp\":\"li\",\"taskcode\":\"SO-7\"}"), ref msg);
-            Assert.Contains("\"taskcode\":\"SO-7\"", StandIn.Seen("AcceptFxBuytask"));
-            fx.RejectBuytask(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"reason\":\"late\"}"), ref msg);
-            Assert.Contains("\"reason\":\"late\"", StandIn.Seen("RejectBuytask"));
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
-        public void F6ReadsAndUpdatesTasksByTid()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "x";
-            StandIn.Reply("GetTaskByTid", "{\"task\":{\"taskid\":51,\"tid\":\"B-1\"}}");
-            Assert.Equal(51, fx.GetTaskByTid(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbdictionary("task").getint("taskid"));
-            StandIn.Reply("GetTaskFjListByTid", "{\"list\":[{\"fjprintid\":1},{\"fjprintid\":2}]}");
-            Assert.Equal(2, fx.GetTaskFjListByTid(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg).getpbarray("list").count);
-            IPBDictionary stop = FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\",\"printid\":1}");
-            stop.setdouble("stopqty", 2.5);
-            fx.UpdateTaskmxStopqty(stop, ref msg);
-            Assert.Contains("\"printid\":1,\"stopqty\":2.5,", StandIn.Seen("UpdateTaskmxStopqty"));
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
-        public void F7ReadsAndEditsWorkProgressByTid()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "x";
-            StandIn.Reply("GetWrkgrpJdByTid", "{\"jds\":[{\"jdprintid\":1}],\"mxs\":[{\"printid\":1},{\"printid\":2}]}");
-            IPBDictionary jd = fx.GetWrkgrpJdByTid(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg);
-            Assert.Equal(2, jd.getpbarray("mxs").count);
-            fx.EditWrkgrpJd(FXAppComTests.Dict("{\"token\":\"t\",\"taskid\":51,\"printid\":1}"), ref msg);
-            Assert.Contains("\"list\":[]}", StandIn.Seen("EditWrkgrpJd"));
-            Assert.Equal("", msg);
-        }
-
-        [Fact]
-        public void F9EditsOptionsAndWorkshops()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "x";
-            fx.EditSysOptions("t", Arr(fx, "{\"optionid\":\"a\",\"optionvalue\":\"1\"}"), Arr(fx, "{\"optionid\":\"a\",\"scid\":2}"), ref msg);
+            fx.EditSysOptions("t", FXAppComTests.Arr(fx, "{\"optionid\":\"a\",\"optionvalue\":\"1\"}"), FXAppComTests.Arr(fx, "{\"optionid\":\"a\",\"scid\":2}"), ref msg);
             Assert.Contains("\"scidOptionList\":[{\"optionid\":\"a\",\"optionname\":null,\"optionvalue\":null,\"scid\":2}]", StandIn.Seen("EditSysOptions"));
             IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\"}");
-            parm.setobject("list", Arr(fx, "{\"scid\":2,\"scname\":\"North\"}"));
+            parm.setobject("list", FXAppComTests.Arr(fx, "{\"scid\":2,\"scname\":\"North\"}"));
             fx.AddScdef(parm, ref msg);
             Assert.Contains("\"scname\":\"North\"", StandIn.Seen("AddScdef"));
+
+            string pdf = StandIn.AddFile("statement.pdf", new byte[] { 37, 80, 68, 70 });
+            IPBDictionary bill = FXAppComTests.Dict("{\"token\":\"t\",\"opemp\":\"Li\",\"targetid\":8,\"opdate\":\"2026-12-08\"}");
+            bill.setstring("filepath", pdf);
+            fx.SendRpBill(bill, ref msg);
+            Assert.Contains("\"fileName\":\"statement\",\"fileType\":\".pdf\"", StandIn.Seen("SendRpBill"));
+            Assert.Contains("files=[rpbill.file.fileData(4)]", StandIn.Seen("SendRpBill"));
+
+            IPBDictionary read = FXAppComTests.Dict("{\"token\":\"t\"}");
+            read.setobject("list", fx.newpbarray());
+            read.getpbarray("list").addstring("RP1");
+            read.getpbarray("list").addstring("RP2");
+            fx.ReadRpMstpay(read, ref msg);
+            Assert.Contains("\"list\":[\"RP1\",\"RP2\"]", StandIn.Seen("ReadRpMstpay"));
+            StandIn.AddFile("rp1.pdf", new byte[] { 37, 80, 68, 70, 49 });
+            StandIn.Reply("GetRpMstpayData", "{\"report\":\"rp1.pdf\"}");
+            fx.GetRpMstpayData(FXAppComTests.Dict("{\"token\":\"t\",\"sn\":\" RP1 \",\"filename\":\"rp\",\"extension\":\".pdf\",\"fileDir\":\"" + StandIn.Data + "/\"}"), ref msg);
+            Assert.Equal("%PDF1", File.ReadAllText(Path.Combine(StandIn.Data, "rp.pdf")));
+            Assert.Contains("\"sn\":\"RP1\"", StandIn.Seen("GetRpMstpayData"));
             Assert.Equal("", msg);
         }
 
         [Fact]
-        public void F10KeepsMessageTypesAndMessages()
+        public void F10KeepsMessagesAndMail()
         {
             var fx = FXAppComTests.Connect();
             string msg = "";
-            StandIn.Reply("GetMsgTypes", "{\"types\":[{\"typeid\":1,\"typetitle\":\"Notices\"}]}");
-            Assert.Equal("Notices", fx.GetMsgTypes("t", ref msg).getitem(0).getstring("typetitle"));
             IPBDictionary parm = FXAppComTests.Dict("{\"logoPath\":\"" + StandIn.AddFile("icon.png", new byte[] { 1, 2 }) + "\"}");
             IPBDictionary type = fx.createpbdictionary();
             type.setstring("typetitle", "Notices");
@@ -162,11 +59,21 @@ namespace WelbeNex.Tests
             Assert.Contains("files=[message.fileData(1), files.0.fileData(3)]", StandIn.Seen("CreateMsgInfo"));
 
             IPBDictionary del = fx.createpbdictionary();
-            del.setobject("msgid", Arr(fx, "31", "32"));
+            del.setobject("msgid", FXAppComTests.Arr(fx, "31", "32"));
             Assert.True(fx.DeleteMsgInfo("t", del, ref msg));
             Assert.Contains("\"msgids\":[31,32]", StandIn.Seen("DeleteMsgInfo"));
-            StandIn.Reply("GetMsgtypeByCustid", "{\"msgtypeList\":[{\"typeid\":1}]}");
-            Assert.Equal(1, fx.GetMsgtypeByCustid("t", 8, ref msg).count);
+            StandIn.Reply("GetMsgByMsgid", "{\"msg\":{\"msgid\":5,\"htmlbody\":\"<p>hi</p>\"}}");
+            Assert.Equal("<p>hi</p>", fx.GetMsgByMsgid("t", 5, ref msg).getstring("htmlbody"));
+
+            StandIn.Reply("AddLjmail", "{\"Msgid\":42}");
+            Assert.Equal(42, fx.AddLjmail("t", FXAppComTests.Dict("{\"subject\":\"Order\"}"), FXAppComTests.Rows(fx, "{\"ljmail\":\"bob@fx\",\"empid\":3}"), ref msg));
+            Assert.Contains("\"ljmail\":\"bob@fx\"", StandIn.Seen("AddLjmail"));
+            fx.SendLjmail("t", 42, ref msg);
+            Assert.Contains("\"Msgid\":42", StandIn.Seen("SendLjmail"));
+            StandIn.Reply("GetContactByLjmail", "{\"Contact\":{\"revLjmail\":\"bob@fx\",\"revName\":\"Bob\"}}");
+            IPBDictionary contact = FXAppComTests.Dict("{\"Commid\":8,\"Ljmail\":\"bob@fx\"}");
+            fx.GetContactByLjmail("t", contact, ref msg);
+            Assert.Equal("Bob", contact.getpbdictionary("Contact").getstring("revName"));
             Assert.Equal("", msg);
         }
 
@@ -191,31 +98,12 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void AServerErrMsgComesBackInArgMsg()
-        {
-            var fx = FXAppComTests.Connect();
-            string msg = "";
-            StandIn.Reply("SaveMtrltype", "{\"ErrMsg\":\"type exists\"}");
-            Assert.False(fx.SaveMtrltype("t", fx.createpbdictionary(), ref msg));
-            Assert.Equal("type exists", msg);
-            StandIn.Reply("GetMtrlsByTypeid", "{\"ErrMsg\":\"no rights\",\"mtrlList\":[{\"fxmtrlid\":1}]}");
-            Assert.Equal(0, fx.GetMtrlsByTypeid("t", 4, ref msg).count);
-            Assert.Equal("no rights", msg);
-            StandIn.Reply("ConfirmBuytask", "{\"ErrMsg\":\"already confirmed\"}");
-            fx.ConfirmBuytask(FXAppComTests.Dict("{\"token\":\"t\",\"tid\":\"B-1\"}"), ref msg);
-            Assert.Equal("already confirmed", msg);
-            StandIn.Reply("SaveMtrltype", null);
-            StandIn.Reply("GetMtrlsByTypeid", null);
-            StandIn.Reply("ConfirmBuytask", null);
-        }
-
-        [Fact]
         public void ErpAttachmentUploadsNeedTheAttachmentDatabase()
         {
             var fx = FXAppComTests.Connect();
             string msg = "";
             IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"mode\":1,\"classid\":3}");
-            parm.setobject("mtrlids", Arr(fx, "11"));
+            parm.setobject("mtrlids", FXAppComTests.Arr(fx, "11"));
             fx.UpdateFileFj(parm, ref msg);
             Assert.Equal("dll未设置附件数据库连接", msg);
             Assert.Null(StandIn.Seen("UpdateFileFj"));

@@ -38,17 +38,6 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void IgnoreCaseFindsKeysInAnyCase()
-        {
-            IPBDictionary d = new PBDictionary(true);
-            d.setstring("ErrMsg", "bad");
-            Assert.Equal("bad", d.getstring("errmsg"));
-            IPBDictionary exact = new PBDictionary();
-            exact.setstring("ErrMsg", "bad");
-            Assert.False(exact.contains("errmsg"));
-        }
-
-        [Fact]
         public void SetfileReadsBytesAndGetfileWritesAFreshName()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

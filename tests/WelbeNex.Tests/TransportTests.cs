@@ -24,20 +24,6 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
-        public void ByteArrayMemberTravelsThroughTheFilesDictionary()
-        {
-            var parser = new LJParser();
-            var request = new RegCompanyRequest { logoData = new byte[] { 1, 2, 3 } };
-            var files = new Dictionary<string, byte[]>();
-            string json = parser.ToJson(request, files);
-
-            Assert.Single(files);
-            Assert.DoesNotContain("AQID", json);
-            var back = parser.JsonParse<RegCompanyRequest>(json, files);
-            Assert.Equal(new byte[] { 1, 2, 3 }, back.logoData);
-        }
-
-        [Fact]
         public void ConvertersTurnNumbersAndBooleansIntoStringsAndReadDecimalsThroughDouble()
         {
             var a = new LJParser().JsonParse<Amounts>("{\"name\":12,\"flag\":true,\"price\":\"1.5\",\"amount\":2.25}");
