@@ -43,7 +43,7 @@ namespace TelteVel.Tools.File
 		
 		public virtual string FullName
 		{
-			get{ return _path + "\\" + _filename;}
+			get{ return System.IO.Path.Combine(_path, _filename);}
 		}
 		
 		public virtual void WriteLog(string msg)
