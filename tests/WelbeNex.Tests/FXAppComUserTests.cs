@@ -112,5 +112,21 @@ namespace WelbeNex.Tests
             Assert.Equal("dll未设置附件数据库连接", msg);
             Assert.Null(StandIn.Seen("PushFiles"));
         }
+
+        [Fact]
+        public void F13DatabaseLinksOnAnUnreachableServerAnswerArgMsg()
+        {
+            var fx = FXAppComTests.Connect();
+            string msg = "";
+            fx.initmaindbconn("127.0.0.1,1", "LIS_DB", "sa", "pw", ref msg);
+            Assert.StartsWith("设置附件数据库连接失败:System.Data.SqlClient.SqlException", msg);
+            fx.initfjdbconn("127.0.0.1,1", "LIS_FJ", "sa", "pw", ref msg);
+            Assert.StartsWith("设置附件数据库连接失败:System.Data.SqlClient.SqlException", msg);
+            IPBDictionary parm = FXAppComTests.Dict("{\"token\":\"t\",\"mode\":1,\"classid\":3}");
+            parm.setobject("mtrlids", FXAppComTests.Arr(fx, "11"));
+            fx.UpdateFileFj(parm, ref msg);
+            Assert.Equal("dll未设置附件数据库连接", msg);
+            Assert.Null(StandIn.Seen("UpdateFileFj"));
+        }
     }
 }
