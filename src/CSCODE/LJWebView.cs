@@ -127,6 +127,7 @@ namespace WelbeNex
                     }
                 }
             }
+            _printQueue.Clear(); // 已写入printqueue.txt，下一批次重新排队
             Process.Start(Path.Combine(folder, "GFAutoPrint.exe"));
         }
 

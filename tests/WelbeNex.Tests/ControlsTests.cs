@@ -43,9 +43,15 @@ namespace WelbeNex.Tests
                     web.AddPrintQueue("Label-2", "http://h/dynamic/diary?code=A2", "diary A2");
                     // GFAutoPrint.exe, which prints the queue, is not in this folder: starting it fails after the queue is written
                     Assert.Throws<Win32Exception>(() => web.PrintQueue(500, "printed"));
+                    Assert.Equal(new[] { "printed", "Label-1\thttp://h/dynamic/diary?code=A1\tdiary A1", "Label-2\thttp://h/dynamic/diary?code=A2\tdiary A2" },
+                        File.ReadAllLines(queueFile, Encoding.UTF8));
+
+                    // the first batch done, the next holds only its own jobs
+                    File.Delete(queueFile);
+                    web.AddPrintQueue("Label-1", "http://h/dynamic/diary?code=A3", "diary A3");
+                    Assert.Throws<Win32Exception>(() => web.PrintQueue(500, "printed"));
                 }
-                Assert.Equal(new[] { "printed", "Label-1\thttp://h/dynamic/diary?code=A1\tdiary A1", "Label-2\thttp://h/dynamic/diary?code=A2\tdiary A2" },
-                    File.ReadAllLines(queueFile, Encoding.UTF8));
+                Assert.Equal(new[] { "printed", "Label-1\thttp://h/dynamic/diary?code=A3\tdiary A3" }, File.ReadAllLines(queueFile, Encoding.UTF8));
             }
             finally
             {
