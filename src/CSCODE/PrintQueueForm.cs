@@ -170,6 +170,7 @@ namespace WelbeNex
                 }
 
                 if (SetDefaultPrinter(printerName) == false) return;
+                if (!this.IsHandleCreated) return; // 窗体已关闭
 
                 this.Invoke(new Action(() =>
                     {
