@@ -130,6 +130,31 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
+        public void P3_ABlankLineDoesNotEndTheFile()
+        {
+            var com = new P1ClientCom();
+            string path = MakeFile("blank2.txt", "产品码,数量\n0012,2\n\n0013,8\n", Encoding.UTF8);
+            Assert.False(com.gftoexecl_ver2(ref path).contains("ErrMsg"));
+            Assert.Equal("0013", Sheet(path).Cells["A4"].Value);
+
+            path = MakeFile("blank3.txt", "\n产品码&%&数量\n0012&%&2\n", Encoding.UTF8);
+            Assert.False(com.gftoexecl_ver3(ref path, 2, 2).contains("ErrMsg"));
+            Assert.Equal("0012", Sheet(path).Cells["A2"].Value);
+
+            path = MakeFile("blank4.txt", "产品码&%&数量&%&\n0012&%&2&%&\n\n0013&%&8&%&\n", Encoding.UTF8);
+            Assert.False(com.gftoexecl_ver4(ref path, "&&数量&&", "").contains("ErrMsg"));
+            Assert.Equal(8.0, Sheet(path).Cells["B3"].Value);
+        }
+
+        [Fact]
+        public void P4_FiletoClipboardCopiesTheLinesAfterABlankLine()
+        {
+            var com = new P1ClientCom();
+            Assert.False(com.filetoClipboard(MakeFile("clip.txt", "line one\n\nline three\n", Encoding.UTF8)).contains("ErrMsg"));
+            Assert.Equal("line one\n\nline three", System.Windows.Forms.Clipboard.GetText());
+        }
+
+        [Fact]
         public void P4_MeasurestringWrapsToTheGivenWidthAndFileTimeIsNullForAMissingFile()
         {
             double width = 0, height = 0;

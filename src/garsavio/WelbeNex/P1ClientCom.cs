@@ -329,7 +329,7 @@ namespace WelbeNex
                 Microsoft.Office.Interop.Excel.Workbook oWB = oXL.ActiveWorkbook;
                 Microsoft.Office.Interop.Excel.Worksheet oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.ActiveSheet;
 
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     string[] str_list = content.Split(new char[] { ',' });
                     for (int col = 1; col <= str_list.Length; col++)
@@ -385,7 +385,7 @@ namespace WelbeNex
                 int[] Isnumcolumn = new int[500];
                 object[,] content_arry = new object[arg_rowcount, arg_colcount];
 
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     if (rowline < 5)
                     {
@@ -491,7 +491,7 @@ namespace WelbeNex
                 string content = sr.ReadLine();
                 int rowline = 1;
                 int[] Isnumcolumn = new int[500];
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     if (rowline < 5)
                     {
@@ -634,7 +634,7 @@ namespace WelbeNex
                 string str = "";
                 System.IO.StreamReader sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     if (str=="")
                     {
