@@ -109,13 +109,14 @@ namespace WelbeNex.Tests
         public void P3_Ver4AndVer5TypeAndFormatTheNumberAndDateColumns()
         {
             var com = new P1ClientCom();
-            string path = MakeFile("n4.txt", "名称&%&数量&%&交期&%&\n桌面板&%&1,200.5&%&2026-12-01&%&\n桌腿&%&abc&%&not a date&%&\n", Encoding.UTF8);
+            string path = MakeFile("n4.txt", "名称&%&数量&%&交期&%&\n桌面板&%&1,200.5&%&2026-12-01&%&\n桌腿&%&abc&%&not a date&%&\n桌脚&%&.&%&&%&\n", Encoding.UTF8);
             Assert.False(com.gftoexecl_ver4(ref path, "&& 数量 &&", "&&交期&&").contains("ErrMsg"));
             var ws = Sheet(path);
             Assert.Equal(1200.5, ws.Cells["B2"].Value);
             Assert.Equal(new DateTime(2026, 12, 1), ws.Cells["C2"].GetValue<DateTime>());
             Assert.Null(ws.Cells["B3"].Value);
             Assert.Null(ws.Cells["C3"].Value);
+            Assert.Null(ws.Cells["B4"].Value);
             Assert.Equal("#,##0.#####", ws.Cells["B2"].Style.Numberformat.Format);
             Assert.Equal("yyyy/mm/dd hh:mm:ss", ws.Cells["C2"].Style.Numberformat.Format);
 
