@@ -148,6 +148,23 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
+        public void P3_AWorkbookThatCannotBeSavedLeavesTheTextFileClosed()
+        {
+            var com = new P1ClientCom();
+            string text = MakeFile("open3.txt", "产品码&%&数量\n0012&%&2\n", Encoding.UTF8), path = text;
+            // more rows than the caller counted
+            Assert.True(com.gftoexecl_ver3(ref path, 1, 2).contains("ErrMsg"));
+            File.Open(text, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+
+            text = MakeFile("open4.txt", "产品码&%&数量&%&\n0012&%&2&%&\n", Encoding.UTF8);
+            path = text;
+            // the last export's workbook is still open
+            using (File.Open(Path.Combine(Dir, "open4.xlsx"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                Assert.True(com.gftoexecl_ver4(ref path, "&&数量&&", "").contains("ErrMsg"));
+            File.Open(text, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
+        [Fact]
         public void P4_FiletoClipboardCopiesTheLinesAfterABlankLine()
         {
             var com = new P1ClientCom();

@@ -314,19 +314,20 @@ namespace WelbeNex
         public TelteVel.PBCom.IPBDictionary gftoexecl_ver2(ref string path)
         {
             TelteVel.PBCom.PBDictionary result = new TelteVel.PBCom.PBDictionary();
-
-
+            System.IO.StreamReader sr = null;
+            Microsoft.Office.Interop.Excel.Application oXL = null;
+            Microsoft.Office.Interop.Excel.Workbook oWB = null;
              
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(path);
+                sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
                 int rowline = 1;
                
                 object oMissing = System.Reflection.Missing.Value;
-                Microsoft.Office.Interop.Excel.Application oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 oXL.Application.Workbooks.Add(true);
-                Microsoft.Office.Interop.Excel.Workbook oWB = oXL.ActiveWorkbook;
+                oWB = oXL.ActiveWorkbook;
                 Microsoft.Office.Interop.Excel.Worksheet oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.ActiveSheet;
 
                 while (content != null)
@@ -345,10 +346,6 @@ namespace WelbeNex
                 path = path.Replace("txt", "xlsx");
                 oWB.SaveCopyAs(path);
 
-                oWB.Close(false, oMissing, oMissing);
-                oXL.Quit();
-                sr.Close();
-
             }
             catch (Exception ex)
             {
@@ -356,6 +353,12 @@ namespace WelbeNex
                 result.setstring("ErrMsg", "方法调用异常," + ex.ToString());
                 return result;
 
+            }
+            finally
+            {
+                if (oWB != null) oWB.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                if (oXL != null) oXL.Quit();
+                if (sr != null) sr.Close();
             }
             return result;
         }
@@ -367,19 +370,20 @@ namespace WelbeNex
         public TelteVel.PBCom.IPBDictionary gftoexecl_ver3(ref string path, int arg_rowcount, int arg_colcount)
         {
             TelteVel.PBCom.PBDictionary result = new TelteVel.PBCom.PBDictionary();
-
-
+            System.IO.StreamReader sr = null;
+            Microsoft.Office.Interop.Excel.Application oXL = null;
+            Microsoft.Office.Interop.Excel.Workbook oWB = null;
 
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(path);
+                sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
                 int rowline = 1;
 
                 object oMissing = System.Reflection.Missing.Value;
-                Microsoft.Office.Interop.Excel.Application oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 oXL.Application.Workbooks.Add(true);
-                Microsoft.Office.Interop.Excel.Workbook oWB = oXL.ActiveWorkbook;
+                oWB = oXL.ActiveWorkbook;
                 Microsoft.Office.Interop.Excel.Worksheet oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.ActiveSheet;
                 Microsoft.Office.Interop.Excel.Range mrange = oSheet.get_Range("A1", "C1");
                 int[] Isnumcolumn = new int[500];
@@ -446,10 +450,6 @@ namespace WelbeNex
                 path = path.Replace("txt", "xlsx");
                 oWB.SaveCopyAs(path);
 
-                oWB.Close(false, oMissing, oMissing);
-                oXL.Quit();
-                sr.Close();
-
             }
             catch (Exception ex)
             {
@@ -457,6 +457,12 @@ namespace WelbeNex
                 result.setstring("ErrMsg", "方法调用异常," + ex.ToString());
                 return result;
 
+            }
+            finally
+            {
+                if (oWB != null) oWB.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                if (oXL != null) oXL.Quit();
+                if (sr != null) sr.Close();
             }
             return result;
         }
@@ -470,7 +476,7 @@ namespace WelbeNex
         public TelteVel.PBCom.IPBDictionary gftoexecl_ver4(ref string path, string ls_colnumstr,string ls_colnumdatestr)
         {
             TelteVel.PBCom.PBDictionary result = new TelteVel.PBCom.PBDictionary();
-
+            System.IO.StreamReader sr = null;
 
 
             try
@@ -487,7 +493,7 @@ namespace WelbeNex
                 System.Data.DataTable mydataTable = new System.Data.DataTable("工作表1");
                 System.Data.DataTable mydataTablenew = new System.Data.DataTable("临时");
                 System.Data.DataRow maxRow = mydataTablenew.NewRow();
-                System.IO.StreamReader sr = new System.IO.StreamReader(path);
+                sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
                 int rowline = 1;
                 int[] Isnumcolumn = new int[500];
@@ -606,7 +612,6 @@ namespace WelbeNex
                 }
                 path = path.Replace("txt", "xlsx");
                 ExportByEPPlus(mydataTable, path);
-                sr.Close();
 
             }
             catch (Exception ex)
@@ -615,6 +620,10 @@ namespace WelbeNex
                 result.setstring("ErrMsg", "方法调用异常," + ex.ToString());
                 return result;
 
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
             return result;
         }
