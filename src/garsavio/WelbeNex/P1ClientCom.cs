@@ -1011,7 +1011,7 @@ namespace WelbeNex
                 }
                 else
                 {
-                    size = System.Windows.Forms.TextRenderer.MeasureText(arg_text, arg_font, new System.Drawing.Size(Convert.ToInt32(Math.Round(width)), int.MaxValue));
+                    size = System.Windows.Forms.TextRenderer.MeasureText(arg_text, arg_font, new System.Drawing.Size(Convert.ToInt32(Math.Round(width)), int.MaxValue), System.Windows.Forms.TextFormatFlags.WordBreak);
                 }
 
                 width = size.Width;
