@@ -109,13 +109,14 @@ namespace WelbeNex.Tests
         public void P3_Ver4AndVer5TypeAndFormatTheNumberAndDateColumns()
         {
             var com = new P1ClientCom();
-            string path = MakeFile("n4.txt", "名称&%&数量&%&交期&%&\n桌面板&%&1,200.5&%&2026-12-01&%&\n桌腿&%&abc&%&not a date&%&\n", Encoding.UTF8);
+            string path = MakeFile("n4.txt", "名称&%&数量&%&交期&%&\n桌面板&%&1,200.5&%&2026-12-01&%&\n桌腿&%&abc&%&not a date&%&\n桌脚&%&.&%&&%&\n", Encoding.UTF8);
             Assert.False(com.gftoexecl_ver4(ref path, "&& 数量 &&", "&&交期&&").contains("ErrMsg"));
             var ws = Sheet(path);
             Assert.Equal(1200.5, ws.Cells["B2"].Value);
             Assert.Equal(new DateTime(2026, 12, 1), ws.Cells["C2"].GetValue<DateTime>());
             Assert.Null(ws.Cells["B3"].Value);
             Assert.Null(ws.Cells["C3"].Value);
+            Assert.Null(ws.Cells["B4"].Value);
             Assert.Equal("#,##0.#####", ws.Cells["B2"].Style.Numberformat.Format);
             Assert.Equal("yyyy/mm/dd hh:mm:ss", ws.Cells["C2"].Style.Numberformat.Format);
 
@@ -127,6 +128,48 @@ namespace WelbeNex.Tests
             Assert.Equal(new DateTime(2026, 12, 15, 8, 30, 0), ws.Cells["C2"].GetValue<DateTime>());
             Assert.Equal("#,##0.#####", ws.Cells["B2"].Style.Numberformat.Format);
             Assert.Equal("yyyy/mm/dd hh:mm:ss", ws.Cells["C2"].Style.Numberformat.Format);
+        }
+
+        [Fact]
+        public void P3_ABlankLineDoesNotEndTheFile()
+        {
+            var com = new P1ClientCom();
+            string path = MakeFile("blank2.txt", "产品码,数量\n0012,2\n\n0013,8\n", Encoding.UTF8);
+            Assert.False(com.gftoexecl_ver2(ref path).contains("ErrMsg"));
+            Assert.Equal("0013", Sheet(path).Cells["A4"].Value);
+
+            path = MakeFile("blank3.txt", "\n产品码&%&数量\n0012&%&2\n", Encoding.UTF8);
+            Assert.False(com.gftoexecl_ver3(ref path, 2, 2).contains("ErrMsg"));
+            Assert.Equal("0012", Sheet(path).Cells["A2"].Value);
+
+            path = MakeFile("blank4.txt", "产品码&%&数量&%&\n0012&%&2&%&\n\n0013&%&8&%&\n", Encoding.UTF8);
+            Assert.False(com.gftoexecl_ver4(ref path, "&&数量&&", "").contains("ErrMsg"));
+            Assert.Equal(8.0, Sheet(path).Cells["B3"].Value);
+        }
+
+        [Fact]
+        public void P3_AWorkbookThatCannotBeSavedLeavesTheTextFileClosed()
+        {
+            var com = new P1ClientCom();
+            string text = MakeFile("open3.txt", "产品码&%&数量\n0012&%&2\n", Encoding.UTF8), path = text;
+            // more rows than the caller counted
+            Assert.True(com.gftoexecl_ver3(ref path, 1, 2).contains("ErrMsg"));
+            File.Open(text, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+
+            text = MakeFile("open4.txt", "产品码&%&数量&%&\n0012&%&2&%&\n", Encoding.UTF8);
+            path = text;
+            // the last export's workbook is still open
+            using (File.Open(Path.Combine(Dir, "open4.xlsx"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                Assert.True(com.gftoexecl_ver4(ref path, "&&数量&&", "").contains("ErrMsg"));
+            File.Open(text, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
+        [Fact]
+        public void P4_FiletoClipboardCopiesTheLinesAfterABlankLine()
+        {
+            var com = new P1ClientCom();
+            Assert.False(com.filetoClipboard(MakeFile("clip.txt", "line one\n\nline three\n", Encoding.UTF8)).contains("ErrMsg"));
+            Assert.Equal("line one\n\nline three", System.Windows.Forms.Clipboard.GetText());
         }
 
         [Fact]

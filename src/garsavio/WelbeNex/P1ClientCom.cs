@@ -314,22 +314,23 @@ namespace WelbeNex
         public TelteVel.PBCom.IPBDictionary gftoexecl_ver2(ref string path)
         {
             TelteVel.PBCom.PBDictionary result = new TelteVel.PBCom.PBDictionary();
-
-
+            System.IO.StreamReader sr = null;
+            Microsoft.Office.Interop.Excel.Application oXL = null;
+            Microsoft.Office.Interop.Excel.Workbook oWB = null;
              
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(path);
+                sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
                 int rowline = 1;
                
                 object oMissing = System.Reflection.Missing.Value;
-                Microsoft.Office.Interop.Excel.Application oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 oXL.Application.Workbooks.Add(true);
-                Microsoft.Office.Interop.Excel.Workbook oWB = oXL.ActiveWorkbook;
+                oWB = oXL.ActiveWorkbook;
                 Microsoft.Office.Interop.Excel.Worksheet oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.ActiveSheet;
 
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     string[] str_list = content.Split(new char[] { ',' });
                     for (int col = 1; col <= str_list.Length; col++)
@@ -345,10 +346,6 @@ namespace WelbeNex
                 path = path.Replace("txt", "xlsx");
                 oWB.SaveCopyAs(path);
 
-                oWB.Close(false, oMissing, oMissing);
-                oXL.Quit();
-                sr.Close();
-
             }
             catch (Exception ex)
             {
@@ -356,6 +353,12 @@ namespace WelbeNex
                 result.setstring("ErrMsg", "方法调用异常," + ex.ToString());
                 return result;
 
+            }
+            finally
+            {
+                if (oWB != null) oWB.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                if (oXL != null) oXL.Quit();
+                if (sr != null) sr.Close();
             }
             return result;
         }
@@ -367,25 +370,26 @@ namespace WelbeNex
         public TelteVel.PBCom.IPBDictionary gftoexecl_ver3(ref string path, int arg_rowcount, int arg_colcount)
         {
             TelteVel.PBCom.PBDictionary result = new TelteVel.PBCom.PBDictionary();
-
-
+            System.IO.StreamReader sr = null;
+            Microsoft.Office.Interop.Excel.Application oXL = null;
+            Microsoft.Office.Interop.Excel.Workbook oWB = null;
 
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(path);
+                sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
                 int rowline = 1;
 
                 object oMissing = System.Reflection.Missing.Value;
-                Microsoft.Office.Interop.Excel.Application oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 oXL.Application.Workbooks.Add(true);
-                Microsoft.Office.Interop.Excel.Workbook oWB = oXL.ActiveWorkbook;
+                oWB = oXL.ActiveWorkbook;
                 Microsoft.Office.Interop.Excel.Worksheet oSheet = (Microsoft.Office.Interop.Excel.Worksheet)oWB.ActiveSheet;
                 Microsoft.Office.Interop.Excel.Range mrange = oSheet.get_Range("A1", "C1");
                 int[] Isnumcolumn = new int[500];
                 object[,] content_arry = new object[arg_rowcount, arg_colcount];
 
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     if (rowline < 5)
                     {
@@ -446,10 +450,6 @@ namespace WelbeNex
                 path = path.Replace("txt", "xlsx");
                 oWB.SaveCopyAs(path);
 
-                oWB.Close(false, oMissing, oMissing);
-                oXL.Quit();
-                sr.Close();
-
             }
             catch (Exception ex)
             {
@@ -457,6 +457,12 @@ namespace WelbeNex
                 result.setstring("ErrMsg", "方法调用异常," + ex.ToString());
                 return result;
 
+            }
+            finally
+            {
+                if (oWB != null) oWB.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                if (oXL != null) oXL.Quit();
+                if (sr != null) sr.Close();
             }
             return result;
         }
@@ -470,7 +476,7 @@ namespace WelbeNex
         public TelteVel.PBCom.IPBDictionary gftoexecl_ver4(ref string path, string ls_colnumstr,string ls_colnumdatestr)
         {
             TelteVel.PBCom.PBDictionary result = new TelteVel.PBCom.PBDictionary();
-
+            System.IO.StreamReader sr = null;
 
 
             try
@@ -487,11 +493,11 @@ namespace WelbeNex
                 System.Data.DataTable mydataTable = new System.Data.DataTable("工作表1");
                 System.Data.DataTable mydataTablenew = new System.Data.DataTable("临时");
                 System.Data.DataRow maxRow = mydataTablenew.NewRow();
-                System.IO.StreamReader sr = new System.IO.StreamReader(path);
+                sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
                 int rowline = 1;
                 int[] Isnumcolumn = new int[500];
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     if (rowline < 5)
                     {
@@ -606,7 +612,6 @@ namespace WelbeNex
                 }
                 path = path.Replace("txt", "xlsx");
                 ExportByEPPlus(mydataTable, path);
-                sr.Close();
 
             }
             catch (Exception ex)
@@ -615,6 +620,10 @@ namespace WelbeNex
                 result.setstring("ErrMsg", "方法调用异常," + ex.ToString());
                 return result;
 
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
             return result;
         }
@@ -634,7 +643,7 @@ namespace WelbeNex
                 string str = "";
                 System.IO.StreamReader sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
-                while (!string.IsNullOrEmpty(content))
+                while (content != null)
                 {
                     if (str=="")
                     {
@@ -749,7 +758,7 @@ namespace WelbeNex
         //判断是不是数字新型,有小数点的加以判断
         public static bool IsNumeric(string value)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?(?=[.]?\d)\d*[.]?\d*$");
         }
 
         //判断是不是时间类型
@@ -1002,7 +1011,7 @@ namespace WelbeNex
                 }
                 else
                 {
-                    size = System.Windows.Forms.TextRenderer.MeasureText(arg_text, arg_font, new System.Drawing.Size(Convert.ToInt32(Math.Round(width)), int.MaxValue));
+                    size = System.Windows.Forms.TextRenderer.MeasureText(arg_text, arg_font, new System.Drawing.Size(Convert.ToInt32(Math.Round(width)), int.MaxValue), System.Windows.Forms.TextFormatFlags.WordBreak);
                 }
 
                 width = size.Width;
