@@ -758,7 +758,7 @@ namespace WelbeNex
         //判断是不是数字新型,有小数点的加以判断
         public static bool IsNumeric(string value)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?(?=[.]?\d)\d*[.]?\d*$");
+            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^([+-]?(?=[.]?\d)\d*[.]?\d*)?$");
         }
 
         //判断是不是时间类型
