@@ -78,6 +78,13 @@ namespace WelbeNex.Tests
             Assert.Throws<InvalidOperationException>(() => DbSqlHelper.Insert(cmd, new u_SaleTaskMx { scid = 1, TaskID = 2, printid = 3 }, "scid,TaskID,printid,pfcode"));
             Assert.Equal("INSERT INTO u_SaleTaskMx(scid,taskid,printid,pfcode) VALUES(@scid,@taskid,@printid,@pfcode)", cmd.CommandText);
             Assert.Equal(DBNull.Value, cmd.Parameters["@pfcode"].Value);
+
+            // the default field list "*" is every property; Update sets all but the key
+            Assert.Throws<InvalidOperationException>(() => DbSqlHelper.Insert(cmd, ptmx));
+            Assert.Equal("INSERT INTO u_tmp_mtrl_ptmx(pid,mtrlid,ptqty,addptqty,moresaleqty,refqty,realqty,reason) VALUES(@pid,@mtrlid,@ptqty,@addptqty,@moresaleqty,@refqty,@realqty,@reason)", cmd.CommandText);
+            Assert.Throws<InvalidOperationException>(() => DbSqlHelper.Update(cmd, ptmx));
+            Assert.Equal("UPDATE u_tmp_mtrl_ptmx SET ptqty = @ptqty, addptqty = @addptqty, moresaleqty = @moresaleqty, refqty = @refqty, realqty = @realqty, reason = @reason WHERE pid = @pid AND mtrlid = @mtrlid", cmd.CommandText);
+            Assert.Equal(8, cmd.Parameters.Count);
         }
 
         [Fact]

@@ -720,7 +720,7 @@ namespace TelteVel.DAL.SQL
 
             //將实体对象属性列表强制转换为小写
             Dictionary<string, PropertyInfo> name_properties = GetProperties(typeof(T));
-            string[] array = fields.Split(',');
+            string[] array = fields.Trim() == "*" ? new List<string>(name_properties.Keys).ToArray() : fields.Split(',');
             foreach (var item in array)
             {
                 string field = item.Trim().ToLower();
@@ -782,6 +782,8 @@ namespace TelteVel.DAL.SQL
             string feilds_str = string.Empty;
             foreach (var item in targetMaps)
             {
+                if (targetMaps_pkfields.ContainsKey(item.Key))
+                    continue;
                 if (string.IsNullOrEmpty(feilds_str))
                 {
                     feilds_str = string.Format("{0} = @{0}", item.Key);
