@@ -39,6 +39,11 @@ namespace WelbeNex.Tests
             Assert.Equal("SELECT RowNumber = IDENTITY(INT,1, 1),mtrlid INTO #tmp_sorttable FROM (SELECT TOP 30 a.mtrlid FROM t a join u b on a.id = b.id ORDER BY a.mtrlid) a"
                 + "\r\nSELECT TOP 10 mtrlid FROM #tmp_sorttable WHERE RowNumber > 20 ORDER BY RowNumber\r\nDROP TABLE #tmp_sorttable", sql);
 
+            // names and aliases in brackets
+            outFields = "mtrlid,cname,mtrlcode";
+            sql = SqlStrHelper.BuildSelectStr("select [a].[mtrlid], rtrim(b.code) as [mtrlcode], c.name [cname], [qty] = sum(x), [列] from t a", ref outFields, null, "cname desc", 0, 0);
+            Assert.Equal("SELECT [a].[mtrlid],c.name [cname],rtrim(b.code) as [mtrlcode] FROM t a ORDER BY [cname] desc", sql);
+
             outFields = string.Empty;
             var dup = Assert.Throws<Exception>(() => SqlStrHelper.BuildSelectStr("select a.id, b.id from t", ref outFields, null, null, 0, 0));
             Assert.Equal("查询字段名重复:[a.id] = [b.id]", dup.Message);

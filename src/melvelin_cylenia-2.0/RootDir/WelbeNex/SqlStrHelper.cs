@@ -37,11 +37,11 @@ namespace TelteVel.DAL.SQL
             //A = 12 , ..as B, ..as  [B], ..B, a.B,[a].[B],[列] b  fieldname
             string[] reglist =
             {
-                @"^\s*(?<sort>(?<key>\w+))\s*=.+$",//A = 12
-                @"^.+\s+as\s+(?<sort>(?<key>\w+))\s*$",// as B
-                @"^.+\s+(?<sort>(?<key>\w+))\s*$",// as  [B],..B
-                @"^(?<sort>.*\.\s*(?<key>\w+)\s*)$",//a.B,[a].[B]
-                @"^\s*(?<sort>(?<key>\w+))\s*$",//[列] b
+                @"^\s*(?<sort>\[?(?<key>\w+)\]?)\s*=.+$",//A = 12
+                @"^.+\s+as\s+(?<sort>\[?(?<key>\w+)\]?)\s*$",// as B
+                @"^.+\s+(?<sort>\[?(?<key>\w+)\]?)\s*$",// as  [B],..B
+                @"^(?<sort>.*\.\s*\[?(?<key>\w+)\]?\s*)$",//a.B,[a].[B]
+                @"^\s*(?<sort>\[?(?<key>\w+)\]?)\s*$",//[列] b
             };
 
             foreach (var item in fieldstrs)
