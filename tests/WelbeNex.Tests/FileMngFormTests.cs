@@ -74,5 +74,21 @@ namespace WelbeNex.Tests
                 Thread.Sleep(100);
             Assert.Null(Instance());
         }
+
+        [Fact]
+        public void PoolRunsATaskQueuedWhileItsWorkerLeaves()
+        {
+            // the download list's pool: a task queued just as the worker finds the queue empty still runs
+            for (int i = 0; i < 50000; i++)
+            {
+                var pool = new TelteVel.Threading.ThreadPool(1);
+                var first = new ManualResetEventSlim();
+                var second = new ManualResetEventSlim();
+                pool.QueueUserWorkItem(first.Set);
+                first.Wait();
+                pool.QueueUserWorkItem(second.Set);
+                Assert.True(second.Wait(2000), "task " + i + " never ran");
+            }
+        }
     }
 }

@@ -53,6 +53,7 @@ namespace TelteVel.Threading
                                     {
                                         if (tasks.Count <= 0)
                                         {
+                                            runningcnt--;
                                             return;
                                         }
                                         action2 = tasks.Dequeue();
@@ -70,9 +71,6 @@ namespace TelteVel.Threading
                             catch (Exception ex)
                             {
                                 System.Diagnostics.Trace.Write(ex.ToString());
-                            }
-                            finally
-                            {
                                 lock (syncRoot)
                                 {
                                     runningcnt--;
