@@ -26,10 +26,11 @@ namespace TelteVel.Cmd
 
                 //执行命令
                 RunCmd(p, cmd);
+                var err = p.StandardError.ReadToEndAsync();
 
                 //获取标准输出
                 string line = p.StandardOutput.ReadLine();
-                while (line != null && line != cmd)
+                while (line != null && !line.EndsWith("echo off"))
                     line = p.StandardOutput.ReadLine();
 
                 //取得cmd命令
@@ -50,7 +51,7 @@ namespace TelteVel.Cmd
                     line = p.StandardOutput.ReadLine();
                 }
 
-                string errmsg = p.StandardError.ReadToEnd().Trim();
+                string errmsg = err.Result.Trim();
                 if (!string.IsNullOrEmpty(errmsg))
                 {
                     rez += "\r\nERROR:\r\n" + errmsg;
