@@ -295,11 +295,11 @@ namespace TelteVel.PBCom
                 DirectorySecurity dirAC = Directory.GetAccessControl(path);
                 AuthorizationRuleCollection arc = dirAC.GetAccessRules(true, true, typeof(NTAccount));
 
-                foreach (AccessRule ar in arc)
+                foreach (FileSystemAccessRule ar in arc)
                 {
-                    if (ar.IdentityReference.Value == me || myGroups.Contains(ar.IdentityReference.Value))
+                    if ((ar.IdentityReference.Value == me || myGroups.Contains(ar.IdentityReference.Value)) && (ar.FileSystemRights & FileSystemRights.WriteData) != 0)
                     {
-                        return true;
+                        return ar.AccessControlType == AccessControlType.Allow;
                     }
 
                 }
