@@ -39,6 +39,11 @@ namespace WelbeNex.Tests
             Assert.Equal("SELECT RowNumber = IDENTITY(INT,1, 1),mtrlid INTO #tmp_sorttable FROM (SELECT TOP 30 a.mtrlid FROM t a join u b on a.id = b.id ORDER BY a.mtrlid) a"
                 + "\r\nSELECT TOP 10 mtrlid FROM #tmp_sorttable WHERE RowNumber > 20 ORDER BY RowNumber\r\nDROP TABLE #tmp_sorttable", sql);
 
+            // names and aliases in brackets
+            outFields = "mtrlid,cname,mtrlcode";
+            sql = SqlStrHelper.BuildSelectStr("select [a].[mtrlid], rtrim(b.code) as [mtrlcode], c.name [cname], [qty] = sum(x), [列] from t a", ref outFields, null, "cname desc", 0, 0);
+            Assert.Equal("SELECT [a].[mtrlid],c.name [cname],rtrim(b.code) as [mtrlcode] FROM t a ORDER BY [cname] desc", sql);
+
             outFields = string.Empty;
             var dup = Assert.Throws<Exception>(() => SqlStrHelper.BuildSelectStr("select a.id, b.id from t", ref outFields, null, null, 0, 0));
             Assert.Equal("查询字段名重复:[a.id] = [b.id]", dup.Message);
@@ -78,6 +83,13 @@ namespace WelbeNex.Tests
             Assert.Throws<InvalidOperationException>(() => DbSqlHelper.Insert(cmd, new u_SaleTaskMx { scid = 1, TaskID = 2, printid = 3 }, "scid,TaskID,printid,pfcode"));
             Assert.Equal("INSERT INTO u_SaleTaskMx(scid,taskid,printid,pfcode) VALUES(@scid,@taskid,@printid,@pfcode)", cmd.CommandText);
             Assert.Equal(DBNull.Value, cmd.Parameters["@pfcode"].Value);
+
+            // the default field list "*" is every property; Update sets all but the key
+            Assert.Throws<InvalidOperationException>(() => DbSqlHelper.Insert(cmd, ptmx));
+            Assert.Equal("INSERT INTO u_tmp_mtrl_ptmx(pid,mtrlid,ptqty,addptqty,moresaleqty,refqty,realqty,reason) VALUES(@pid,@mtrlid,@ptqty,@addptqty,@moresaleqty,@refqty,@realqty,@reason)", cmd.CommandText);
+            Assert.Throws<InvalidOperationException>(() => DbSqlHelper.Update(cmd, ptmx));
+            Assert.Equal("UPDATE u_tmp_mtrl_ptmx SET ptqty = @ptqty, addptqty = @addptqty, moresaleqty = @moresaleqty, refqty = @refqty, realqty = @realqty, reason = @reason WHERE pid = @pid AND mtrlid = @mtrlid", cmd.CommandText);
+            Assert.Equal(8, cmd.Parameters.Count);
         }
 
         [Fact]
