@@ -507,6 +507,12 @@ namespace WelbeNex
                     System.IO.FileInfo fileInfo
                         = new System.IO.FileInfo(Path.Combine(curDir, response1.FileNames[i]));
 
+                    if (!IsInsideFolder(curDir, fileInfo.FullName))
+                    {
+                        AsyncClassForAutoUpdate.ArgMsg = "更新文件\"" + response1.FileNames[i] + "\"不在程序路径\"" + exePath + "\"内";
+                        return false;
+                    }
+
                     if (!fileInfo.Exists)
                     {
                         request2.FileNames.Add(response1.FileNames[i]);

@@ -199,6 +199,23 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
+        public void AutoUpdateWritesNoFileOutsideTheBinFolder()
+        {
+            var com = Connect();
+            string outside = Temp("n9-outside.txt");
+            StandIn.AddFile("n9-outside-data.txt", new byte[] { (byte)'x' });
+            StandIn.Reply("GetExeMd5s", "{\"FileNames\":[\"" + outside + "\"],\"FileMD5s\":[\"00\"]}");
+            StandIn.Reply("GetExeFiles", "{\"fileDatas\":[\"n9-outside-data.txt\"]}");
+            string before = StandIn.Seen("GetExeFiles");
+            string msg = "";
+            Assert.False(com.AutoUpdate(ref msg));
+            Assert.Equal("更新文件[" + outside + "]不在程序目录[" + com.BinPath + "]内", msg);
+            Assert.False(File.Exists(outside));
+            Assert.Equal(before, StandIn.Seen("GetExeFiles"));
+            StandIn.Reply("GetExeFiles", null);
+        }
+
+        [Fact]
         public void AutoUpdateWithNothingToUpdateAsksForNoFiles()
         {
             var com = Connect();

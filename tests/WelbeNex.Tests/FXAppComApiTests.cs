@@ -107,6 +107,28 @@ namespace WelbeNex.Tests
         }
 
         [Fact]
+        public void AutoUpdateWritesNoFileOutsideTheProgramFolder()
+        {
+            string msg = null;
+            string root = TempDir();
+            string exe = Directory.CreateDirectory(root + "app").FullName;
+            File.WriteAllText(Path.Combine(exe, "app_fx.exe"), "same");
+            StandIn.AddFile("fx.pbd.v2", Encoding.ASCII.GetBytes("pbd v2"));
+            StandIn.Reply("GetExeMd5sFx", "{\"FileNames\":[\"../fx.pbd\"],\"FileMD5s\":[\"00\"]}");
+            StandIn.Reply("GetExeFilesFx", "{\"FileDatas\":[\"fx.pbd.v2\"]}");
+
+            int fetched = StandIn.Count("GetExeFilesFx");
+            Assert.Equal(0, com.AutoUpdateAsync(exe, ref msg));
+            int ret = 0;
+            Until(() => (ret = com.AutoUpdateAsync(exe, ref msg)) != 0);
+            Assert.Equal(-1, ret);
+            Assert.Equal("更新文件\"../fx.pbd\"不在程序路径\"" + exe + "\"内", msg);
+            Assert.False(File.Exists(root + "fx.pbd"));
+            Assert.Equal(fetched, StandIn.Count("GetExeFilesFx"));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
         public void FilesAreSentFetchedAndCached()
         {
             string dir = TempDir();
