@@ -297,6 +297,7 @@ SELECT distinct @pid, u_tmp_mtrl_pt.mtrlid, u_tmp_mtrl_ptmx.mtrlid AS pmtrlid
 FROM u_tmp_mtrl_ptmx
     INNER JOIN u_PrdPF ON u_tmp_mtrl_ptmx.mtrlid = u_PrdPF.mtrlid
     INNER JOIN u_mtrl_pf ON u_PrdPF.mtrlid = u_mtrl_pf.Mtrlid
+        AND u_PrdPF.pfcode = u_mtrl_pf.pfcode
     INNER JOIN u_tmp_mtrl_pt ON u_PrdPF.SonMtrlid = u_tmp_mtrl_pt.mtrlid 
 WHERE u_mtrl_pf.Ifdft = 1 AND u_tmp_mtrl_ptmx.pid = @pid AND u_tmp_mtrl_pt.pid = @pid";
             cmd.Parameters.Clear();
