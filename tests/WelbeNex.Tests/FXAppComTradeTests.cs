@@ -138,6 +138,12 @@ namespace WelbeNex.Tests
             fx.GetpzByComid(ref msg);
             Assert.Equal("no company", msg);
             StandIn.Reply("GetpzByComidAsync", null);
+
+            // before init there is no client: the load fails, and the waiting reader gets the error
+            var idle = new FXAppCom();
+            idle.GetpzByComidAsync("t", 8, 127, ref msg);
+            idle.GetpzByComid(ref msg);
+            Assert.Contains("NullReferenceException", msg);
         }
 
         static int PollDone(FXAppCom fx, ref string msg)
@@ -188,6 +194,12 @@ namespace WelbeNex.Tests
             fx2.DownloadPicFilesAsync(again, ref msg);
             Assert.Equal(1, PollDone(fx2, ref msg));
             Assert.Equal("no pictures", msg);
+
+            // a picture without its relid_erp: the download ends, and the poll gets the error
+            StandIn.Reply("DownloadPicFiles", "{\"RetList\":[{\"comid\":8,\"fileType\":\"png\",\"fileData\":\"pic1.png\"}]}");
+            fx2.DownloadPicFilesAsync(again, ref msg);
+            Assert.Equal(1, PollDone(fx2, ref msg));
+            Assert.Contains("InvalidOperationException", msg);
             StandIn.Reply("DownloadPicFiles", null);
         }
     }

@@ -58,24 +58,33 @@ namespace WelbeNex
                 {
                     lock (AsyncClassForPz.syncroot)
                     {
-                        AsyncClassForPz.init();
-                        GetpzByComidAsyncRequest request = new GetpzByComidAsyncRequest { token = token, comid = comid, selectTable = selectTable };
-
-                        GetpzByComidAsyncResponse response = _client.DoExcute(request, null);
-                        if (!string.IsNullOrEmpty(response.ErrMsg))
+                        try
                         {
-                            AsyncClassForPz.ArgMsg = response.ErrMsg;
+                            AsyncClassForPz.init();
+                            GetpzByComidAsyncRequest request = new GetpzByComidAsyncRequest { token = token, comid = comid, selectTable = selectTable };
+
+                            GetpzByComidAsyncResponse response = _client.DoExcute(request, null);
+                            if (!string.IsNullOrEmpty(response.ErrMsg))
+                            {
+                                AsyncClassForPz.ArgMsg = response.ErrMsg;
+                                AsyncClassForPz.isReady = true;
+                                return;
+                            }
+                            AsyncClassForPz.colors = response.colors;
+                            AsyncClassForPz.colorWoods = response.colorWoods;
+                            AsyncClassForPz.colorPcodes = response.colorPcodes;
+                            AsyncClassForPz.pztypeMxs = response.pztypeMxs;
+                            AsyncClassForPz.configCodes = response.configCodes;
+                            AsyncClassForPz.configCodeMxs = response.configCodeMxs;
+                            AsyncClassForPz.mtrlConfigs = response.mtrlConfigs;
                             AsyncClassForPz.isReady = true;
-                            return;
                         }
-                        AsyncClassForPz.colors = response.colors;
-                        AsyncClassForPz.colorWoods = response.colorWoods;
-                        AsyncClassForPz.colorPcodes = response.colorPcodes;
-                        AsyncClassForPz.pztypeMxs = response.pztypeMxs;
-                        AsyncClassForPz.configCodes = response.configCodes;
-                        AsyncClassForPz.configCodeMxs = response.configCodeMxs;
-                        AsyncClassForPz.mtrlConfigs = response.mtrlConfigs;
-                        AsyncClassForPz.isReady = true;
+                        catch (Exception ex)
+                        {
+                            System.Diagnostics.Trace.Write(ex.ToString());
+                            AsyncClassForPz.ArgMsg = ex.ToString();
+                            AsyncClassForPz.isReady = true;
+                        }
                     }
                 });
             }
@@ -385,41 +394,50 @@ namespace WelbeNex
                 AsyncClassForDownloadPicFiles.threadToWait++;
                 ThreadPool.QueueUserWorkItem(state =>
                 {
-                    AsyncClassForDownloadPicFiles.ErrMsg = string.Empty;
-                    DownloadPicFilesRequest request = new DownloadPicFilesRequest
+                    try
                     {
-                        token = parm.getstring("token"),
-                        List = ljparser.JsonParse<List<FxFileFj>>(parm.getarrofpbdictionary("list"))
-                    };
-
-                    DownloadPicFilesResponse response = _client.DoExcute(request, null);
-                    if (!string.IsNullOrEmpty(response.ErrMsg))
-                    {
-                        AsyncClassForDownloadPicFiles.ErrMsg = response.ErrMsg;
-                        System.Diagnostics.Trace.Write(response.ErrMsg);
-                        AsyncClassForDownloadPicFiles.threadToWait--;
-                        return;
-                    }
-
-                    int comid = 0;
-                    int mtrlid = 0;
-                    string filePath = string.Empty;
-                    foreach (FxFileFj pic in response.RetList)
-                    {
-                        comid = pic.comid.Value;
-                        mtrlid = pic.relid_erp.Value;
-                        filePath = Path.Combine(picPath, "c_" + comid.ToString() + "_m_" + mtrlid.ToString() + "." + pic.fileType);
-                        if (!IsInsideFolder(picPath, filePath))
+                        AsyncClassForDownloadPicFiles.ErrMsg = string.Empty;
+                        DownloadPicFilesRequest request = new DownloadPicFilesRequest
                         {
-                            System.Diagnostics.Trace.Write("文件路径无效:" + filePath);
-                            continue;
+                            token = parm.getstring("token"),
+                            List = ljparser.JsonParse<List<FxFileFj>>(parm.getarrofpbdictionary("list"))
+                        };
+
+                        DownloadPicFilesResponse response = _client.DoExcute(request, null);
+                        if (!string.IsNullOrEmpty(response.ErrMsg))
+                        {
+                            AsyncClassForDownloadPicFiles.ErrMsg = response.ErrMsg;
+                            System.Diagnostics.Trace.Write(response.ErrMsg);
+                            AsyncClassForDownloadPicFiles.threadToWait--;
+                            return;
                         }
-                        FileStream fs = new FileStream(filePath, FileMode.Create);
-                        fs.Write(pic.fileData, 0, pic.fileData.Length);
-                        fs.Flush();
-                        fs.Close();
+
+                        int comid = 0;
+                        int mtrlid = 0;
+                        string filePath = string.Empty;
+                        foreach (FxFileFj pic in response.RetList)
+                        {
+                            comid = pic.comid.Value;
+                            mtrlid = pic.relid_erp.Value;
+                            filePath = Path.Combine(picPath, "c_" + comid.ToString() + "_m_" + mtrlid.ToString() + "." + pic.fileType);
+                            if (!IsInsideFolder(picPath, filePath))
+                            {
+                                System.Diagnostics.Trace.Write("文件路径无效:" + filePath);
+                                continue;
+                            }
+                            FileStream fs = new FileStream(filePath, FileMode.Create);
+                            fs.Write(pic.fileData, 0, pic.fileData.Length);
+                            fs.Flush();
+                            fs.Close();
+                        }
+                        AsyncClassForDownloadPicFiles.threadToWait--;
                     }
-                    AsyncClassForDownloadPicFiles.threadToWait--;
+                    catch (Exception ex)
+                    {
+                        AsyncClassForDownloadPicFiles.ErrMsg = ex.ToString();
+                        System.Diagnostics.Trace.Write(ex.ToString());
+                        AsyncClassForDownloadPicFiles.threadToWait--;
+                    }
                 });
             }
             catch (Exception ex)
