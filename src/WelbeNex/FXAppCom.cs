@@ -764,32 +764,43 @@ namespace WelbeNex
 
             try
             {
+                AsyncClassForPartnerContacts.isReady = false;
                 //启用线程池加载数据
                 ThreadPool.QueueUserWorkItem(state =>
                 {
                     lock (AsyncClassForPartnerContacts.syncroot)
                     {
-                        AsyncClassForPartnerContacts.isReady = false;
-                        AsyncClassForPartnerContacts.ArgMsg = string.Empty;
-
-                        DirectService.Server.Com.ROS.GetPartnerContactsRequest psd_req = new DirectService.Server.Com.ROS.GetPartnerContactsRequest()
+                        try
                         {
-                            token = token
-                        };
+                            AsyncClassForPartnerContacts.isReady = false;
+                            AsyncClassForPartnerContacts.ArgMsg = string.Empty;
 
-                        DirectService.Server.Com.ROS.GetPartnerContactsResponse psd_res = _client.DoExcute(psd_req);
+                            DirectService.Server.Com.ROS.GetPartnerContactsRequest psd_req = new DirectService.Server.Com.ROS.GetPartnerContactsRequest()
+                            {
+                                token = token
+                            };
 
-                        if (!string.IsNullOrEmpty(psd_res.ErrMsg))
+                            DirectService.Server.Com.ROS.GetPartnerContactsResponse psd_res = _client.DoExcute(psd_req);
+
+                            if (!string.IsNullOrEmpty(psd_res.ErrMsg))
+                            {
+                                AsyncClassForPartnerContacts.ArgMsg = psd_res.ErrMsg;
+                                AsyncClassForPartnerContacts.Companies = null;
+                                AsyncClassForPartnerContacts.isReady = true;
+                                return;
+                            }
+
+                            AsyncClassForPartnerContacts.Companies = psd_res.Companies;
+                            AsyncClassForPartnerContacts.Users = psd_res.Users;
+                            AsyncClassForPartnerContacts.isReady = true;
+                        }
+                        catch (Exception er)
                         {
-                            AsyncClassForPartnerContacts.ArgMsg = psd_res.ErrMsg;
+                            Trace.Write(er.ToString());
+                            AsyncClassForPartnerContacts.ArgMsg = er.ToString();
                             AsyncClassForPartnerContacts.Companies = null;
                             AsyncClassForPartnerContacts.isReady = true;
-                            return;
                         }
-
-                        AsyncClassForPartnerContacts.Companies = psd_res.Companies;
-                        AsyncClassForPartnerContacts.Users = psd_res.Users;
-                        AsyncClassForPartnerContacts.isReady = true;
                     }
                 });
             }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using DirectService.Server.Com.ROS;
 using TelteVel.Client;
@@ -159,6 +160,27 @@ namespace WelbeNex.Tests
             fx.GetPartnerContacts(contacts, ref msg);
             Assert.Equal(2, contacts.getarrofpbdictionary("Users").count);
             Assert.Equal("", msg);
+        }
+
+        [Fact]
+        public void PartnerContactsAreWaitedForEachTimeAndAFailedLoadAnswersArgMsg()
+        {
+            var fx = Connect();
+            string msg = "";
+            StandIn.Reply("GetPartnerContacts", "{\"Companies\":[{\"comid\":8}],\"Users\":[{\"userid\":1}]}");
+            fx.GetPartnerContactsAsync("t", ref msg);
+            fx.GetPartnerContacts(fx.createpbdictionary(), ref msg);
+            Assert.Equal("", msg);
+
+            // the next load starts late (its lock is held a while) and fails, as it does before init
+            object syncroot = typeof(FXAppCom).GetNestedType("AsyncClassForPartnerContacts", BindingFlags.NonPublic).GetField("syncroot").GetValue(null);
+            var held = new ManualResetEvent(false);
+            new Thread(() => { lock (syncroot) { held.Set(); Thread.Sleep(500); } }).Start();
+            held.WaitOne();
+            var idle = new FXAppCom();
+            idle.GetPartnerContactsAsync("t", ref msg);
+            idle.GetPartnerContacts(idle.createpbdictionary(), ref msg);
+            Assert.Contains("NullReferenceException", msg);
         }
 
         [Fact]
