@@ -70,12 +70,12 @@ namespace WelbeNex
                     {
                         downfile(jdt);
 
-                        _instance.Invoke(new Action(() => {
-                            row2 = _instance.dSFile.File.FindByFileName(filename);
-                            row2.IfDown = true;
+                        lock (_syncroot)
+                        {
+                            _instance.Invoke(new Action(() => {
+                                row2 = _instance.dSFile.File.FindByFileName(filename);
+                                row2.IfDown = true;
 
-                            lock (_syncroot)
-                            {
                                 bool ifFinished = true;
                                 foreach (var row1 in _instance.dSFile.File)
                                 {
@@ -90,8 +90,8 @@ namespace WelbeNex
                                 {
                                     _instance.Close();
                                 }
-                            }
-                        }));
+                            }));
+                        }
                     }
                     catch (Exception ex)
                     {

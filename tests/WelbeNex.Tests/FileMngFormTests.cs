@@ -74,5 +74,35 @@ namespace WelbeNex.Tests
                 Thread.Sleep(100);
             Assert.Null(Instance());
         }
+
+        [Fact]
+        public void AddTaskWhileADownloadFinishesDoesNotHang()
+        {
+            var gate = new ManualResetEvent(false);
+            string msg = string.Empty;
+            FileMngForm.AddTask("/tmp/t7/a.pdf", jdt => gate.WaitOne(), ref msg);
+            Assert.NotNull(Instance());
+            object syncroot = typeof(FileMngForm).GetField("_syncroot", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+            // another caller is inside AddTask, holding its lock, when a.pdf's download finishes
+            var added = new ManualResetEvent(false);
+            new Thread(() =>
+            {
+                lock (syncroot)
+                {
+                    gate.Set();
+                    Thread.Sleep(500);
+                    string msg2 = string.Empty;
+                    FileMngForm.AddTask("/tmp/t7/b.pdf", jdt => { }, ref msg2);
+                    added.Set();
+                }
+            }) { IsBackground = true }.Start();
+            Assert.True(added.WaitOne(5000));
+
+            // both rows finish, so the dialog closes by itself
+            for (int i = 0; i < 50 && Instance() != null; i++)
+                Thread.Sleep(100);
+            Assert.Null(Instance());
+        }
     }
 }
