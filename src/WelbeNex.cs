@@ -443,41 +443,48 @@ namespace WelbeNex
                     {
                         AsyncClassForMtrlPt.isDoing = true;
 
-                        var pid = parm.getint("pid");
-                        var scid = parm.getint("scid");
-                        var mtrlidsStr=parm.getstring("mtrlidsStr");
-
-                        using (SqlConnection conn = new SqlConnection(_connString))
+                        try
                         {
-                            using (SqlCommand cmd = conn.CreateCommand())
-                            {
-                                conn.Open();
-                                var tran = cmd.Transaction = conn.BeginTransaction();
+                            var pid = parm.getint("pid");
+                            var scid = parm.getint("scid");
+                            var mtrlidsStr=parm.getstring("mtrlidsStr");
 
-                                try
+                            using (SqlConnection conn = new SqlConnection(_connString))
+                            {
+                                using (SqlCommand cmd = conn.CreateCommand())
                                 {
-                                    var mtrlptHelper=WelbeNex.BLL.HelperBase.GetHelper<WelbeNex.BLL.Erp.MtrlPtHelper>(cmd);
-                                    var result=mtrlptHelper.ExecMtrlPtAsync(pid,scid,mtrlidsStr,ref AsyncClassForMtrlPt.ArgMsg);
-                                    
-                                    if (result)
+                                    conn.Open();
+                                    var tran = cmd.Transaction = conn.BeginTransaction();
+
+                                    try
                                     {
-                                        cmd.Transaction.Commit();
+                                        var mtrlptHelper=WelbeNex.BLL.HelperBase.GetHelper<WelbeNex.BLL.Erp.MtrlPtHelper>(cmd);
+                                        var result=mtrlptHelper.ExecMtrlPtAsync(pid,scid,mtrlidsStr,ref AsyncClassForMtrlPt.ArgMsg);
+                                    
+                                        if (result)
+                                        {
+                                            cmd.Transaction.Commit();
+                                        }
+                                        else
+                                        {
+                                            cmd.Transaction.Rollback();
+                                        }
                                     }
-                                    else
+                                    catch (Exception ex)
                                     {
                                         cmd.Transaction.Rollback();
+                                        AsyncClassForMtrlPt.ArgMsg = ex.ToStringWithVersion(GlobalVar.Version);
+                                    }
+                                    finally
+                                    {
+                                        tran.Dispose();
                                     }
                                 }
-                                catch (Exception ex)
-                                {
-                                    cmd.Transaction.Rollback();
-                                    AsyncClassForMtrlPt.ArgMsg = ex.ToStringWithVersion(GlobalVar.Version);
-                                }
-                                finally
-                                {
-                                    tran.Dispose();
-                                }
                             }
+                        }
+                        catch (Exception ex)
+                        {
+                            AsyncClassForMtrlPt.ArgMsg = ex.ToStringWithVersion(GlobalVar.Version);
                         }
 
                         AsyncClassForMtrlPt.isReady = true;

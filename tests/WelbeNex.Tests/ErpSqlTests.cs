@@ -1,6 +1,7 @@
 using System;
 using System.Data.Odbc;
 using System.Data.SqlClient;
+using System.Threading;
 using TelteVel.DAL.SQL;
 using WelbeNex.DAL2.Modle;
 using Xunit;
@@ -17,6 +18,23 @@ namespace WelbeNex.Tests
             com.InitDbConn(" 127.0.0.1,1 ", "LIS_DB", "sa", "pw", ref msg);
             Assert.StartsWith("设置主数据库连接失败:\r\n[WelbeNex.dll版本号:", msg);
             Assert.Contains("System.Data.SqlClient.SqlException", msg);
+        }
+
+        [Fact]
+        public void ExecMtrlPtWithoutAConnectionAnswersArgMsgWhenPolled()
+        {
+            var com = new ErpAppCom();
+            string msg = "";
+            var parm = com.CreatePbDictionary();
+            parm.setint("pid", 7);
+            parm.setint("scid", 1);
+            parm.setstring("mtrlidsStr", "11,12");
+            Assert.Equal(0, com.ExecMtrlPt(parm, ref msg));
+            int ret = 0;
+            for (int i = 0; i < 100 && (ret = com.ExecMtrlPt(parm, ref msg)) == 0; i++)
+                Thread.Sleep(100);
+            Assert.Equal(1, ret);
+            Assert.Contains("System.InvalidOperationException", msg);
         }
 
         [Fact]
