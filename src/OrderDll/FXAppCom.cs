@@ -145,7 +145,7 @@ namespace WelbeNex
                 var path = parm.getstring("path");
                 if (!string.IsNullOrEmpty(path) && File.Exists(path))
                 {
-                    FileStream oFileStream = new FileStream(path, FileMode.Open);
+                    FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     request.fileData = new byte[oFileStream.Length]; //读取文件
                     oFileStream.Read(request.fileData, 0, (int)request.fileData.Length);
                     oFileStream.Flush();
@@ -206,7 +206,7 @@ namespace WelbeNex
                 //文件处理
                 var path = parm.getstring("filepath");
                 var filemodel = new FxFileFj();
-                FileStream oFileStream = new FileStream(path, FileMode.Open);
+                FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 filemodel.fileData = new byte[oFileStream.Length]; //读取文件
                 oFileStream.Read(filemodel.fileData, 0, (int)filemodel.fileData.Length);
                 oFileStream.Flush();
@@ -271,7 +271,7 @@ namespace WelbeNex
                 var path = parm.getstring("filePath");
                 if (!string.IsNullOrEmpty(path) && File.Exists(path))
                 {
-                    FileStream oFileStream = new FileStream(path, FileMode.Open);
+                    FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     var filemodel = new FxFileFj();
                     filemodel.fileData = new byte[oFileStream.Length]; //读取文件
                     oFileStream.Read(filemodel.fileData, 0, (int)filemodel.fileData.Length);
@@ -433,7 +433,7 @@ namespace WelbeNex
                 var path = parm.getstring("filepath");
                 if (!string.IsNullOrEmpty(path) && File.Exists(path))
                 {
-                    FileStream oFileStream = new FileStream(path, FileMode.Open);
+                    FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     model.filedata = new byte[oFileStream.Length]; //读取文件
                     oFileStream.Read(model.filedata, 0, (int)model.filedata.Length);
                     oFileStream.Flush();
@@ -466,7 +466,7 @@ namespace WelbeNex
                     }
                     else
                     {
-                        using (FileStream oFileStream = new FileStream(picPath, FileMode.Open))
+                        using (FileStream oFileStream = new FileStream(picPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             byte[] filedata = new byte[oFileStream.Length]; //读取文件
                             oFileStream.Read(filedata, 0, (int)filedata.Length);

@@ -226,7 +226,7 @@ namespace WelbeNex
                 string _logoPath = parm.getstring("logoPath");
                 if (!string.IsNullOrEmpty(_logoPath) && File.Exists(_logoPath))
                 {
-                    FileStream fs = new FileStream(_logoPath, FileMode.Open);
+                    FileStream fs = new FileStream(_logoPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     psd_req.logoData = new byte[fs.Length];
                     fs.Read(psd_req.logoData, 0, psd_req.logoData.Length);
                     fs.Flush();
@@ -274,7 +274,7 @@ namespace WelbeNex
                 string _logoPath = parm.getstring("logoPath");
                 if (!string.IsNullOrEmpty(_logoPath) && File.Exists(_logoPath))
                 {
-                    FileStream fs = new FileStream(_logoPath, FileMode.Open);
+                    FileStream fs = new FileStream(_logoPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     psd_req.comInfo.logoData = new byte[fs.Length];
                     fs.Read(psd_req.comInfo.logoData, 0, psd_req.comInfo.logoData.Length);
                     fs.Flush();

@@ -60,6 +60,21 @@ namespace WelbeNex.Tests
             Assert.Equal(before, StandIn.Seen("EditConfigureCodemxFj"));
         }
 
+        [Fact]
+        public void EditConfigureCodemxFjSendsAFileAnotherProgramHoldsOpen()
+        {
+            var fx = FXAppComTests.Connect();
+            string msg = "";
+            string path = StandIn.AddFile("held-720.png", new byte[] { 7, 2, 0 });
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+            {
+                IPBDictionary ret = fx.EditConfigureCodemxFj(FXAppComTests.Dict("{\"token\":\"t\",\"path\":\"" + path + "\"}"), ref msg);
+                Assert.Equal("", msg);
+                Assert.Equal("held-720", ret.getstring("fileName"));
+            }
+            Assert.Contains("\"fileName\":\"held-720\",\"fileType\":\".png\",\"fileData\":\"fileData\"} files=[fileData(3)]", StandIn.Seen("EditConfigureCodemxFj"));
+        }
+
         /// <summary>A relay to the stand-in that holds each request until Open is set.</summary>
         sealed class Gate : IDisposable
         {

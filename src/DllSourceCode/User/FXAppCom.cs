@@ -418,7 +418,7 @@ namespace WelbeNex
                 var logoPath = parm.getstring("logoPath");
                 if (!string.IsNullOrEmpty(logoPath) && File.Exists(logoPath))
                 {
-                    FileStream fs = new FileStream(logoPath, FileMode.Open);
+                    FileStream fs = new FileStream(logoPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     request.type.filedata = new byte[fs.Length];
                     fs.Read(request.type.filedata, 0, request.type.filedata.Length);
                     fs.Flush();
@@ -486,7 +486,7 @@ namespace WelbeNex
                 var pathName = message.getstring("pathname");
                 if (!string.IsNullOrEmpty(pathName) && File.Exists(pathName))
                 {
-                    FileStream fs = new FileStream(pathName, FileMode.Open);
+                    FileStream fs = new FileStream(pathName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     request.message.fileData = new byte[fs.Length];
                     fs.Read(request.message.fileData, 0, request.message.fileData.Length);
                     fs.Flush();
@@ -512,7 +512,7 @@ namespace WelbeNex
                     }
                     else if (File.Exists(imgUrl))
                     {
-                        using (var fs = new FileStream(imgUrl, FileMode.Open))
+                        using (var fs = new FileStream(imgUrl, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             var fileData = new byte[fs.Length];
                             fs.Read(fileData, 0, fileData.Length);

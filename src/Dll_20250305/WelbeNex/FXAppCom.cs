@@ -58,7 +58,7 @@ namespace WelbeNex
                     if (f.ToLower().StartsWith("http")) continue;
                     //不存在排除
                     if (!File.Exists(f)) continue;
-                    using (FileStream fs = new FileStream(f, FileMode.Open, FileAccess.Read))
+                    using (FileStream fs = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         byte[] data = new byte[fs.Length];
                         fs.Read(data, 0, data.Length);

@@ -304,7 +304,7 @@ namespace WelbeNex
                     token = parm.getstring("token"),
                     fileType = fileInfo.Extension//文件类型
                 };
-                using (FileStream fs = new FileStream(fileUploadUrl, FileMode.Open))
+                using (FileStream fs = new FileStream(fileUploadUrl, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     var data = new byte[fs.Length];
                     fs.Read(data, 0, data.Length);
