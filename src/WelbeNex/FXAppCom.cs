@@ -226,7 +226,7 @@ namespace WelbeNex
                 string _logoPath = parm.getstring("logoPath");
                 if (!string.IsNullOrEmpty(_logoPath) && File.Exists(_logoPath))
                 {
-                    FileStream fs = new FileStream(_logoPath, FileMode.Open);
+                    FileStream fs = new FileStream(_logoPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     psd_req.logoData = new byte[fs.Length];
                     fs.Read(psd_req.logoData, 0, psd_req.logoData.Length);
                     fs.Flush();
@@ -274,7 +274,7 @@ namespace WelbeNex
                 string _logoPath = parm.getstring("logoPath");
                 if (!string.IsNullOrEmpty(_logoPath) && File.Exists(_logoPath))
                 {
-                    FileStream fs = new FileStream(_logoPath, FileMode.Open);
+                    FileStream fs = new FileStream(_logoPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     psd_req.comInfo.logoData = new byte[fs.Length];
                     fs.Read(psd_req.comInfo.logoData, 0, psd_req.comInfo.logoData.Length);
                     fs.Flush();
@@ -764,32 +764,43 @@ namespace WelbeNex
 
             try
             {
+                AsyncClassForPartnerContacts.isReady = false;
                 //启用线程池加载数据
                 ThreadPool.QueueUserWorkItem(state =>
                 {
                     lock (AsyncClassForPartnerContacts.syncroot)
                     {
-                        AsyncClassForPartnerContacts.isReady = false;
-                        AsyncClassForPartnerContacts.ArgMsg = string.Empty;
-
-                        DirectService.Server.Com.ROS.GetPartnerContactsRequest psd_req = new DirectService.Server.Com.ROS.GetPartnerContactsRequest()
+                        try
                         {
-                            token = token
-                        };
+                            AsyncClassForPartnerContacts.isReady = false;
+                            AsyncClassForPartnerContacts.ArgMsg = string.Empty;
 
-                        DirectService.Server.Com.ROS.GetPartnerContactsResponse psd_res = _client.DoExcute(psd_req);
+                            DirectService.Server.Com.ROS.GetPartnerContactsRequest psd_req = new DirectService.Server.Com.ROS.GetPartnerContactsRequest()
+                            {
+                                token = token
+                            };
 
-                        if (!string.IsNullOrEmpty(psd_res.ErrMsg))
+                            DirectService.Server.Com.ROS.GetPartnerContactsResponse psd_res = _client.DoExcute(psd_req);
+
+                            if (!string.IsNullOrEmpty(psd_res.ErrMsg))
+                            {
+                                AsyncClassForPartnerContacts.ArgMsg = psd_res.ErrMsg;
+                                AsyncClassForPartnerContacts.Companies = null;
+                                AsyncClassForPartnerContacts.isReady = true;
+                                return;
+                            }
+
+                            AsyncClassForPartnerContacts.Companies = psd_res.Companies;
+                            AsyncClassForPartnerContacts.Users = psd_res.Users;
+                            AsyncClassForPartnerContacts.isReady = true;
+                        }
+                        catch (Exception er)
                         {
-                            AsyncClassForPartnerContacts.ArgMsg = psd_res.ErrMsg;
+                            Trace.Write(er.ToString());
+                            AsyncClassForPartnerContacts.ArgMsg = er.ToString();
                             AsyncClassForPartnerContacts.Companies = null;
                             AsyncClassForPartnerContacts.isReady = true;
-                            return;
                         }
-
-                        AsyncClassForPartnerContacts.Companies = psd_res.Companies;
-                        AsyncClassForPartnerContacts.Users = psd_res.Users;
-                        AsyncClassForPartnerContacts.isReady = true;
                     }
                 });
             }

@@ -60,6 +60,21 @@ namespace WelbeNex.Tests
             Assert.Equal(before, StandIn.Seen("EditConfigureCodemxFj"));
         }
 
+        [Fact]
+        public void EditConfigureCodemxFjSendsAFileAnotherProgramHoldsOpen()
+        {
+            var fx = FXAppComTests.Connect();
+            string msg = "";
+            string path = StandIn.AddFile("held-720.png", new byte[] { 7, 2, 0 });
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+            {
+                IPBDictionary ret = fx.EditConfigureCodemxFj(FXAppComTests.Dict("{\"token\":\"t\",\"path\":\"" + path + "\"}"), ref msg);
+                Assert.Equal("", msg);
+                Assert.Equal("held-720", ret.getstring("fileName"));
+            }
+            Assert.Contains("\"fileName\":\"held-720\",\"fileType\":\".png\",\"fileData\":\"fileData\"} files=[fileData(3)]", StandIn.Seen("EditConfigureCodemxFj"));
+        }
+
         /// <summary>A relay to the stand-in that holds each request until Open is set.</summary>
         sealed class Gate : IDisposable
         {
@@ -138,6 +153,12 @@ namespace WelbeNex.Tests
             fx.GetpzByComid(ref msg);
             Assert.Equal("no company", msg);
             StandIn.Reply("GetpzByComidAsync", null);
+
+            // before init there is no client: the load fails, and the waiting reader gets the error
+            var idle = new FXAppCom();
+            idle.GetpzByComidAsync("t", 8, 127, ref msg);
+            idle.GetpzByComid(ref msg);
+            Assert.Contains("NullReferenceException", msg);
         }
 
         static int PollDone(FXAppCom fx, ref string msg)
@@ -188,6 +209,12 @@ namespace WelbeNex.Tests
             fx2.DownloadPicFilesAsync(again, ref msg);
             Assert.Equal(1, PollDone(fx2, ref msg));
             Assert.Equal("no pictures", msg);
+
+            // a picture without its relid_erp: the download ends, and the poll gets the error
+            StandIn.Reply("DownloadPicFiles", "{\"RetList\":[{\"comid\":8,\"fileType\":\"png\",\"fileData\":\"pic1.png\"}]}");
+            fx2.DownloadPicFilesAsync(again, ref msg);
+            Assert.Equal(1, PollDone(fx2, ref msg));
+            Assert.Contains("InvalidOperationException", msg);
             StandIn.Reply("DownloadPicFiles", null);
         }
     }
