@@ -439,9 +439,9 @@ namespace WelbeNex
             {
                 try
                 {
+                    AsyncClassForMtrlPt.isDoing = true;
                     ThreadPool.QueueUserWorkItem(state =>
                     {
-                        AsyncClassForMtrlPt.isDoing = true;
 
                         try
                         {

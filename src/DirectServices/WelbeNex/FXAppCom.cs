@@ -391,7 +391,7 @@ namespace WelbeNex
 
             try
             {
-                AsyncClassForDownloadPicFiles.threadToWait++;
+                Interlocked.Increment(ref AsyncClassForDownloadPicFiles.threadToWait);
                 ThreadPool.QueueUserWorkItem(state =>
                 {
                     try
@@ -408,7 +408,7 @@ namespace WelbeNex
                         {
                             AsyncClassForDownloadPicFiles.ErrMsg = response.ErrMsg;
                             System.Diagnostics.Trace.Write(response.ErrMsg);
-                            AsyncClassForDownloadPicFiles.threadToWait--;
+                            Interlocked.Decrement(ref AsyncClassForDownloadPicFiles.threadToWait);
                             return;
                         }
 
@@ -430,13 +430,13 @@ namespace WelbeNex
                             fs.Flush();
                             fs.Close();
                         }
-                        AsyncClassForDownloadPicFiles.threadToWait--;
+                        Interlocked.Decrement(ref AsyncClassForDownloadPicFiles.threadToWait);
                     }
                     catch (Exception ex)
                     {
                         AsyncClassForDownloadPicFiles.ErrMsg = ex.ToString();
                         System.Diagnostics.Trace.Write(ex.ToString());
-                        AsyncClassForDownloadPicFiles.threadToWait--;
+                        Interlocked.Decrement(ref AsyncClassForDownloadPicFiles.threadToWait);
                     }
                 });
             }
@@ -444,7 +444,7 @@ namespace WelbeNex
             {
                 AsyncClassForDownloadPicFiles.ErrMsg = ex.ToString();
                 System.Diagnostics.Trace.Write(ex.ToString());
-                AsyncClassForDownloadPicFiles.threadToWait--;
+                Interlocked.Decrement(ref AsyncClassForDownloadPicFiles.threadToWait);
             }
             return;    
         }
