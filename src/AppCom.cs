@@ -1646,7 +1646,7 @@ namespace WelbeNex
                 for (int i = 0; i < response.FileNames.Count; i++)
                 {
                     var fileinfo = new FileInfo(Path.Combine(binpath, response.FileNames[i]));
-                    if (!fileinfo.FullName.StartsWith(Path.GetFullPath(binpath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                    if (!FXAppCom.IsInsideFolder(binpath, fileinfo.FullName))
                     {
                         arg_msg = $"更新文件[{response.FileNames[i]}]不在程序目录[{binpath}]内";
                         return false;

@@ -448,7 +448,7 @@ namespace WelbeNex
             }
             return;    
         }
-        private static bool IsInsideFolder(string folder, string path)
+        internal static bool IsInsideFolder(string folder, string path)
         {
             string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
