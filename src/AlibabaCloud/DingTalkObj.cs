@@ -50,9 +50,7 @@ namespace WelbeNex
                 WebUtils webUtils = new WebUtils();
                 string respBody = webUtils.DoPost(url, postdata);
                 var jsonObj = ljparser.JsonParse<JsonObject>(respBody);
-                var respobj = new PBDictionary(jsonObj);
-             
-                return respobj;
+                return new PBDictionary(jsonObj);
             }
             catch (Exception e)
             {
@@ -87,12 +85,10 @@ namespace WelbeNex
             try
             {
                 string postdata = parm.ToString();
-                postdata = postdata.ToString();
                 WebUtils webUtils = new WebUtils();
                 string respBody = webUtils.DoPost(url, postdata);
                 var jsonObj = ljparser.JsonParse<JsonObject>(respBody);
-                var respobj = new PBDictionary(jsonObj);
-                return respobj;
+                return new PBDictionary(jsonObj);
             }
             catch (Exception e)
             {
@@ -104,8 +100,7 @@ namespace WelbeNex
 
         public DateTime Pb_ConvertIntDateTime(double d)
         {
-            DateTime result = ConvertIntDateTime(d);
-            return result;
+            return ConvertIntDateTime(d);
         }
 
         public void Pb_System_Copyfile(string filePath)
@@ -118,10 +113,8 @@ namespace WelbeNex
 
         public static DateTime ConvertIntDateTime(double d)
         {
-            DateTime time = DateTime.MinValue;
             DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-            time = startTime.AddMilliseconds(d);
-            return time;
+            return startTime.AddMilliseconds(d);
         }
         /// <summary>
         /// 将c# DataTime时间格式转换为Unix时间戳格式
@@ -131,8 +124,7 @@ namespace WelbeNex
         public static long ConvertDateTimeInt(DateTime time)
         {
             DateTime startTime = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0, 0));
-            long t = (time.Ticks - startTime.Ticks) / 10000;   //除10000调整为13位      
-            return t;
+            return (time.Ticks - startTime.Ticks) / 10000;   //除10000调整为13位      
         }
 
 
