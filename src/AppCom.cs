@@ -74,8 +74,7 @@ namespace WelbeNex
         //从object产生json字符串
         public string ObjToJsonString(object obj)
         {
-            LJParser l = new LJParser();
-            return l.ToJson(obj);
+            return new LJParser().ToJson(obj);
         }
         private ArrOfPBDictionary ArrFromList(System.Collections.IEnumerable list)
         {
