@@ -1268,7 +1268,7 @@ namespace WelbeNex
                         packqty = Convert.ToDecimal(pbbar.getdouble("packqty")),
                         qty = Convert.ToDecimal(pbbar.getdouble("qty")),
 
-                        ifpban = Convert.ToInt32(pbbar.getint("ifpban")),
+                        ifpban = pbbar.getint("ifpban"),
                     });
                 }
 
