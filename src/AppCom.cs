@@ -1859,7 +1859,7 @@ namespace WelbeNex
         public IPBDictionary TaskPayConfirm(IPBDictionary parms, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var dd = new PBDictionary();
+            var dict = new PBDictionary();
             try
             {
                 var request = new TaskPayConfirmRequest
@@ -1873,10 +1873,10 @@ namespace WelbeNex
                 if (!string.IsNullOrEmpty(response.ErrMsg))
                 {
                     arg_msg = response.ErrMsg;
-                    return dd;
+                    return dict;
                 }
 
-                dd = ljparser.JsonParse<PBDictionary>(response);
+                dict = ljparser.JsonParse<PBDictionary>(response);
 
             }
             catch (Exception ex)
@@ -1884,7 +1884,7 @@ namespace WelbeNex
                 arg_msg = ex.ToString();
                 Trace.Write(ex.ToString());
             }
-            return dd;
+            return dict;
         }
 
         public void RqdateConfirm(IPBDictionary parms, ref string arg_msg)
