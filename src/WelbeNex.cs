@@ -41,9 +41,9 @@ namespace WelbeNex
                 {
                     ThreadPool.QueueUserWorkItem(state =>
                     {
-                        using (FileMngForm from1 = new FileMngForm())
+                        using (FileMngForm form = new FileMngForm())
                         {
-                            from1.ShowDialog();
+                            form.ShowDialog();
                         }
                     });
 
