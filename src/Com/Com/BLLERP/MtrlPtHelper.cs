@@ -423,7 +423,7 @@ WHERE addsaleqty > 0 AND pid = @pid
                         });
                     }
                 }
-                string whereField = "pid,mtrlid,pmtrlid,addsaleqty";
+                string fieldString = "pid,mtrlid,pmtrlid,addsaleqty";
                 foreach (TmpMtrlPt rec2 in pRows)
                 {
                     u_tmp_mtrl_ptpackmx m = new u_tmp_mtrl_ptpackmx()
@@ -433,7 +433,7 @@ WHERE addsaleqty > 0 AND pid = @pid
                         pmtrlid = rec2.mtrlid.Value,
                         addsaleqty = rec2.addsaleqty
                     };
-                    insertRows = DbSqlHelper.Insert(cmd, "u_tmp_mtrl_ptpackmx", null, m, whereField);
+                    insertRows = DbSqlHelper.Insert(cmd, "u_tmp_mtrl_ptpackmx", null, m, fieldString);
                     if (insertRows != 1)
                     {
                         arg_msg = string.Format("08:写入配套明细信息(通用包件)失败,r[{0}]p[{1}],m[{2}]", insertRows, pid, rec2.mtrlid);
@@ -615,15 +615,15 @@ WHERE pid = @pid AND realQty > 0";
                     rel_pid = pid,
                     Dscrp = "成品需求分析表转销售预测单"
                 };
-                string whereField = "scid,TaskID,TaskCode,kind,taskdate,requiredate,Status,opemp,opdate,level,mxrowcount,rel_pid,Dscrp";
-                if (DbSqlHelper.Insert(cmd, m, whereField) != 1)
+                string fieldString = "scid,TaskID,TaskCode,kind,taskdate,requiredate,Status,opemp,opdate,level,mxrowcount,rel_pid,Dscrp";
+                if (DbSqlHelper.Insert(cmd, m, fieldString) != 1)
                 {
                     arg_msg = "写入预测单主表失败";
                     return false;
                 }
 
                 //3.插入预测单明细表
-                whereField = "scid,scid_p,TaskID,MtrlID,SaleQty,PlPrice,rebate,printid,requiredate,pfcode,wpcode";
+                fieldString = "scid,scid_p,TaskID,MtrlID,SaleQty,PlPrice,rebate,printid,requiredate,pfcode,wpcode";
                 for (int i = 0; i < mrows.Count; i++)
                 {
                     u_SaleTaskMx mxrow = new u_SaleTaskMx()
@@ -640,7 +640,7 @@ WHERE pid = @pid AND realQty > 0";
                         pfcode = mrows[i].pfcode,
                         wpcode = mrows[i].wpcode
                     };
-                    if (DbSqlHelper.Insert(cmd, mxrow, whereField) != 1)
+                    if (DbSqlHelper.Insert(cmd, mxrow, fieldString) != 1)
                     {
                         arg_msg = "写入预测单明细失败";
                         return false;
@@ -665,11 +665,11 @@ u_SaleTaskMx.scid = @scid AND u_SaleTaskMx.TaskID = @taskid
                     { "@taskid", taskid },
                     { "@pid", pid }
                 };
-                whereField = "printid,pmtrlid,mtrlid,realQty";
+                fieldString = "printid,pmtrlid,mtrlid,realQty";
                 List<MtrlPtPackMx> packRows = new List<MtrlPtPackMx>();
-                DbSqlHelper.SelectJoin<SqlCommand, MtrlPtPackMx>(cmd, sqlFrom, whereString, whereParams, string.Empty, whereField, 0, 0, packRows);
+                DbSqlHelper.SelectJoin<SqlCommand, MtrlPtPackMx>(cmd, sqlFrom, whereString, whereParams, string.Empty, fieldString, 0, 0, packRows);
 
-                whereField = "scid,taskid,printid,mtrlid,sonmtrlid,saleqty";
+                fieldString = "scid,taskid,printid,mtrlid,sonmtrlid,saleqty";
                 foreach (MtrlPtPackMx rec in packRows)
                 {
                     u_SaleTaskMx_ddmx ddmx = new u_SaleTaskMx_ddmx()
@@ -681,7 +681,7 @@ u_SaleTaskMx.scid = @scid AND u_SaleTaskMx.TaskID = @taskid
                         sonmtrlid = rec.mtrlid,
                         saleqty = rec.realQty
                     };
-                    if (DbSqlHelper.Insert(cmd, ddmx, whereField) != 1)
+                    if (DbSqlHelper.Insert(cmd, ddmx, fieldString) != 1)
                     {
                         arg_msg = "写入预测单调度明细(包件)失败";
                         return false;
@@ -693,8 +693,8 @@ u_SaleTaskMx.scid = @scid AND u_SaleTaskMx.TaskID = @taskid
                 mrow.status = 1;
                 mrow.confirmEmp = empname;
                 mrow.confirmDate = dt;
-                whereField = "status,confirmEmp,confirmDate";
-                if (DbSqlHelper.Update(cmd, mrow, whereField) != 1)
+                fieldString = "status,confirmEmp,confirmDate";
+                if (DbSqlHelper.Update(cmd, mrow, fieldString) != 1)
                 {
                     arg_msg = "更新批号状态失败";
                     return false;
