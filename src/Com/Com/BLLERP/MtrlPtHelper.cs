@@ -550,15 +550,15 @@ FROM u_tmp_mtrl_ptmx
 WHERE pid = @pid AND realQty > 0";
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("@pid", pid);
-            using (SqlDataReader reader2 = cmd.ExecuteReader())
+            using (SqlDataReader reader = cmd.ExecuteReader())
             {
-                while (reader2.Read())
+                while (reader.Read())
                 {
                     mrows.Add(new TmpMtrlPtMx()
                     {
-                        mtrlid = Convert.ToInt32(reader2["mtrlid"]),
-                        realQty = Convert.ToDecimal(reader2["realQty"]),
-                        planprice = Convert.ToDecimal(reader2["planprice"])
+                        mtrlid = Convert.ToInt32(reader["mtrlid"]),
+                        realQty = Convert.ToDecimal(reader["realQty"]),
+                        planprice = Convert.ToDecimal(reader["planprice"])
                     });
                 }
             }
