@@ -10,7 +10,7 @@ using Xunit;
 
 namespace WelbeNex.Tests
 {
-    /// <summary>FXAppCom's Api and StaticCSharp files, called as PbHost calls them, against the stand-in.</summary>
+    /// <summary>FXAppCom's Api/FXAppCom.Files.cs and FXAppCom.MailLayoutsAndUpdate.cs files, called as PbHost calls them, against the stand-in.</summary>
     public class FXAppComApiTests
     {
         static readonly FXAppCom com = FXAppComTests.Connect();

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WelbeNex.Tests
 {
-    /// <summary>FXAppCom's trade files (DirectServices, Dorvatec.Network, OrderDll), called as PbHost calls them.</summary>
+    /// <summary>FXAppCom's trade files (FXAppCom.Purchasing.cs, FXAppCom.Sales.cs, FXAppCom.ConfigureAndSuppliers.cs), called as PbHost calls them.</summary>
     public class FXAppComTradeTests
     {
         [Fact]

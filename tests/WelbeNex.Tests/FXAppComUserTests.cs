@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WelbeNex.Tests
 {
-    /// <summary>FXAppCom's DllSourceCode/User and Dll_20250305 files, called as PbHost calls them, against the stand-in server.</summary>
+    /// <summary>FXAppCom's FXAppCom.AttachmentsMessagesMtrltypes.cs and FXAppCom.TaskWorkflow.cs files, called as PbHost calls them, against the stand-in server.</summary>
     public class FXAppComUserTests
     {
         [Fact]
