@@ -147,7 +147,7 @@ namespace WelbeNex
                 {
                     FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     request.fileData = new byte[oFileStream.Length]; //读取文件
-                    oFileStream.Read(request.fileData, 0, (int)request.fileData.Length);
+                    oFileStream.Read(request.fileData, 0, request.fileData.Length);
                     oFileStream.Flush();
                     oFileStream.Close();
                     FileInfo fo = new FileInfo(path);
@@ -208,7 +208,7 @@ namespace WelbeNex
                 var filemodel = new FxFileFj();
                 FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 filemodel.fileData = new byte[oFileStream.Length]; //读取文件
-                oFileStream.Read(filemodel.fileData, 0, (int)filemodel.fileData.Length);
+                oFileStream.Read(filemodel.fileData, 0, filemodel.fileData.Length);
                 oFileStream.Flush();
                 oFileStream.Close();
                 FileInfo fo = new FileInfo(path);
@@ -274,7 +274,7 @@ namespace WelbeNex
                     FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     var filemodel = new FxFileFj();
                     filemodel.fileData = new byte[oFileStream.Length]; //读取文件
-                    oFileStream.Read(filemodel.fileData, 0, (int)filemodel.fileData.Length);
+                    oFileStream.Read(filemodel.fileData, 0, filemodel.fileData.Length);
                     oFileStream.Flush();
                     oFileStream.Close();
                     FileInfo fo = new FileInfo(path);
@@ -435,7 +435,7 @@ namespace WelbeNex
                 {
                     FileStream oFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     model.filedata = new byte[oFileStream.Length]; //读取文件
-                    oFileStream.Read(model.filedata, 0, (int)model.filedata.Length);
+                    oFileStream.Read(model.filedata, 0, model.filedata.Length);
                     oFileStream.Flush();
                     oFileStream.Close();
                     FileInfo fo = new FileInfo(path);
@@ -469,7 +469,7 @@ namespace WelbeNex
                         using (FileStream oFileStream = new FileStream(picPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             byte[] filedata = new byte[oFileStream.Length]; //读取文件
-                            oFileStream.Read(filedata, 0, (int)filedata.Length);
+                            oFileStream.Read(filedata, 0, filedata.Length);
                             fjlist.Add(new FxFileFj(){ fileName = prefix+picPath, fileData = filedata});
                         }
                     }
