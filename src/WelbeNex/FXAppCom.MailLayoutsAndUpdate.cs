@@ -484,84 +484,84 @@ namespace WelbeNex
                     return false;
                 }
 
-                GetExeMd5sFxRequest request1 = new GetExeMd5sFxRequest();
-                GetExeMd5sFxResponse response1 = _client.DoExcute<GetExeMd5sFxResponse>(request1);
-                if (!string.IsNullOrEmpty(response1.ErrMsg))
+                GetExeMd5sFxRequest md5sRequest = new GetExeMd5sFxRequest();
+                GetExeMd5sFxResponse md5sResponse = _client.DoExcute<GetExeMd5sFxResponse>(md5sRequest);
+                if (!string.IsNullOrEmpty(md5sResponse.ErrMsg))
                 {
-                    AsyncClassForAutoUpdate.ArgMsg = response1.ErrMsg;
+                    AsyncClassForAutoUpdate.ArgMsg = md5sResponse.ErrMsg;
                     return false;
                 }
 
-                if (!(response1.FileNames.Count > 0))
+                if (!(md5sResponse.FileNames.Count > 0))
                 {
                     return false;
                 }
 
-                GetExeFilesFxRequest request2 = new GetExeFilesFxRequest();
-                request2.FileNames = new List<string>();
+                GetExeFilesFxRequest filesRequest = new GetExeFilesFxRequest();
+                filesRequest.FileNames = new List<string>();
 
                 MD5 md5 = new MD5();
                 string curDir = exePath;
-                for (int i = 0; i < response1.FileNames.Count; i++)
+                for (int i = 0; i < md5sResponse.FileNames.Count; i++)
                 {
                     System.IO.FileInfo fileInfo
-                        = new System.IO.FileInfo(Path.Combine(curDir, response1.FileNames[i]));
+                        = new System.IO.FileInfo(Path.Combine(curDir, md5sResponse.FileNames[i]));
 
                     if (!IsInsideFolder(curDir, fileInfo.FullName))
                     {
-                        AsyncClassForAutoUpdate.ArgMsg = "更新文件\"" + response1.FileNames[i] + "\"不在程序路径\"" + exePath + "\"内";
+                        AsyncClassForAutoUpdate.ArgMsg = "更新文件\"" + md5sResponse.FileNames[i] + "\"不在程序路径\"" + exePath + "\"内";
                         return false;
                     }
 
                     if (!fileInfo.Exists)
                     {
-                        request2.FileNames.Add(response1.FileNames[i]);
+                        filesRequest.FileNames.Add(md5sResponse.FileNames[i]);
                         continue;
                     }
 
                     string md5Str = md5.GetMD5(fileInfo.FullName);
-                    if (md5Str != response1.FileMD5s[i])
+                    if (md5Str != md5sResponse.FileMD5s[i])
                     {
-                        request2.FileNames.Add(response1.FileNames[i]);
+                        filesRequest.FileNames.Add(md5sResponse.FileNames[i]);
                     }
                 }
 
-                if (!(request2.FileNames.Count > 0))
+                if (!(filesRequest.FileNames.Count > 0))
                 {
                     return false;
                 }
 
-                GetExeFilesFxResponse response2
-                    = _client.DoExcute<GetExeFilesFxResponse>(request2);
-                if (!string.IsNullOrEmpty(response2.ErrMsg))
+                GetExeFilesFxResponse filesResponse
+                    = _client.DoExcute<GetExeFilesFxResponse>(filesRequest);
+                if (!string.IsNullOrEmpty(filesResponse.ErrMsg))
                 {
-                    AsyncClassForAutoUpdate.ArgMsg = response2.ErrMsg;
+                    AsyncClassForAutoUpdate.ArgMsg = filesResponse.ErrMsg;
                     return false;
                 }
 
-                for (int i = 0; i < request2.FileNames.Count; i++)
+                for (int i = 0; i < filesRequest.FileNames.Count; i++)
                 {
-                    string str = Path.Combine(curDir, request2.FileNames[i]) + ".new";
+                    string str = Path.Combine(curDir, filesRequest.FileNames[i]) + ".new";
                     if (System.IO.File.Exists(str))
                     {
                         System.IO.File.Delete(str);
                     }
                 }
 
-                for (int i = 0; i < request2.FileNames.Count; i++)
+                for (int i = 0; i < filesRequest.FileNames.Count; i++)
                 {
-                    string newFilename = Path.Combine(curDir, request2.FileNames[i]) + ".new";
+                    string newFilename = Path.Combine(curDir, filesRequest.FileNames[i]) + ".new";
 
                     System.IO.FileInfo newFileinfo = new System.IO.FileInfo(newFilename);
                     using (System.IO.FileStream fileStream = newFileinfo.Create())
                     {
-                        fileStream.Write(response2.FileDatas[i], 0, response2.FileDatas[i].Length);
+                        fileStream.Write(filesResponse.FileDatas[i], 0, filesResponse.FileDatas[i].Length);
                     }
                 }
 
-                for (int i = 0; i < request2.FileNames.Count; i++)
+                for (int i = 0; i < filesRequest.FileNames.Count; i++)
                 {
-                    string str = Path.Combine(curDir, request2.FileNames[i]) + ".old";
+                    string str = Path.Combine(curDir, filesRequest.FileNames[i]) + ".old";
                     if (System.IO.File.Exists(str))
                     {
                         System.IO.File.Delete(str);
@@ -570,9 +570,9 @@ namespace WelbeNex
 
                 try
                 {
-                    for (int i = 0; i < request2.FileNames.Count; i++)
+                    for (int i = 0; i < filesRequest.FileNames.Count; i++)
                     {
-                        string filename = Path.Combine(curDir, request2.FileNames[i]);
+                        string filename = Path.Combine(curDir, filesRequest.FileNames[i]);
 
                         if (System.IO.File.Exists(filename))
                         {
@@ -581,9 +581,9 @@ namespace WelbeNex
                         }
                     }
 
-                    for (int i = 0; i < request2.FileNames.Count; i++)
+                    for (int i = 0; i < filesRequest.FileNames.Count; i++)
                     {
-                        string filename = Path.Combine(curDir, request2.FileNames[i]);
+                        string filename = Path.Combine(curDir, filesRequest.FileNames[i]);
                         string newFilename = filename + ".new";
                         System.IO.File.Move(newFilename, filename);
                     }
@@ -591,9 +591,9 @@ namespace WelbeNex
                 catch (Exception e)
                 {
                     Trace.Write(e.ToString());
-                    for (int i = 0; i < request2.FileNames.Count; i++)
+                    for (int i = 0; i < filesRequest.FileNames.Count; i++)
                     {
-                        string filename = Path.Combine(curDir, request2.FileNames[i]);
+                        string filename = Path.Combine(curDir, filesRequest.FileNames[i]);
                         string oldFilename = filename + ".old";
                         if (System.IO.File.Exists(oldFilename))
                         {
