@@ -20,7 +20,7 @@ namespace WelbeNex
         public IPBDictionary GetFxConfigre(IPBDictionary parm, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_dic = new PBDictionary();
+            var result = new PBDictionary();
             try
             {
                 var request = new GetFxConfigreRequest()
@@ -30,23 +30,23 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetFxConfigreResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_dic;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_dic.setobject("typeList", ArrFromList(reponse.typeList));
-                    tmp_dic.setobject("codeList", ArrFromList(reponse.codeList));
-                    tmp_dic.setobject("mxList", ArrFromList(reponse.mxList));
+                    result.setobject("typeList", ArrFromList(reponse.typeList));
+                    result.setobject("codeList", ArrFromList(reponse.codeList));
+                    result.setobject("mxList", ArrFromList(reponse.mxList));
                 }
             }
             catch (Exception e) { Trace.Write(e.ToString()); arg_msg = e.ToString(); }
-            return tmp_dic;
+            return result;
         }
 
         public IPBDictionary GetFxConfigreByMtrl(IPBDictionary parm, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_dic = new PBDictionary();
+            var result = new PBDictionary();
             try
             {
                 var request = new GetFxConfigreByMtrlRequest()
@@ -57,23 +57,23 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetFxConfigreByMtrlResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_dic;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_dic.setobject("typeList", ArrFromList(reponse.typeList));
-                    tmp_dic.setobject("codeList", ArrFromList(reponse.codeList));
-                    tmp_dic.setobject("mxList", ArrFromList(reponse.mxList));
+                    result.setobject("typeList", ArrFromList(reponse.typeList));
+                    result.setobject("codeList", ArrFromList(reponse.codeList));
+                    result.setobject("mxList", ArrFromList(reponse.mxList));
                 }
             }
             catch (Exception e) { Trace.Write(e.ToString()); arg_msg = e.ToString(); }
-            return tmp_dic;
+            return result;
         }
 
         public IPBDictionary GetMtrlByCfg(IPBDictionary parm, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_dic = new PBDictionary();
+            var result = new PBDictionary();
             try
             {
                 var request = new GetMtrlByCfgRequest()
@@ -85,15 +85,15 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetMtrlByCfgResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_dic;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_dic.setobject("list", ArrFromList(reponse.list));
+                    result.setobject("list", ArrFromList(reponse.list));
                 }
             }
             catch (Exception e) { Trace.Write(e.ToString()); arg_msg = e.ToString(); }
-            return tmp_dic;
+            return result;
         }
 
         public IPBDictionary GetConfigureCodemxFj(IPBDictionary parm, ref string arg_msg)
@@ -353,7 +353,7 @@ namespace WelbeNex
 
         public IArrOfPBDictionary GetCompanyRange(string token, int userid, ref string arg_msg)
         {
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 var request = new GetCompanyRangeRequest()
@@ -364,20 +364,20 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetCompanyRangeResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_arr;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.companies);
+                    result = ArrFromList(reponse.companies);
                 }
             }
             catch (Exception e) { arg_msg = e.ToString(); Trace.Write(e.ToString()); }
-            return tmp_arr;
+            return result;
         }
 
         public IArrOfPBDictionary GetUsersByCompanyRange(string token, int comid, ref string arg_msg)
         {
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 var request = new GetUsersByCompanyRangeRequest()
@@ -388,15 +388,15 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetUsersByCompanyRangeResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_arr;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.users);
+                    result = ArrFromList(reponse.users);
                 }
             }
             catch (Exception e) { arg_msg = e.ToString(); Trace.Write(e.ToString()); }
-            return tmp_arr;
+            return result;
         }
 
         //生成条码
@@ -496,7 +496,7 @@ namespace WelbeNex
         public IArrOfPBDictionary GetBuyToDoList(string token, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 GetBuyToDoListRequest request = new GetBuyToDoListRequest()
@@ -507,21 +507,21 @@ namespace WelbeNex
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
                     arg_msg = reponse.ErrMsg;
-                    return tmp_arr;
+                    return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.packets);
+                    result = ArrFromList(reponse.packets);
                 }
             }
             catch (Exception e) { Trace.Write(e.ToString()); arg_msg = e.ToString(); }
-            return tmp_arr;
+            return result;
         }
 
         public IArrOfPBDictionary GetBuyDoneList(string token, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 GetBuyDoneListRequest request = new GetBuyDoneListRequest()
@@ -532,22 +532,22 @@ namespace WelbeNex
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
                     arg_msg = reponse.ErrMsg;
-                    return tmp_arr;
+                    return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.packets);
+                    result = ArrFromList(reponse.packets);
                 }
             }
             catch (Exception e) { Trace.Write(e.ToString()); arg_msg = e.ToString(); }
-            return tmp_arr;
+            return result;
         }
 
         //转货价流水单列表
         public IPBDictionary GetSptPriceChange(string token, int pageSize, int pageNum, int billtype, string dateA, string dateZ, string likeStr, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_pd = new PBDictionary();
+            var result = new PBDictionary();
             try
             {
                 GetSptPriceChangeRequest request = new GetSptPriceChangeRequest()
@@ -558,21 +558,21 @@ namespace WelbeNex
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
                     arg_msg = reponse.ErrMsg;
-                    return tmp_pd;
+                    return result;
                 }
                 else
                 {
-                    tmp_pd = ljparser.JsonParse<PBDictionary>(reponse);
+                    result = ljparser.JsonParse<PBDictionary>(reponse);
                 }
             }
             catch (Exception e) { arg_msg = e.ToString(); Trace.Write(e.ToString()); }
-            return tmp_pd;
+            return result;
         }
         //详情
         public IArrOfPBDictionary GetSptPriceChangemx(string token, int billid, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 var request = new GetSptPriceChangemxRequest()
@@ -583,20 +583,20 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetSptPriceChangemxResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_arr;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.mxs);
+                    result = ArrFromList(reponse.mxs);
                 }
             }
             catch (Exception e) { arg_msg = e.ToString(); Trace.Write(e.ToString()); }
-            return tmp_arr;
+            return result;
         }
         public IArrOfPBDictionary GetMySptList(string token, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 var request = new GetMySptListRequest()
@@ -606,20 +606,20 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetMySptListResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_arr;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.list);
+                    result = ArrFromList(reponse.list);
                 }
             }
             catch (Exception e) { arg_msg = e.ToString(); Trace.Write(e.ToString()); }
-            return tmp_arr;
+            return result;
         }
         public IArrOfPBDictionary GetSptMtrltypeBySptcomid(string token, int sptcomid, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 var request = new GetSptMtrltypeBySptcomidRequest()
@@ -630,21 +630,21 @@ namespace WelbeNex
                 var reponse = _client.DoExcute<GetSptMtrltypeBySptcomidResponse>(request);
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
-                    arg_msg = reponse.ErrMsg; return tmp_arr;
+                    arg_msg = reponse.ErrMsg; return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.mtrltypes);
+                    result = ArrFromList(reponse.mtrltypes);
                 }
             }
             catch (Exception e) { arg_msg = e.ToString(); Trace.Write(e.ToString()); }
-            return tmp_arr;
+            return result;
         }
         //取物料下拉列表
         public IArrOfPBDictionary GetSptMtrl(string token, int mtrltypeid, int sonflag, ref string arg_msg)
         {
             arg_msg = string.Empty;
-            var tmp_arr = new ArrOfPBDictionary();
+            var result = new ArrOfPBDictionary();
             try
             {
                 var request = new GetSptMtrlRequest()
@@ -657,15 +657,15 @@ namespace WelbeNex
                 if (!string.IsNullOrEmpty(reponse.ErrMsg))
                 {
                     arg_msg = reponse.ErrMsg;
-                    return tmp_arr;
+                    return result;
                 }
                 else
                 {
-                    tmp_arr = ArrFromList(reponse.mtrls);
+                    result = ArrFromList(reponse.mtrls);
                 }
             }
             catch (Exception e) {arg_msg = e.ToString(); Trace.Write(e.ToString()); }
-            return tmp_arr;
+            return result;
         }
     }
 }
