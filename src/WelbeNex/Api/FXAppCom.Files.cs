@@ -507,14 +507,14 @@ namespace WelbeNex
                 string[] fullFileNames = ofd.FileNames;
                 string[] safeFilesNames = ofd.SafeFileNames;
                 #region 获取文件名和md5
-                var msg = new MD5();
+                var md5 = new MD5();
                 for (int i = 0; i < fullFileNames.Length; i++)
                 {
                     fullNamesArr.addstring(fullFileNames[i]);
                     namesArr.Add(safeFilesNames[i]);
                     var dotIndex = safeFilesNames[i].LastIndexOf(".");
                     extsArr.Add(dotIndex >= 0 ? safeFilesNames[i].Substring(dotIndex) : string.Empty);
-                    md5sArr.Add(msg.GetMD5(fullFileNames[i]));
+                    md5sArr.Add(md5.GetMD5(fullFileNames[i]));
                 }
                 #endregion
                 result.setobject("fullNamesArr", fullNamesArr);
