@@ -53,16 +53,16 @@ namespace WelbeNex
                 foreach (Match m in matches)
                 {
                     string head = m.Groups[1].ToString();
-                    string f = m.Groups[2].ToString();
+                    string imgPath = m.Groups[2].ToString();
                     //排除http开头的图片
-                    if (f.ToLower().StartsWith("http")) continue;
+                    if (imgPath.ToLower().StartsWith("http")) continue;
                     //不存在排除
-                    if (!File.Exists(f)) continue;
-                    using (FileStream fs = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    if (!File.Exists(imgPath)) continue;
+                    using (FileStream fs = new FileStream(imgPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         byte[] data = new byte[fs.Length];
                         fs.Read(data, 0, data.Length);
-                        files.Add(new DirectService.Server.Com.ROS.Model.FxFileFj { fileName = head + f, fileData = data });
+                        files.Add(new DirectService.Server.Com.ROS.Model.FxFileFj { fileName = head + imgPath, fileData = data });
                     }
                 }
                 EditMtrlDscrpRequest request = new EditMtrlDscrpRequest
