@@ -448,10 +448,9 @@ namespace WelbeNex
                 }
 
                 //处理富文本图片
-                var str = model.detail;
                 List<FxFileFj> fjlist = new List<FxFileFj>();
                 var regexImg = new Regex(@"<img.*?src\s*=\s*['""](file:[\\/]*)?(.*?)['""].*?>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                var picmatches = regexImg.Matches(str);
+                var picmatches = regexImg.Matches(model.detail);
                 foreach (Match match in picmatches)
                 {
                     var prefix = match.Groups[1].ToString();

@@ -304,8 +304,7 @@ namespace WelbeNex
                     return result;
                 }
 
-                PBArray fjList = ljparser.JsonParse<PBArray>(response.list);
-                result.setobject("list", fjList);
+                result.setobject("list", ljparser.JsonParse<PBArray>(response.list));
             }
             catch (Exception e)
             {
