@@ -211,9 +211,7 @@ namespace WelbeNex
             object[] paras = para.ToArray();
 
             //调用方法
-            P1ClientCom nativeservice = this;
-
-            object rtntype = methodinfo.Invoke(nativeservice, paras);
+            object rtntype = methodinfo.Invoke(this, paras);
 
             rslt.setobject("rtn", rtntype);
             foreach (KeyValuePair<string,int> item in ref_para_index)

@@ -179,8 +179,7 @@ namespace WelbeNex
 
                         CheckJobAccepted(curJob);
                         wb.Print();
-                        string str = String.Format("成功:{0}【{1}】", curJob.dscrp, curJob.printerName);
-                        PushLogMsg(str);
+                        PushLogMsg(String.Format("成功:{0}【{1}】", curJob.dscrp, curJob.printerName));
                         ProgressStep();
                         NavigateNext();
                     }));
