@@ -211,9 +211,9 @@ namespace WelbeNex
             object[] paras = para.ToArray();
 
             //调用方法
-            object rtntype = methodinfo.Invoke(this, paras);
+            object rtn = methodinfo.Invoke(this, paras);
 
-            rslt.setobject("rtn", rtntype);
+            rslt.setobject("rtn", rtn);
             foreach (KeyValuePair<string,int> item in ref_para_index)
             {
                 rslt.setobject(item.Key, paras[item.Value]);
@@ -490,7 +490,7 @@ namespace WelbeNex
                 ls_colnumdatestr = ls_colnumdatestr.Replace("\r\n", "").Trim();
                 System.Data.DataTable mydataTable = new System.Data.DataTable("工作表1");
                 System.Data.DataTable mydataTablenew = new System.Data.DataTable("临时");
-                System.Data.DataRow maxRow = mydataTablenew.NewRow();
+                System.Data.DataRow dataRow = mydataTablenew.NewRow();
                 sr = new System.IO.StreamReader(path);
                 string content = sr.ReadLine();
                 int rowline = 1;
@@ -512,7 +512,7 @@ namespace WelbeNex
                     string[] str_list = content.Split(new string[] { "&%&" }, StringSplitOptions.None);
                     if (rowline > 1)
                     {
-                        maxRow = mydataTable.NewRow();
+                        dataRow = mydataTable.NewRow();
                     }
                     int max = 0;
                     max = str_list.Length - 1;
@@ -575,11 +575,11 @@ namespace WelbeNex
                                 str_list[col - 1] = str_list[col - 1].Replace(",","").Trim();
                                 if (IsNumeric(str_list[col - 1]) && !string.IsNullOrEmpty(str_list[col - 1]) && str_list[col - 1] != "")
                                 {
-                                    maxRow[col - 1] = str_list[col - 1];
+                                    dataRow[col - 1] = str_list[col - 1];
                                 }
                                 else
                                 {
-                                    maxRow[col - 1] = System.DBNull.Value;
+                                    dataRow[col - 1] = System.DBNull.Value;
                                 }
                             }
                             else if (Isnumcolumn[col - 1] == 2)
@@ -587,23 +587,23 @@ namespace WelbeNex
 
                                 if (IsDate(str_list[col - 1]) && !string.IsNullOrEmpty(str_list[col - 1]) && str_list[col - 1] != "")
                                 {
-                                    maxRow[col - 1] = str_list[col - 1];
+                                    dataRow[col - 1] = str_list[col - 1];
                                 }
                                 else
                                 {
-                                    maxRow[col - 1] = System.DBNull.Value;
+                                    dataRow[col - 1] = System.DBNull.Value;
                                 }
                             }
                             else
                             {
-                                maxRow[col - 1] = str_list[col - 1];
+                                dataRow[col - 1] = str_list[col - 1];
                             }
                         }
                     }
 
                     if (rowline > 1)
                     {
-                        mydataTable.Rows.Add(maxRow);
+                        mydataTable.Rows.Add(dataRow);
                     }
                     content = sr.ReadLine();
                     rowline++;
@@ -803,14 +803,14 @@ namespace WelbeNex
             System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(selectQuery);
             try
             {
-                foreach (System.Management.ManagementObject disk in searcher.Get())
+                foreach (System.Management.ManagementObject process in searcher.Get())
                 {
                     System.Management.ManagementBaseObject inPara = null, outPara = null;
                     //调用无参函数的方法
 
-                    inPara = disk.GetMethodParameters("GetOwner");
+                    inPara = process.GetMethodParameters("GetOwner");
 
-                    outPara = disk.InvokeMethod("GetOwner", inPara, null);
+                    outPara = process.InvokeMethod("GetOwner", inPara, null);
                     strname = outPara["User"].ToString();
                     break;
                 }
