@@ -68,13 +68,13 @@ namespace TelteVel.Client
                     throw new Exception("不支持协议" + w.ToString("X2"));
                 }
 
-                if ((w & NEW_ALLGZIP) == 0x10)
+                if ((w & NEW_ALLGZIP) == NEW_ALLGZIP)
                 {
-                    if ((w & READ_GZIP) != 0x02)
+                    if ((w & READ_GZIP) != READ_GZIP)
                     {
                         throw new Exception("协议异常:新协议必须压缩发送");
                     }
-                    if ((w & WRITE_GZIP) != 0x01)
+                    if ((w & WRITE_GZIP) != WRITE_GZIP)
                     {
                         throw new Exception("协议异常:新协议必须压缩返回");
                     }
