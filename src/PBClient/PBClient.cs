@@ -271,7 +271,7 @@ namespace TelteVel.PBClient
         /// </summary>
         public void Beat()
         {
-            _stream.WriteByte((byte)0x00);
+            _stream.WriteByte(0x00);
         }
 
         /// <summary>

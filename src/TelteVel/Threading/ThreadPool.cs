@@ -42,7 +42,7 @@ namespace TelteVel.Threading
                 {
                     runningcnt++;
                     var rez = System.Threading.ThreadPool.QueueUserWorkItem(
-                        (WaitCallback)((state) =>
+                        (state) =>
                         {
                             try
                             {
@@ -76,7 +76,7 @@ namespace TelteVel.Threading
                                     runningcnt--;
                                 }
                             }
-                        })
+                        }
                         );
                     if (!rez)
                     {

@@ -218,7 +218,7 @@ namespace TelteVel.Client
 
                 rsp_val = Encoding.UTF8.GetString(bin);
 
-                T result = (T)_ljparser.JsonParse(typeof(T), rsp_val, (IDictionary<string, byte[]>)dicfiles);
+                T result = (T)_ljparser.JsonParse(typeof(T), rsp_val, dicfiles);
                 return result;
             }
         }
@@ -226,7 +226,7 @@ namespace TelteVel.Client
         private static void WriteStringAndFiles(Stream ostream, string str, IDictionary<string, string> files, Dictionary<string, byte[]> exfiles)
         {
             byte[] b = Encoding.UTF8.GetBytes(str);
-            byte[] newlen = System.BitConverter.GetBytes((Int32)b.Length);
+            byte[] newlen = System.BitConverter.GetBytes(b.Length);
             ostream.Write(newlen, 0, newlen.Length);
             ostream.Write(b, 0, b.Length);
             ostream.Flush();
@@ -242,7 +242,7 @@ namespace TelteVel.Client
             {
                 byte[] keybytes = Encoding.UTF8.GetBytes(kv.Key);
                 //KEY
-                byte[] keylen = System.BitConverter.GetBytes((Int32)keybytes.Length);
+                byte[] keylen = System.BitConverter.GetBytes(keybytes.Length);
                 ostream.Write(keylen, 0, keylen.Length);
                 ostream.Write(keybytes, 0, keybytes.Length);
                 ostream.Flush();
@@ -267,12 +267,12 @@ namespace TelteVel.Client
 
                 //KEY
                 byte[] keybytes = Encoding.UTF8.GetBytes(kv.Key);
-                byte[] keylen = System.BitConverter.GetBytes((Int32)keybytes.Length);
+                byte[] keylen = System.BitConverter.GetBytes(keybytes.Length);
                 ostream.Write(keylen, 0, keylen.Length);
                 ostream.Write(keybytes, 0, keybytes.Length);
                 ostream.Flush();
 
-                byte[] blen = System.BitConverter.GetBytes((Int32)kv.Value.Length);
+                byte[] blen = System.BitConverter.GetBytes(kv.Value.Length);
                 ostream.Write(blen, 0, blen.Length);
 
                 using (MemoryStream ms = new MemoryStream(kv.Value))
