@@ -12,7 +12,6 @@ namespace TelteVel.DAL.SQL
         {
             Regex reg = new Regex(@"\bselect\s+(distinct\s+)?(.+?)\s+from\s+(.*)", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             Match m = reg.Match(selectstr);
-            string outstr = string.Empty;
             if (m.Success)
             {
                 return new string[] { m.Groups[2].Value.Trim(), m.Groups[3].Value.Trim() };

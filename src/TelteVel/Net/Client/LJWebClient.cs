@@ -32,9 +32,7 @@ namespace TelteVel.Net.WebClient
             Top.Api.Util.WebUtils util = new Top.Api.Util.WebUtils();
             util.Timeout = _timeout;
             String resp = util.DoPost(_requesturl, txtParams);
-            T result = default(T);
-            result = (T)_ljparser.JsonParse(typeof(T), resp);
-            return result;
+            return (T)_ljparser.JsonParse(typeof(T), resp);
         }
 
 

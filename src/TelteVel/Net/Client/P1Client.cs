@@ -218,8 +218,7 @@ namespace TelteVel.Client
 
                 rsp_val = Encoding.UTF8.GetString(bin);
 
-                T result = (T)_ljparser.JsonParse(typeof(T), rsp_val, dicfiles);
-                return result;
+                return (T)_ljparser.JsonParse(typeof(T), rsp_val, dicfiles);
             }
         }
 
