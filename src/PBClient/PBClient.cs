@@ -62,8 +62,8 @@ namespace TelteVel.PBClient
                         //关闭gzip
                         gs.Close();
 
-                        byte[] vokmsg = BitConverter.GetBytes((int)ozipstream.Length);
-                        _stream.Write(vokmsg, 0, vokmsg.Length);
+                        byte[] ziplenbb = BitConverter.GetBytes((int)ozipstream.Length);
+                        _stream.Write(ziplenbb, 0, ziplenbb.Length);
 
                         //将原流指向0
                         ozipstream.Seek(0, SeekOrigin.Begin);
@@ -78,31 +78,31 @@ namespace TelteVel.PBClient
             if (!_stream.CanRead)
                 throw new Exception(string.Format("远端服务已中断(不能读)"));
 
-            int oki = _stream.ReadTimeout;
+            int timeout = _stream.ReadTimeout;
 
             _stream.ReadTimeout = 10000;
-            int okf = _stream.ReadByte();
-            while (okf == 0)
+            int beat = _stream.ReadByte();
+            while (beat == 0)
             {
                 Thread.Sleep(100);
                 if (!_stream.CanRead)
                     throw new Exception(string.Format("远端服务已中断(不能读)"));
 
-                okf = _stream.ReadByte();
+                beat = _stream.ReadByte();
 
-                if (okf == -1)
+                if (beat == -1)
                     throw new Exception(string.Format("远端服务已中断(不能读)"));
             }
 
 
-            _stream.ReadTimeout = oki;
+            _stream.ReadTimeout = timeout;
 
             //将结果数据解压
             var ozipstream2 = new MemoryStream();
 
-            byte[] tbb = new byte[4];
-            _stream.Read(tbb, 0, tbb.Length);
-            int length = BitConverter.ToInt32(tbb, 0);
+            byte[] header = new byte[4];
+            _stream.Read(header, 0, header.Length);
+            int length = BitConverter.ToInt32(header, 0);
             if (length < 0)
                 throw new InvalidDataException("返回数据长度无效");
             StreamHelper.StreamCopy(ozipstream2, _stream, length);
@@ -132,8 +132,8 @@ namespace TelteVel.PBClient
 
                     gs.Close();
 
-                    string html = Encoding.UTF8.GetString(bb);
-                    var res = Jayrock.Json.Conversion.JsonConvert.Import(html) as Jayrock.Json.JsonObject;
+                    string jsonstr = Encoding.UTF8.GetString(bb);
+                    var res = Jayrock.Json.Conversion.JsonConvert.Import(jsonstr) as Jayrock.Json.JsonObject;
                     IPBDictionary response = new PBDictionary(res, true);
 
                     if (dir.Count > 0)
@@ -229,10 +229,10 @@ namespace TelteVel.PBClient
                     ozip.Write(fslength, 0, fslength.Length);
 
                     byte[] bb = new byte[10 * 1024];
-                    int rrr = 0;
-                    while ((rrr = fs.Read(bb, 0, bb.Length)) > 0)
+                    int len = 0;
+                    while ((len = fs.Read(bb, 0, bb.Length)) > 0)
                     {
-                        ozip.Write(bb, 0, rrr);
+                        ozip.Write(bb, 0, len);
                         ozip.Flush();
                     }
                 }
@@ -253,10 +253,10 @@ namespace TelteVel.PBClient
                 using (var ms = new MemoryStream(key_value.Value))
                 {
                     byte[] bb = new byte[10 * 1024];
-                    int rrr = 0;
-                    while ((rrr = ms.Read(bb, 0, bb.Length)) > 0)
+                    int len = 0;
+                    while ((len = ms.Read(bb, 0, bb.Length)) > 0)
                     {
-                        ozip.Write(bb, 0, rrr);
+                        ozip.Write(bb, 0, len);
                         ozip.Flush();
                     }
                 }

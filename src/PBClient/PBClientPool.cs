@@ -126,8 +126,8 @@ namespace TelteVel.PBClient
                         rs = _clients[cid].DoExecute(apiname, request);
 
                         //检测返回是否为业务异常
-                        var errmsg = rs.getstring("ErrCode");
-                        if (!String.IsNullOrEmpty(errmsg))
+                        var errcode = rs.getstring("ErrCode");
+                        if (!String.IsNullOrEmpty(errcode))
                         {
                             throw new Exception(rs.getstring("ErrMsg"));
                         }

@@ -165,7 +165,7 @@ namespace TelteVel.Client
                 {
                     jdt.SetMsg("正在读取返回数据");
                 }
-                Stream oodd = _stream;
+                Stream istream = _stream;
                 MemoryStream tmsinner = null;
                 GZipStream tmswrite = null;
                 if ((w & WRITE_GZIP) == WRITE_GZIP)
@@ -183,12 +183,12 @@ namespace TelteVel.Client
                         StreamHelper.StreamCopy(tmsinner, _stream, len, jdt);
                         tmsinner.Seek(0, SeekOrigin.Begin);
                         tmswrite = new GZipStream(tmsinner, CompressionMode.Decompress, false);
-                        oodd = tmswrite;
+                        istream = tmswrite;
                     }
                     else
                     {
                         tmswrite = new GZipStream(_stream, CompressionMode.Decompress, true);
-                        oodd = tmswrite;
+                        istream = tmswrite;
                     }
                 }
 
@@ -201,7 +201,7 @@ namespace TelteVel.Client
                 {
                     using (tmswrite)
                     {
-                        BinaryReader reader = new BinaryReader(oodd);
+                        BinaryReader reader = new BinaryReader(istream);
                         Int32 rspi32 = reader.ReadInt32();
                         bin = reader.ReadBytes(rspi32);
                         byte rspbyte = reader.ReadByte();
