@@ -98,7 +98,7 @@ namespace TelteVel.Client
                             _clients[i].Dispose();
                             _clients[i] = null;
                         }
-                        if (connect_retry > 1)
+                        if (connect_retry > DEFAULT_RETRY_COUNT)
                         {
                             throw new System.Exception(e.ToString());
                         }
