@@ -107,11 +107,11 @@ namespace TelteVel.Client
                     {
                         using (MemoryStream tmsread = new MemoryStream())
                         {
-                            using (GZipStream tmp = new GZipStream(tmsread, CompressionMode.Compress, true))
+                            using (GZipStream gs = new GZipStream(tmsread, CompressionMode.Compress, true))
                             {
                                 ostream.Seek(0, SeekOrigin.Begin);
-                                StreamHelper.StreamCopy(tmp, ostream);
-                                tmp.Close();
+                                StreamHelper.StreamCopy(gs, ostream);
+                                gs.Close();
                                 if (jdt != null)
                                 {
                                     jdt.SetMsg("正在发送请求");
