@@ -68,13 +68,13 @@ namespace TelteVel.Client
                     throw new Exception("不支持协议" + w.ToString("X2"));
                 }
 
-                if ((w & NEW_ALLGZIP) == 0x10)
+                if ((w & NEW_ALLGZIP) == NEW_ALLGZIP)
                 {
-                    if ((w & READ_GZIP) != 0x02)
+                    if ((w & READ_GZIP) != READ_GZIP)
                     {
                         throw new Exception("协议异常:新协议必须压缩发送");
                     }
-                    if ((w & WRITE_GZIP) != 0x01)
+                    if ((w & WRITE_GZIP) != WRITE_GZIP)
                     {
                         throw new Exception("协议异常:新协议必须压缩返回");
                     }
@@ -107,11 +107,11 @@ namespace TelteVel.Client
                     {
                         using (MemoryStream tmsread = new MemoryStream())
                         {
-                            using (GZipStream tmp = new GZipStream(tmsread, CompressionMode.Compress, true))
+                            using (GZipStream gs = new GZipStream(tmsread, CompressionMode.Compress, true))
                             {
                                 ostream.Seek(0, SeekOrigin.Begin);
-                                StreamHelper.StreamCopy(tmp, ostream);
-                                tmp.Close();
+                                StreamHelper.StreamCopy(gs, ostream);
+                                gs.Close();
                                 if (jdt != null)
                                 {
                                     jdt.SetMsg("正在发送请求");
@@ -165,7 +165,7 @@ namespace TelteVel.Client
                 {
                     jdt.SetMsg("正在读取返回数据");
                 }
-                Stream oodd = _stream;
+                Stream istream = _stream;
                 MemoryStream tmsinner = null;
                 GZipStream tmswrite = null;
                 if ((w & WRITE_GZIP) == WRITE_GZIP)
@@ -183,12 +183,12 @@ namespace TelteVel.Client
                         StreamHelper.StreamCopy(tmsinner, _stream, len, jdt);
                         tmsinner.Seek(0, SeekOrigin.Begin);
                         tmswrite = new GZipStream(tmsinner, CompressionMode.Decompress, false);
-                        oodd = tmswrite;
+                        istream = tmswrite;
                     }
                     else
                     {
                         tmswrite = new GZipStream(_stream, CompressionMode.Decompress, true);
-                        oodd = tmswrite;
+                        istream = tmswrite;
                     }
                 }
 
@@ -201,7 +201,7 @@ namespace TelteVel.Client
                 {
                     using (tmswrite)
                     {
-                        BinaryReader reader = new BinaryReader(oodd);
+                        BinaryReader reader = new BinaryReader(istream);
                         Int32 rspi32 = reader.ReadInt32();
                         bin = reader.ReadBytes(rspi32);
                         byte rspbyte = reader.ReadByte();
@@ -218,15 +218,14 @@ namespace TelteVel.Client
 
                 rsp_val = Encoding.UTF8.GetString(bin);
 
-                T result = (T)_ljparser.JsonParse(typeof(T), rsp_val, (IDictionary<string, byte[]>)dicfiles);
-                return result;
+                return (T)_ljparser.JsonParse(typeof(T), rsp_val, dicfiles);
             }
         }
 
         private static void WriteStringAndFiles(Stream ostream, string str, IDictionary<string, string> files, Dictionary<string, byte[]> exfiles)
         {
             byte[] b = Encoding.UTF8.GetBytes(str);
-            byte[] newlen = System.BitConverter.GetBytes((Int32)b.Length);
+            byte[] newlen = System.BitConverter.GetBytes(b.Length);
             ostream.Write(newlen, 0, newlen.Length);
             ostream.Write(b, 0, b.Length);
             ostream.Flush();
@@ -242,7 +241,7 @@ namespace TelteVel.Client
             {
                 byte[] keybytes = Encoding.UTF8.GetBytes(kv.Key);
                 //KEY
-                byte[] keylen = System.BitConverter.GetBytes((Int32)keybytes.Length);
+                byte[] keylen = System.BitConverter.GetBytes(keybytes.Length);
                 ostream.Write(keylen, 0, keylen.Length);
                 ostream.Write(keybytes, 0, keybytes.Length);
                 ostream.Flush();
@@ -267,12 +266,12 @@ namespace TelteVel.Client
 
                 //KEY
                 byte[] keybytes = Encoding.UTF8.GetBytes(kv.Key);
-                byte[] keylen = System.BitConverter.GetBytes((Int32)keybytes.Length);
+                byte[] keylen = System.BitConverter.GetBytes(keybytes.Length);
                 ostream.Write(keylen, 0, keylen.Length);
                 ostream.Write(keybytes, 0, keybytes.Length);
                 ostream.Flush();
 
-                byte[] blen = System.BitConverter.GetBytes((Int32)kv.Value.Length);
+                byte[] blen = System.BitConverter.GetBytes(kv.Value.Length);
                 ostream.Write(blen, 0, blen.Length);
 
                 using (MemoryStream ms = new MemoryStream(kv.Value))
