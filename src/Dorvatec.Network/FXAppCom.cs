@@ -115,7 +115,7 @@ namespace WelbeNex
                     token = token,
                     oriSN = oriSN,
                     postscript = postscript,
-                    mxs = ljparser.JsonParse<List<FiebSptPricemx>>(mxs)
+                    mxs = ljparser.JsonParse<List<FxSptPricemx>>(mxs)
                 };
                 var ret = _client.DoExcute<SendQuoteResponse>(req);
                 if (!string.IsNullOrEmpty(ret.ErrMsg))
@@ -282,7 +282,7 @@ namespace WelbeNex
                     redscrp = redscrp,
                     redscrp2 = redscrp2,
                     postscript = postscript,
-                    mxs = ljparser.JsonParse<List<FiebBuyTaskMx>>(mxs)
+                    mxs = ljparser.JsonParse<List<FxBuyTaskMx>>(mxs)
                 };
                 var ret = _client.DoExcute<FeedbackBuytaskResponse>(req);
                 if (!string.IsNullOrEmpty(ret.ErrMsg))
@@ -560,7 +560,7 @@ namespace WelbeNex
                     receiverelid = parm.getint("receiverelid"),
                     postscript = parm.getstring("postscript"),
                     ifsend = parm.getint("ifsend"),
-                    reqlist = ljparser.JsonParse<List<FiebBuyTaskRqdate>>(reqlist)
+                    reqlist = ljparser.JsonParse<List<FxBuyTaskRqdate>>(reqlist)
                 };
                 var ret = _client.DoExcute<ReBuytaskRqdateResponse>(req);
                 if (!string.IsNullOrEmpty(ret.ErrMsg))

@@ -24,6 +24,6 @@ namespace DirectService.Server.Com.ROS
         /// <summary>
         /// 待办信息
         /// </summary>
-        public List<FiebPacket> packets { get; set; }
+        public List<FxPacket> packets { get; set; }
     }
 }

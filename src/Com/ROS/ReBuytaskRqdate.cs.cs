@@ -34,7 +34,7 @@ namespace DirectService.Server.Com.ROS
         /// <summary>
         /// 日期数量
         /// </summary>
-        public List<FiebBuyTaskRqdate> reqlist { get; set; }
+        public List<FxBuyTaskRqdate> reqlist { get; set; }
 
         public string GetApiName()
         {

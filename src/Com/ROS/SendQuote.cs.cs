@@ -24,7 +24,7 @@ namespace DirectService.Server.Com.ROS
         /// <summary>
         /// 报价明细
         /// </summary>
-        public List<FiebSptPricemx> mxs { get; set; }
+        public List<FxSptPricemx> mxs { get; set; }
 
         public string GetApiName()
         {

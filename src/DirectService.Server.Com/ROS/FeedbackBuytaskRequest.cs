@@ -13,7 +13,7 @@ namespace DirectService.Server.Com.ROS
         public string redscrp { get; set; }
         public string redscrp2 { get; set; }
         public string postscript { get; set; }
-        public List<FiebBuyTaskMx> mxs { get; set; }
+        public List<FxBuyTaskMx> mxs { get; set; }
         public string GetApiName()
         {
             return "FeedbackBuytask";

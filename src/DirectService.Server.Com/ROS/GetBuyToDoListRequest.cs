@@ -18,6 +18,6 @@ namespace DirectService.Server.Com.ROS
     [DataContract]
     public sealed class GetBuyToDoListResponse : LJResponse
     {
-        public List<FiebPacket> packets { get; set; }
+        public List<FxPacket> packets { get; set; }
     }
 }

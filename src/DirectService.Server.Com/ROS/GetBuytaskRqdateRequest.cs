@@ -22,6 +22,6 @@ namespace DirectService.Server.Com.ROS
     [DataContract]
     public sealed class GetBuytaskRqdateResponse : LJResponse
     {
-        public List<FiebBuyTaskRqdate> List { get; set; }
+        public List<FxBuyTaskRqdate> List { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace DirectService.Server.Com.ROS
     /// </summary>
     public sealed class GetErpSptPriceChangeMxResponse : LJResponse
     {
-        public List<FiebSptPricemx> list { get; set; }
+        public List<FxSptPricemx> list { get; set; }
 
         public GetErpSptPriceChangeMxResponse()
         {

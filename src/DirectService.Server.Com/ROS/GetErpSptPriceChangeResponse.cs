@@ -10,7 +10,7 @@ namespace DirectService.Server.Com.ROS
     public sealed class GetErpSptPriceChangeResponse : LJResponse
     {
         public int totalPages { get; set; }
-        public List<FiebSptPrice> list { get; set; }
+        public List<FxSptPrice> list { get; set; }
 
         public GetErpSptPriceChangeResponse()
         {

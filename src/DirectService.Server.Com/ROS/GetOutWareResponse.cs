@@ -9,7 +9,7 @@ namespace DirectService.Server.Com.ROS
     /// </summary>
     public sealed class GetOutWareResponse : LJResponse
     {
-        public FiebOutware outware { get; set; }
-        public List<FiebOutwaremx> outwaremxs { get; set; }
+        public FxOutware outware { get; set; }
+        public List<FxOutwaremx> outwaremxs { get; set; }
     }
 }

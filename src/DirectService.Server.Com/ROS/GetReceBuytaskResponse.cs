@@ -9,7 +9,7 @@ namespace DirectService.Server.Com.ROS
     /// </summary>
     public sealed class GetReceBuytaskResponse : LJResponse
     {
-        public FiebBuyTask buytask { get; set; }
-        public List<FiebBuyTaskMx> buytaskMxs { get; set; }
+        public FxBuyTask buytask { get; set; }
+        public List<FxBuyTaskMx> buytaskMxs { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace DirectService.Server.Com.ROS
     /// </summary>
     public sealed class GetReceSptPriceResponse : LJResponse
     {
-        public FiebSptPrice sptPrice { get; set; }
-        public List<FiebSptPricemx> sptPricemx{ get; set; }
+        public FxSptPrice sptPrice { get; set; }
+        public List<FxSptPricemx> sptPricemx{ get; set; }
     }
 }

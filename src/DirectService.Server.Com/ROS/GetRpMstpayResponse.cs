@@ -9,6 +9,6 @@ namespace DirectService.Server.Com.ROS
     /// </summary>
     public sealed class GetRpMstpayResponse : LJResponse
     {
-        public List<FiebRpMstpay> list { get; set; }
+        public List<FxRpMstpay> list { get; set; }
     }
 }

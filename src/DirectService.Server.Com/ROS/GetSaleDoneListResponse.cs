@@ -12,6 +12,6 @@ namespace DirectService.Server.Com.ROS
         /// <summary>
         /// 包的列表
         /// </summary>
-        public List<FiebPacket> packets { get; set; }
+        public List<FxPacket> packets { get; set; }
     }
 }

@@ -9,6 +9,6 @@ namespace DirectService.Server.Com.ROS
     /// </summary>
     public sealed class GetSaleReceHisResponse : LJResponse
     {
-        public List<FiebPacket> packets { get; set; }
+        public List<FxPacket> packets { get; set; }
     }
 }

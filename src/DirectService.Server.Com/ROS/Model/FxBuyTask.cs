@@ -5,7 +5,7 @@ namespace DirectService.Server.Com.ROS.Model
     /// <summary>
     /// 申购计划单实体类 FiebBuy_Task。
     /// </summary>
-    public sealed class FiebBuyTask
+    public sealed class FxBuyTask
     {
         /// <summary>
         /// TaskCode nvarchar(50)
@@ -144,7 +144,7 @@ namespace DirectService.Server.Com.ROS.Model
     /// <summary>
     /// 申购计划单明细实体类 FiebBuy_TaskMx。
     /// </summary>
-    public sealed class FiebBuyTaskMx
+    public sealed class FxBuyTaskMx
     {
         /// <summary>
         /// PrintId int
@@ -233,7 +233,7 @@ namespace DirectService.Server.Com.ROS.Model
     /// <summary>
     /// FiebBuy_TaskRqdate 要求交货期，ERP供应商接单提示用添加至PriceRp
     /// </summary>
-    public sealed class FiebBuyTaskRqdate
+    public sealed class FxBuyTaskRqdate
     {
         /// <summary>
         /// SerialNum

@@ -5,7 +5,7 @@ namespace DirectService.Server.Com.ROS.Model
     /// <summary>
     /// 出仓单主表。
     /// </summary>
-    public sealed class FiebOutware
+    public sealed class FxOutware
     {
         /// <summary>
         /// OutwareCode char(20)
@@ -108,7 +108,7 @@ namespace DirectService.Server.Com.ROS.Model
     /// <summary>
     /// 出仓单明细。
     /// </summary>
-    public sealed class FiebOutwaremx
+    public sealed class FxOutwaremx
     {
         /// <summary>
         /// FieBRelCode char(20)

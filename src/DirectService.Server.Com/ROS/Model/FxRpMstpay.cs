@@ -2,7 +2,7 @@ using System;
 
 namespace DirectService.Server.Com.ROS.Model
 {
-    public sealed class FiebRpMstpay
+    public sealed class FxRpMstpay
     {
         public Guid serialnum { get; set; }
         /// <summary>

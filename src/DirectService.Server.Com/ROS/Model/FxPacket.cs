@@ -5,7 +5,7 @@ namespace DirectService.Server.Com.ROS.Model
     /// <summary>
     /// 物流交换Fx_Packet。
     /// </summary>
-    public sealed class FiebPacket
+    public sealed class FxPacket
     {
         /// <summary>
         /// 发送商家编码

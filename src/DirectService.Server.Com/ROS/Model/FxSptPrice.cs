@@ -5,7 +5,7 @@ namespace DirectService.Server.Com.ROS.Model
     /// <summary>
     /// 供应商报价，询价主表
     /// </summary>
-    public sealed class FiebSptPrice
+    public sealed class FxSptPrice
     {
         /// <summary>
         /// 文件编号:SPJXXXX
@@ -72,10 +72,10 @@ namespace DirectService.Server.Com.ROS.Model
         public string simplename { get; set; }
     }
 
-    public sealed class FiebSptPricemx
+    public sealed class FxSptPricemx
     {
         /// <summary>
-        /// 询价ID 添加SCID仅为了在后台数据库进行筛选 外键（FiebSptPrice 主键：BillID）
+        /// 询价ID 添加SCID仅为了在后台数据库进行筛选 外键（FxSptPrice 主键：BillID）
         /// </summary>
         public int billid { get; set; }
 
