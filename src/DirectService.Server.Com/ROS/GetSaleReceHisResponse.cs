@@ -5,10 +5,10 @@ using System.Collections.Generic;
 namespace DirectService.Server.Com.ROS
 {
     /// <summary>
-    /// 历史发出的订单返回类
+    /// 收到的历史订单返回类
     /// </summary>
-    public sealed class GetSaleSendHisResponse : LJResponse
+    public sealed class GetSaleReceHisResponse : LJResponse
     {
-        public List<FiebPacket> packets { get; set; }
+        public List<FxPacket> packets { get; set; }
     }
 }
